@@ -1,0 +1,260 @@
+namespace AGLinkAsyncClient
+{
+  using Melrelio.AGLink;
+  using Melrelio.AGLink.AGL4;
+  using Melrelio.AGLink.Extensions;
+  using ClientCore;
+  using Contracts;
+  using ewbj10A4QYT8A8SNFRMB;
+  using NotificationEvents;
+  using oQaDAGAO0AybLTWWUC2U;
+  using pplvXNAV6GYbPxv42xWa;
+  using System;
+  using System.Collections.Generic;
+  using System.Runtime.CompilerServices;
+  using System.Threading;
+  using WyTHryA2K0wk0r1CqUC5;
+  using XAlnuWAOPCoCkUqgwReH;
+
+  internal abstract partial class AgLinkClientBase : ConnectionBase, IAGLink4, IDisposable, IPlcSession
+  {
+    /// <summary>
+    /// Builds a local time from the controller's system time. Any component out of range, such as
+    /// month 0, makes the constructor throw, and the current time is used instead.
+    /// </summary>
+    private DateTime ConvertSysTime(RESULT40 e)
+    {
+      DateTime now;
+      try
+      {
+        now = new DateTime((int) e.SysTime.wYear, (int) e.SysTime.wMonth, (int) e.SysTime.wDay, (int) e.SysTime.wHour, (int) e.SysTime.wMinute, (int) e.SysTime.wSecond, (int) e.SysTime.wMilliseconds);
+      }
+      catch
+      {
+        now = DateTime.Now;
+      }
+      return now;
+    }
+
+    private void ProcessResult(object e)
+    {
+      // Results that arrive after the connection is gone are dropped without touching the
+      // counters.
+      if (!this.Connected)
+      {
+        return;
+      }
+      bool flag = false;
+      RESULT40 r = default(RESULT40);
+      int j = 0;
+      Dictionary<int, int> dictionary;
+      Monitor.Enter(dictionary = this.resultCounters);
+      try
+      {
+        // The state argument is an object[] of { RESULT40, job id }; any other shape throws an
+        // invalid cast inside the lock, and the lock is still released.
+        r = (RESULT40) ((object[]) e)[0];
+        j = (int) ((object[]) e)[1];
+        if (!this.resultCounters.ContainsKey(j))
+        {
+          this.resultCounters.Add(j, 1);
+        }
+        // Each job id gets at most about 3000 passes: the counter starts at 1 on first sight, so
+        // the first call raises it to 2 and handles the result. Once it reaches 3000 the entry is
+        // dropped and the job is completed through the scheduler instead of handled.
+        if (this.resultCounters[j] < 3000)
+        {
+          this.resultCounters[j]++;
+          flag = true;
+        }
+        else
+        {
+          this.resultCounters.Remove(j);
+          JobScheduler.CompleteJob(r.UserVal);
+        }
+      }
+      finally
+      {
+        Monitor.Exit(dictionary);
+      }
+      // HandleResult runs after the lock is released, so a slow handler never blocks counting for
+      // other jobs.
+      if (!flag)
+      {
+        return;
+      }
+      this.HandleResult(r, j);
+    }
+
+    private void NotifyConnectAborted(ConnectionHandle e, IncomingMessage l)
+    {
+      // The last error text and code are stored before subscribers run, so a handler can read them
+      // during the callback.
+      this.lastErrorText = l.GetStatus().GetErrorText();
+      this.lastErrorCode = l.GetStatus().GetErrorCode();
+      if (this.cachedValue002 != null)
+      {
+        ((ConnectionErrorEventHandler) this.cachedValue002)(this, new ConnectionEventArgs((string) this.lastErrorText, l.GetStatus().GetErrorCode(), l.GetStatus().GetErrorDetail()));
+      }
+    }
+
+    private void NotifyDisconnected(ConnectionHandle e, IncomingMessage l)
+    {
+      // The state change is forwarded first, then the error fields are updated from the same
+      // message.
+      this.OnClientStateChanged(e, l);
+      this.lastErrorText = l.GetStatus().GetErrorText();
+      this.lastErrorCode = l.GetStatus().GetErrorCode();
+      if (this.kH7AQugys5D != null)
+      {
+        ((ConnectionEventHandler) this.kH7AQugys5D)(this);
+      }
+    }
+
+    /// <summary>
+    /// Each call returns a new reader bound to this client; the caller owns it.
+    /// </summary>
+    public ICyclicReader CreateCyclicReader()
+    {
+      return new CyclicReader(this);
+    }
+
+    public INCKCyclicReader CreateCyclicNCKReader()
+    {
+      return new CyclicNckReader(this);
+    }
+
+    private void NotifyConnected(ConnectionHandle e, IncomingMessage l)
+    {
+      // The pending flag is cleared before subscribers run, so a handler that reconnects sees no
+      // pending connect.
+      this.connectPending = false;
+      this.lastErrorText = l.GetStatus().GetErrorText();
+      this.lastErrorCode = l.GetStatus().GetErrorCode();
+      if (this.cachedValue001 != null)
+      {
+        ((ConnectionEventHandler) this.cachedValue001)(this);
+      }
+    }
+
+    private void NotifyConnectionError(ConnectionHandle e, IncomingMessage l)
+    {
+      this.lastErrorText = l.GetStatus().GetErrorText();
+      this.lastErrorCode = l.GetStatus().GetErrorCode();
+      // Unlike the abort notice, the full status text is passed here rather than only the error
+      // text.
+      if (this.cachedValue004 != null)
+      {
+        ((ConnectionErrorEventHandler) this.cachedValue004)(this, new ConnectionEventArgs(l.GetStatus().ToString(), l.GetStatus().GetErrorCode(), l.GetStatus().GetErrorDetail()));
+      }
+    }
+
+    public int GetActiveJobCount(FunctionType e)
+    {
+      return JobScheduler.GetActiveJobCount(e);
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      // Handlers are detached only on the first call, so a repeated Dispose neither removes them
+      // twice nor disposes the base twice.
+      if (!this.disposed)
+      {
+        ((ConnectionHandle) this.connection).RemoveStateChangedHandler(new EventHandler(this.OnClientStateChanged));
+        ((ConnectionHandle) this.connection).RemoveConnectAbortedHandler(new NotificationHandler(this.NotifyConnectAborted));
+        ((ConnectionHandle) this.connection).RemoveConnectionErrorHandler(new NotificationHandler(this.NotifyConnectionError));
+        ((ConnectionHandle) this.connection).RemoveConnectedHandler(new NotificationHandler(this.NotifyConnected));
+        ((ConnectionHandle) this.connection).RemoveDisconnectedHandler(new NotificationHandler(this.NotifyDisconnected));
+        // The base is disposed after the handlers are detached, so no notification reaches this
+        // object while the base tears down.
+        base.Dispose(disposing);
+      }
+    }
+
+    public event ConnectionEventHandler OnConnected
+    {
+      // Synchronized locks on the instance, so concurrent subscribe and unsubscribe calls cannot
+      // lose a handler from the combined delegate.
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      add
+      {
+        this.cachedValue001 = (ConnectionEventHandler) Delegate.Combine((Delegate) this.cachedValue001, value);
+      }
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      remove
+      {
+        this.cachedValue001 = (ConnectionEventHandler) Delegate.Remove((Delegate) this.cachedValue001, value);
+      }
+    }
+
+    public event ConnectionErrorEventHandler OnConnectAborted
+    {
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      add
+      {
+        this.cachedValue002 = (ConnectionErrorEventHandler) Delegate.Combine((Delegate) this.cachedValue002, value);
+      }
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      remove
+      {
+        this.cachedValue002 = (ConnectionErrorEventHandler) Delegate.Remove((Delegate) this.cachedValue002, value);
+      }
+    }
+
+    public event ConnectionEventHandler OnDisconnected
+    {
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      add
+      {
+        this.kH7AQugys5D = (ConnectionEventHandler) Delegate.Combine((Delegate) this.kH7AQugys5D, value);
+      }
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      remove
+      {
+        this.kH7AQugys5D = (ConnectionEventHandler) Delegate.Remove((Delegate) this.kH7AQugys5D, value);
+      }
+    }
+
+    public event ConnectionErrorEventHandler OnConnectionErrorOccured
+    {
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      add
+      {
+        this.cachedValue004 = (ConnectionErrorEventHandler) Delegate.Combine((Delegate) this.cachedValue004, value);
+      }
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      remove
+      {
+        this.cachedValue004 = (ConnectionErrorEventHandler) Delegate.Remove((Delegate) this.cachedValue004, value);
+      }
+    }
+
+    public event AsyncByteFieldEventHandler OnGetLifeListCompleted
+    {
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      add
+      {
+        this.cachedValue005 = (AsyncByteFieldEventHandler) Delegate.Combine((Delegate) this.cachedValue005, value);
+      }
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      remove
+      {
+        this.cachedValue005 = (AsyncByteFieldEventHandler) Delegate.Remove((Delegate) this.cachedValue005, value);
+      }
+    }
+
+    public event AsyncByteEventHandler OnGetDirectPLCCompleted
+    {
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      add
+      {
+        this.cachedValue006 = (AsyncByteEventHandler) Delegate.Combine((Delegate) this.cachedValue006, value);
+      }
+      [MethodImpl(MethodImplOptions.Synchronized)]
+      remove
+      {
+        this.cachedValue006 = (AsyncByteEventHandler) Delegate.Remove((Delegate) this.cachedValue006, value);
+      }
+    }
+  }
+}

@@ -1,0 +1,283 @@
+using System;
+using Melrelio.AGLink;
+using Melrelio.AGLink.AGL4;
+using ApiCalls;
+using App.Networking;
+using ClientCore;
+using ConnectionHandles;
+using Connections;
+using Contracts;
+using NotificationEvents;
+using PlcNotifications;
+using Scheduling;
+
+namespace AGLinkAsyncClient
+{
+	internal abstract partial class AgLinkClientBase : ConnectionBase, IAGLink4, IDisposable, IPlcSession
+	{
+		/// <summary>
+		/// Untyped slots for handlers and cached values; each is cast to its concrete type where it
+		/// is read, so a wrong stored type fails only at that cast.
+		/// </summary>
+		private object cachedValue001;
+		private object cachedValue002;
+		private object cachedValue004;
+		private object cachedValue005;
+		private object cachedValue006;
+		private object cachedValue007;
+		private object cachedValue008;
+		private object cachedValue009;
+		private object cachedValue010;
+		private object cachedValue011;
+		private object cachedValue012;
+		private object cachedValue013;
+		private object cachedValue014;
+		private object cachedValue015;
+		private object cachedValue016;
+		private object cachedValue017;
+		private object cachedValue018;
+		private object cachedValue019;
+		private object cachedValue020;
+		private object cachedValue021;
+		private object cachedValue022;
+		private object cachedValue023;
+		private object cachedValue024;
+		private object cachedValue025;
+		private object cachedValue026;
+		private object cachedValue027;
+		private object cachedValue028;
+		private object cachedValue029;
+		private object cachedValue030;
+		private object cachedValue031;
+		private object cachedValue032;
+		private object cachedValue033;
+		private object cachedValue034;
+		private object cachedValue035;
+		private object cachedValue036;
+		private object cachedValue037;
+		private object cachedValue038;
+		private object allBlockCountHandler;
+		private object blockCountHandler;
+		private object cachedValue041;
+		private object cachedValue042;
+		private object cachedValue043;
+		private object cachedValue044;
+		private object cachedValue045;
+		private object cachedValue046;
+		private object cachedValue047;
+		private object cachedValue048;
+		private object cachedValue049;
+		private object cachedValue050;
+		private object cachedValue051;
+		private object cachedValue052;
+		private object cachedValue053;
+		private object cachedValue055;
+		private object cachedValue056;
+		private object cachedValue057;
+		private object cachedValue058;
+		private object cachedValue059;
+		private object cachedValue060;
+		private object cachedValue061;
+		private object cachedValue062;
+		private object cachedValue063;
+		private object cachedValue064;
+		private object cachedValue067;
+		private object cachedValue068;
+		private object cachedValue069;
+		private object cachedValue070;
+		private object cachedValue071;
+		private object cachedValue072;
+		private object cachedValue073;
+		private object cachedValue074;
+		private object cachedValue075;
+		private object cachedValue076;
+		private object cachedValue077;
+		private object cachedValue078;
+		private object cachedValue079;
+		private object bReceiveCompletedHandler;
+		private object bReceiveExCompletedHandler;
+		private object bSendCompletedHandler;
+		private object bSendExCompletedHandler;
+		private object cachedValue084;
+		private object cachedValue085;
+		private object cachedValue086;
+		private object cachedValue087;
+		private object cachedValue088;
+		private object cachedValue089;
+		private object cachedValue090;
+		private object cachedValue091;
+		private object cachedValue092;
+		private object cachedValue093;
+		private object cachedValue094;
+		private object cachedValue096;
+		private object cachedValue097;
+		private object cachedValue098;
+		private object cachedValue099;
+		private object cachedValue100;
+		private object cachedValue101;
+		private object cachedValue102;
+		private object cachedValue104;
+		private object cachedValue105;
+		private object cachedValue106;
+		private object cachedValue107;
+		private object ackMsgCompletedHandler;
+		private object cachedValue110;
+		private object cachedValue111;
+		private object cachedValue112;
+		private object cachedValue113;
+		private object cachedValue114;
+		private object cachedValue115;
+		private object cachedValue116;
+		private object cachedValue117;
+		private object cachedValue118;
+		private object cachedValue119;
+		private object cachedValue120;
+		private object cachedValue121;
+		private object cachedValue122;
+		private object cachedValue123;
+		private object cachedValue124;
+		private object cachedValue125;
+		private object cachedValue126;
+		private object cachedValue127;
+		private object cachedValue128;
+		private object cachedValue129;
+		private object cachedValue130;
+		private object cachedValue131;
+		private object cachedValue132;
+		private object cachedValue133;
+		private object cachedValue134;
+		private object cachedValue135;
+		private object cachedValue136;
+		private object cachedValue137;
+		private object cachedValue138;
+		private object cachedValue139;
+		private object cachedValue140;
+		private object cachedValue141;
+		private object cachedValue142;
+		private object cachedValue143;
+		private object cachedValue144;
+		private object cachedValue145;
+		private object cachedValue146;
+		private object cachedValue147;
+		private object cachedValue148;
+		private object cachedValue149;
+		private object cachedValue150;
+		private object cachedValue151;
+		private object cachedValue152;
+		private object asyncProgressHandler;
+		private object cachedValue154;
+		private object cachedValue155;
+		private object cachedValue156;
+		private object cachedValue157;
+		private object cachedValue158;
+		private object cachedValue159;
+		private object cachedValue160;
+
+		private static object sharedInstance;
+
+		/// <summary>
+		/// Read through the connection handle, so it needs the constructor to have run; before that
+		/// the cast of the unset handle fails.
+		/// </summary>
+		public Melrelio.AGLink.State Connectionstate => ((ConnectionHandle)connectionHandle).Connectionstate;
+
+		public Melrelio.AGLink.State SuccessfullConnectstate
+		{
+			get
+			{
+				return ((ConnectionHandle)connectionHandle).SuccessfullConnectstate;
+			}
+			set
+			{
+				((ConnectionHandle)connectionHandle).SuccessfullConnectstate = value;
+			}
+		}
+
+		/// <summary>
+		/// Builds the connection handle and hooks up its notifications; subclasses supply the
+		/// connection through Initialize.
+		/// </summary>
+		protected AgLinkClientBase()
+		{
+			// Initialize runs first because the subclass must set plcConnection, which is wrapped
+			// on the line after the client name.
+			Initialize();
+			clientName = "MELRELIO-AGLink4 .NET";
+			connectionHandle = new PlcConnectionHandle((IPlcConnection)plcConnection);
+			((ConnectionHandle)connectionHandle).AddStateChangedHandler(OnClientStateChanged);
+			// The handle is registered after the state-changed handler is attached, so a state
+			// change raised from registration onwards reaches OnClientStateChanged.
+			ClientRegistry.GetInstance().RegisterClient((ConnectionHandle)connectionHandle);
+			((ConnectionHandle)connectionHandle).AddConnectAbortedHandler(new NotificationHandler(NotifyConnectAborted));
+			((ConnectionHandle)connectionHandle).AddConnectionErrorHandler(new NotificationHandler(NotifyConnectionError));
+			((ConnectionHandle)connectionHandle).AddConnectedHandler(new NotificationHandler(NotifyConnected));
+			((ConnectionHandle)connectionHandle).AddDisconnectedHandler(new NotificationHandler(NotifyDisconnected));
+		}
+
+		/// <summary>
+		/// On any state change, queued requests are dropped and this connection's jobs are
+		/// released, so no job waits on a connection that has changed state.
+		/// </summary>
+		private void OnClientStateChanged(object e, EventArgs l)
+		{
+			pendingRequests.Clear();
+			JobScheduler.ReleaseJobs(ConnNr, jobContext, jobOwner);
+		}
+
+		/// <summary>
+		/// Does nothing when no subscriber is set; otherwise it wraps Current and Total with this
+		/// client as sender and the current local time.
+		/// </summary>
+		public void RaiseAsyncProgress(Melrelio.AGLink.AGL4.ProgressInfo e)
+		{
+			if (asyncProgressHandler == null)
+			{
+				return;
+			}
+			AsyncProgress l = new AsyncProgress(e.Current, e.Total);
+			((AsyncProgressDataEventHandler)asyncProgressHandler)(new AGLinkDynamicEventArgs<AsyncProgress>(l, this, 1, -1, "", DateTime.Now));
+		}
+
+		/// <summary>
+		/// Records the outcome of one finished asynchronous job and routes it by its State value.
+		/// </summary>
+		public void HandleResult(Melrelio.AGLink.AGL4.RESULT40 e, int l)
+		{
+			ApiCallRecord m = new ApiCallRecord();
+			m.SetErrorCode(e.ErrCode);
+			m.SetErrorMessage(e.SError);
+			// The last error code and message are overwritten on every result, success included,
+			// so they always describe the most recent job.
+			lastErrorMessage = m.GetErrorMessage();
+			lastErrorCode = m.GetErrorCode();
+			// hasError is set only by a negative ErrCode and is never cleared here, so once set,
+			// every later result also goes to ReportError.
+			if (e.ErrCode < 0)
+			{
+				hasError = true;
+			}
+			// States 4, 5 and 6 send the result to ProcessResult with the record passed by ref;
+			// every other state only completes the scheduler job keyed by UserVal.
+			if (e.State == 4 || e.State == 5 || e.State == 6)
+			{
+				ProcessResult(e, ref m, l);
+			}
+			else
+			{
+				JobScheduler.CompleteJob(e.UserVal);
+			}
+			// The error is reported after ProcessResult or CompleteJob, so the job is finished
+			// even when reporting an error follows.
+			if (hasError)
+			{
+				ReportError(m);
+			}
+		}
+
+		/// <summary>
+		/// Called from the base constructor before any derived field initializer or constructor
+		/// body has run, so implementations must not depend on derived state.
+		/// </summary>
+		protected abstract void Initialize();
+	}
+}

@@ -1,0 +1,13 @@
+namespace App.Components
+{
+    internal class ComponentInitializer : nmXc6hIp54qUn0BtgLGS.ORbVQeIp0CLdeqixEcFH
+    {
+        protected override void InitializeComponents()
+        {
+            // The field must be assigned before Initialize runs, because Initialize is handed this
+            // form.
+            lcFIpaXP6Yx = new An3TbNI3eRHkSH5eXH08.HF4vf0I3IaXFD3RcwJcB();
+            ((Rn3bTGI3M1kTHVfvbjwt.UbOhN3IYzBqNCkEnnqOH) lcFIpaXP6Yx).Initialize(this);
+        }
+    }
+}

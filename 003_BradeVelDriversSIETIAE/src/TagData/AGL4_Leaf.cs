@@ -1,0 +1,59 @@
+using static Melrelio.AGLink.AGL4;
+using System;
+using BradeVel.BaseClasses.EditDriver.TagData;
+
+namespace BradeVel.Drivers.SIE_TIAE.TagData
+{
+    public class AGL4_Leaf : AGL4_Branch
+    {
+	    public AGL4_Leaf(
+		    IntPtr nodeHandle,
+		    AGL4_Branch parent,
+		    AGL4_Root root,
+		    Melrelio.AGLink.AGL4.SystemType systemType)
+		    : base(nodeHandle, parent, root, systemType)
+	    {
+		    // Unsupported leaves return early, leave the size flags unset and are skipped by
+		    // AnalyzeDataTypes.
+		    if(!CheckSupported())
+		    {
+			    IsUnsupportedDataType = true;
+			    return;
+		    }
+
+		    switch(agl4_SystemType)
+		    {
+		    case SystemType.S7_BOOL:
+			    break;
+
+		    // BYTE, and the 16-bit kinds below, are flagged for byte or word handling; other types
+		    // leave both flags clear.
+		    case SystemType.S7_BYTE:
+			    IsChangedToByte = true;
+			    break;
+
+		    case SystemType.S7_INT:
+		    case SystemType.S7_WORD:
+		    case SystemType.S7_DATE:
+		    case SystemType.S7_TIME_OF_DAY:
+			    IsChangedToWord = true;
+			    break;
+		    }
+	    }
+
+	    public override void AnalyzeDataTypes()
+	    {
+		    if(!IsUnsupportedDataType)
+		    {
+			    base.AnalyzeDataTypes();
+		    }
+	    }
+
+	    public override void AnalyzeNode()
+	    {
+		    // The leaf's type is created before the tag, which refers to it.
+		    agl_DataType.CreateTagDataType();
+		    AnaliyzeTag();
+	    }
+    }
+}

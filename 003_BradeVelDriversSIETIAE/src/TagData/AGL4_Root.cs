@@ -1,0 +1,163 @@
+using static Melrelio.AGLink.AGL4;
+using System;
+using BradeVel.BaseClasses.EditDriver.TagData;
+
+namespace BradeVel.Drivers.SIE_TIAE.TagData
+{
+    public class AGL4_Root : AGL4_Branch
+    {
+	    private ITagImport iTagImport;
+
+	    /// <summary>
+	    /// The root never reports path or name errors.
+	    /// </summary>
+	    protected override NAME_ERROR FullPathState
+	    {
+		    get { return NAME_ERROR.OK; }
+	    }
+
+	    protected override NAME_ERROR TagNameState
+	    {
+		    get { return NAME_ERROR.OK; }
+	    }
+
+	    /// <summary>
+	    /// Counter, list, tag file and log come from the import session, and the other nodes use
+	    /// them through these overrides.
+	    /// </summary>
+	    public override BradeVel.BaseClasses.EditDriver.TagData.Counter AnalyzeCounter
+	    {
+		    get { return iTagImport.AnalyzeCounter; }
+	    }
+
+	    public override AnalyzeListWithScope AnalyzeList
+	    {
+		    get { return iTagImport.AnalyzeList; }
+	    }
+
+	    public override S7_TagFile TagFile
+	    {
+		    get { return iTagImport.TagFile; }
+	    }
+
+	    public override ImportLog Log
+	    {
+		    get { return iTagImport.Log; }
+	    }
+
+	    public AGL4_Root(
+		    IntPtr nodeHandle, ITagImport iTagImport
+		    )
+		    : base(nodeHandle)
+	    {
+		    this.iTagImport = iTagImport;
+	    }
+
+	    public override AGL4_Branch Create_AGL4_Branch(IntPtr nodeHandle, out int errorCode)
+	    {
+		    return Create_AGL4_Branch(nodeHandle, (AGL4_Branch)this, out errorCode);
+	    }
+	    ////////////////////////////////////////////////////////////////////////
+	    //// Create AGL4_Branch
+	    ////
+	    public AGL4_Branch Create_AGL4_Branch(
+		    IntPtr nodeHandle,
+		    AGL4_Branch parent,
+		    out int errorCode)
+	    {
+		    HierarchyType hierarchyType = HierarchyType.Max;
+		    SystemType systemType = SystemType.Max;
+
+		    Symbolic_GetSystemType(nodeHandle, ref systemType);
+		    // Only the hierarchy type's result is checked; a failed system type read leaves
+		    // systemType at Max and falls to the default branch.
+		    errorCode = Symbolic_GetHierarchyType(nodeHandle, ref hierarchyType);
+
+		    if(errorCode != 0)
+		    {
+			    return null;
+		    }
+
+		    AGL4_Branch agl4_Branch = null;
+		    // A null node can still come back with errorCode 0, for example for HierarchyType.Max,
+		    // so callers must handle that.
+		    switch(hierarchyType)
+		    {
+		    case HierarchyType.Max: break;	// No support
+		    case HierarchyType.Symbol:
+			    agl4_Branch = new AGL4_Leaf(
+				    nodeHandle, parent, this, systemType);
+			    break;
+
+		    case HierarchyType.Group:
+			    switch(systemType)
+			    {
+			    case SystemType.S7_AUTOMATION_SYSTEM: // support-class "S7_AUTOMATION_SYSTEM"
+				    agl4_Branch = new AGL4_S7_PLC(
+					    nodeHandle, parent, this, systemType);
+				    break;
+
+			    // FC Block InOut
+			    case SystemType.S7_InstFBOrSRTL:
+				    agl4_Branch = new AGL4_UDT_Instance(
+					    nodeHandle, parent, this, systemType);
+				    break;
+
+
+			    // Peculier for a PLC Project
+			    case SystemType.S7_TagTable:          // DefaultTagTableFolder
+			    case SystemType.S7_AppTagTable:      // SysDefinedTagTableFolder
+				    agl4_Branch = new AGL4_Branch(
+					    nodeHandle, parent, this, systemType);
+				    break;
+
+			    // Folders of a PLC Project
+			    case SystemType.S7_Folder:
+				    agl4_Branch = new AGL4_UDT_Group(
+					    nodeHandle, parent, this, systemType);
+				    break;
+
+			    // We cannot create tag-object for these type.
+			    case SystemType.S7_FBANY:
+			    // These scope kinds become AGL4_ScopeEnd nodes, where generic structure names stop
+			    // climbing.
+			    case SystemType.S7_ScopeBegin:
+			    case SystemType.S7_ConGlblScope:
+								    agl4_Branch = new AGL4_ScopeEnd(
+					    nodeHandle, parent, this, systemType);
+				    break;
+
+			    case SystemType.S7_Invalid:
+			    // Any group not listed, including invalid ones, is treated as a structure
+			    // instance.
+			    default:
+				    agl4_Branch = new AGL4_UDT_Instance(
+					    nodeHandle, parent, this, systemType);
+				    break;
+
+			    // UDT
+			    case SystemType.S7_UDT:
+				    agl4_Branch = new AGL4_UDT_Instance(
+					    nodeHandle, parent, this, systemType);
+				    break;
+
+			    // "PLC data types"
+			    case SystemType.S7_Struct: 
+				    agl4_Branch = new AGL4_UDT(
+					    nodeHandle, parent, this, systemType);
+				    break;
+			    }
+
+			    break;
+
+		    // Array nodes read their bounds and element type while being built.
+		    case HierarchyType.ArrayComponent:
+			    agl4_Branch = new AGL4_Array(
+				    nodeHandle, parent, this, systemType);
+			    break;
+		    }
+
+		    return agl4_Branch;
+	    }
+    }
+}
