@@ -578,9 +578,7 @@ namespace Melrelio.AGLink
             IntPtr lNative_Key;
             lNative_Key = MemoryManager.NextKey();
 
-            // This native call is the same one that WriteFlagBytes uses. Only the FunctionType
-            // recorded with a queued job is different.
-            lRes = _Native.IAGL_WriteFlagBytes(ConnNr, Start, Num, (byte*)h.AddrOfPinnedObject(), Timeout, lNative_Key);
+            lRes = _Native.IAGL_WriteSFlagBytes(ConnNr, Start, Num, (byte*)h.AddrOfPinnedObject(), Timeout, lNative_Key);
 
             // A non-blocking call will return a positive value if the block was successfully inserted in the block list.
             if (Timeout <= 0 && lRes >= 0)

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Melrelio.AGLink.AGL4_Class;
-using Melrelio.NAGLink;
 
 namespace Melrelio.AGLink
 {

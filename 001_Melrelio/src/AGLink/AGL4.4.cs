@@ -1127,7 +1127,7 @@ namespace Melrelio.AGLink
         public static int S7String2String(byte[] S7String, out string Text, int MaxChars)
         {
             // Uses the platform default encoding.
-            return S7String2String(S7String, out Text, MaxChars, Melrelio.AGLink.MultiPlatformEncoding.Default);
+            return S7String2String(S7String, out Text, MaxChars, MultiPlatformEncoding.Default);
         }
 
         /// <summary>
@@ -1185,7 +1185,7 @@ namespace Melrelio.AGLink
         public static int String2S7String(ref byte[] S7String, string Text)
         {
             // Uses the platform default encoding.
-            return String2S7String(ref S7String, Text, Melrelio.AGLink.MultiPlatformEncoding.Default);
+            return String2S7String(ref S7String, Text, MultiPlatformEncoding.Default);
         }
 
         /// <summary>
@@ -1840,7 +1840,7 @@ namespace Melrelio.AGLink
 		{
 			int Val = 0;
             // Passed as a null-terminated byte string in the platform default encoding.
-            byte[] dBuff = Melrelio.AGLink.Converter.ToNullTerminatedByteArray(LibraryPath, Melrelio.AGLink.MultiPlatformEncoding.Default);
+            byte[] dBuff = Melrelio.AGLink.Converter.ToNullTerminatedByteArray(LibraryPath, MultiPlatformEncoding.Default);
             // Stays pinned until the native call returns, then is freed.
             System.Runtime.InteropServices.GCHandle sourceBuff = NativeMemoryFunctions.DebugAlloc(dBuff, System.Runtime.InteropServices.GCHandleType.Pinned);
             Val = _Native.IAGL_SSL_SetLibraryPath(sourceBuff.AddrOfPinnedObject());
@@ -1857,9 +1857,9 @@ namespace Melrelio.AGLink
 		{
 			int Val = 0;
             // Each path is encoded as its own null-terminated buffer.
-            byte[] dBuff1 = Melrelio.AGLink.Converter.ToNullTerminatedByteArray(LibraryBasePath, Melrelio.AGLink.MultiPlatformEncoding.Default);
-            byte[] dBuff2 = Melrelio.AGLink.Converter.ToNullTerminatedByteArray(LibraryNameLibcrypto, Melrelio.AGLink.MultiPlatformEncoding.Default);
-            byte[] dBuff3 = Melrelio.AGLink.Converter.ToNullTerminatedByteArray(LibraryNameLibSSL, Melrelio.AGLink.MultiPlatformEncoding.Default);
+            byte[] dBuff1 = Melrelio.AGLink.Converter.ToNullTerminatedByteArray(LibraryBasePath, MultiPlatformEncoding.Default);
+            byte[] dBuff2 = Melrelio.AGLink.Converter.ToNullTerminatedByteArray(LibraryNameLibcrypto, MultiPlatformEncoding.Default);
+            byte[] dBuff3 = Melrelio.AGLink.Converter.ToNullTerminatedByteArray(LibraryNameLibSSL, MultiPlatformEncoding.Default);
             // All three buffers stay pinned during the single native call.
             System.Runtime.InteropServices.GCHandle sourceBuff1 = NativeMemoryFunctions.DebugAlloc(dBuff1, System.Runtime.InteropServices.GCHandleType.Pinned);
             System.Runtime.InteropServices.GCHandle sourceBuff2 = NativeMemoryFunctions.DebugAlloc(dBuff2, System.Runtime.InteropServices.GCHandleType.Pinned);

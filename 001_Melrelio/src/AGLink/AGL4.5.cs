@@ -983,7 +983,7 @@ namespace Melrelio.AGLink
             {
                 // Both pins go to the job, length first and buffer second; the completion path
                 // depends on that order.
-                MemoryManager.AddJob(Key, FunctionType.ReadSzl, Result, ConnNr, h_BuffLen, h_Buff);
+                MemoryManager.AddJob(Key, FunctionType.ReadSzl, Result, ConnNr, new object[] { h_BuffLen, h_Buff });
             }
             else
             {
@@ -1160,7 +1160,7 @@ namespace Melrelio.AGLink
             if (Timeout <= 0 && Result >= 0)
             {
                 // Entry count first, buffer second, matching the order used for ReadSzl.
-                MemoryManager.AddJob(Key, FunctionType.ReadDiagBuffer, Result, ConnNr, h_Entrys, h_DiagBuff);
+                MemoryManager.AddJob(Key, FunctionType.ReadDiagBuffer, Result, ConnNr, new object[] { h_Entrys, h_DiagBuff });
             }
             else
             {
@@ -1290,7 +1290,7 @@ namespace Melrelio.AGLink
 
             if (Timeout <= 0 && Result >= 0)
             {
-                MemoryManager.AddJob(Key, FunctionType.ReadDBList, Result, ConnNr, h_DBCount, h_DBList);
+                MemoryManager.AddJob(Key, FunctionType.ReadDBList, Result, ConnNr, new object[] { h_DBCount, h_DBList });
             }
             else
             {
@@ -1335,7 +1335,7 @@ namespace Melrelio.AGLink
 
             if (Timeout <= 0 && Result >= 0)
             {                
-                MemoryManager.AddJob(Key, FunctionType.ReadDBLen, Result, ConnNr, h_DBNr, h_DBLen);
+                MemoryManager.AddJob(Key, FunctionType.ReadDBLen, Result, ConnNr, new object[] { h_DBNr, h_DBLen });
             }
             else
             {

@@ -1,4 +1,4 @@
-using AGL4;
+using static Melrelio.AGLink.AGL4;
 
 namespace Melrelio.AGLink
 {

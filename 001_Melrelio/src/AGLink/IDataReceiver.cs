@@ -1,5 +1,5 @@
 using System;
-using AGL4;
+using static Melrelio.AGLink.AGL4;
 
 namespace Melrelio.AGLink
 {

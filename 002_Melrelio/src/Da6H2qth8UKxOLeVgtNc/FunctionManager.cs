@@ -1,50 +1,46 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Melrelio.AGLink;
-using App.NativeMemory;
-using FaGoc7tXywAtDQ6NaKPK;
-using rqgSjttDHVdRYdvhIdIK;
 
-namespace Da6H2qth8UKxOLeVgtNc
+namespace Melrelio.AGLink
 {
-    internal class FunctionManager
+    internal class MemoryManager
     {
         /// <summary>
-        /// Typed as object and cast back in GetInstance; it is also the lock object for the static
+        /// Typed as object and cast back in Instance; it is also the lock object for the static
         /// list helpers.
         /// </summary>
         private static readonly object _instance;
-        private Dictionary<IntPtr, CallbackEntry> _functions;
-        private Dictionary<Int64, CallbackEntry> _idFunctions;
-        private Dictionary<IntPtr, CallbackEntry> _threadFunctions;
+        private Dictionary<IntPtr, MemoryObject> _functions;
+        private Dictionary<Int64, MemoryObject> _idFunctions;
+        private Dictionary<IntPtr, MemoryObject> _threadFunctions;
         private IntPtr _functionKey = IntPtr.Zero;
 
         /// <summary>
         /// The static constructor creates the single instance before any static member runs, so
-        /// GetInstance never returns null.
+        /// Instance never returns null.
         /// </summary>
-        static FunctionManager()
+        static MemoryManager()
         {
-            _instance = new FunctionManager();
+            _instance = new MemoryManager();
         }
 
-        private FunctionManager()
+        private MemoryManager()
         {
             _functionKey = IntPtr.Zero;
-            _functions = new Dictionary<IntPtr, CallbackEntry>();
-            _idFunctions = new Dictionary<Int64, CallbackEntry>();
-            _threadFunctions = new Dictionary<IntPtr, CallbackEntry>();
+            _functions = new Dictionary<IntPtr, MemoryObject>();
+            _idFunctions = new Dictionary<Int64, MemoryObject>();
+            _threadFunctions = new Dictionary<IntPtr, MemoryObject>();
         }
 
-        public static FunctionManager GetInstance()
+        public static MemoryManager Instance()
         {
-            return (FunctionManager)FunctionManager._instance;
+            return (MemoryManager)MemoryManager._instance;
         }
 
-        public static void Release(IntPtr key)
+        public static void FreeMemory(IntPtr key)
         {
-            FunctionManager.GetInstance().Clean(key);
+            MemoryManager.Instance().Clean(key);
         }
 
         private void Clean(IntPtr key)
@@ -68,11 +64,11 @@ namespace Da6H2qth8UKxOLeVgtNc
             {
                 Object[] b_array = null;
 
-                if (_functions.ContainsKey(key) && _functions[key] != null && _functions[key].eaitXz35eNW() != null)
+                if (_functions.ContainsKey(key) && _functions[key] != null && _functions[key].Data != null)
                 {
-                    if (_functions[key].eaitXz35eNW() is Object[])
+                    if (_functions[key].Data is Object[])
                     {
-                        b_array = (Object[])_functions[key].eaitXz35eNW();
+                        b_array = (Object[])_functions[key].Data;
                         for (int i = 0; i < b_array.Length; i++)
                         {
                             this.Remove(b_array[i]);
@@ -80,13 +76,13 @@ namespace Da6H2qth8UKxOLeVgtNc
                     }
                     else
                     {
-                        this.Remove(_functions[key].eaitXz35eNW());
+                        this.Remove(_functions[key].Data);
                     }
                 }
 
-                // Re-entering the same monitor is allowed, so UnregisterHandle taking the lock
+                // Re-entering the same monitor is allowed, so RemoveJobKeepingData taking the lock
                 // again from inside this block does not deadlock.
-                FunctionManager.UnregisterHandle(key);
+                MemoryManager.RemoveJobKeepingData(key);
             }
         }
 
@@ -94,15 +90,15 @@ namespace Da6H2qth8UKxOLeVgtNc
         /// Frees the arguments without removing the entry from any dictionary; the caller keeps the
         /// entry and stays responsible for unregistering it.
         /// </summary>
-        public void FreeArguments(CallbackEntry func)
+        public void FreeOptJobMemory(MemoryObject func)
         {
             lock (this)
             {
-                if (func != null && func.eaitXz35eNW() != null)
+                if (func != null && func.Data != null)
                 {
-                    if (func.eaitXz35eNW() is Object[])
+                    if (func.Data is Object[])
                     {
-                        Object[] b_array = (Object[])func.eaitXz35eNW();
+                        Object[] b_array = (Object[])func.Data;
                         for (int i = 0; i < b_array.Length; i++)
                         {
                             this.Remove(b_array[i]);
@@ -110,16 +106,16 @@ namespace Da6H2qth8UKxOLeVgtNc
                     }
                     else
                     {
-                        this.Remove(func.eaitXz35eNW());
+                        this.Remove(func.Data);
                     }
                 }
             }
         }
 
-        public static void ReleaseByKey(int id, int dbid)
+        public static void FreeCyclicMemory(int id, int dbid)
         {
-            Int64 key = KeyFactory.VVCt69bVigR(id, dbid);
-            FunctionManager.GetInstance().Del(key);
+            Int64 key = CyclicKey(id, dbid);
+            MemoryManager.Instance().Del(key);
         }
 
         private void Del(Int64 key)
@@ -133,9 +129,9 @@ namespace Da6H2qth8UKxOLeVgtNc
 
             lock (this)
             {
-                if (_idFunctions[key].eaitXz35eNW() is Object[])
+                if (_idFunctions[key].Data is Object[])
                 {
-                    Object[] b_array = (Object[])_idFunctions[key].eaitXz35eNW();
+                    Object[] b_array = (Object[])_idFunctions[key].Data;
                     for (int i = 0; i < b_array.Length; i++)
                     {
                         this.Remove(b_array[i]);
@@ -143,7 +139,7 @@ namespace Da6H2qth8UKxOLeVgtNc
                 }
                 else
                 {
-                    this.Remove(_idFunctions[key].eaitXz35eNW());
+                    this.Remove(_idFunctions[key].Data);
                 }
 
                 // The id-keyed entry is dropped only after its arguments are freed, so a
@@ -163,18 +159,18 @@ namespace Da6H2qth8UKxOLeVgtNc
             {
                 if (value is GCHandle)
                 {
-                    NativeMemory2.FreeHandle((GCHandle)value);
+                    NativeMemoryFunctions.DebugFree((GCHandle)value);
                 }
                 else if (value is IntPtr)
                 {
-                    NativeMemory2.FreeUnmanaged((IntPtr)value);
+                    NativeMemoryFunctions.FreeHGlobal((IntPtr)value);
                 }
             }
         }
 
         public static int CountFunctionEntries(FunctionType func)
         {
-            return FunctionManager.GetInstance().CountFunctionEntriesCore(func);
+            return MemoryManager.Instance().CountFunctionEntriesCore(func);
         }
 
         /// <summary>
@@ -188,8 +184,8 @@ namespace Da6H2qth8UKxOLeVgtNc
                 int count = 0;
                 foreach (IntPtr key in _functions.Keys)
                 {
-                    CallbackEntry info = _functions[key];
-                    if (info.s7HtX4fd7pP() == func)
+                    MemoryObject info = _functions[key];
+                    if (info.Func == func)
                     {
                         count++;
                     }
@@ -197,8 +193,8 @@ namespace Da6H2qth8UKxOLeVgtNc
 
                 foreach (Int64 key in _idFunctions.Keys)
                 {
-                    CallbackEntry info = _idFunctions[key];
-                    if (info.s7HtX4fd7pP() == func)
+                    MemoryObject info = _idFunctions[key];
+                    if (info.Func == func)
                     {
                         count++;
                     }
@@ -208,9 +204,9 @@ namespace Da6H2qth8UKxOLeVgtNc
             }
         }
 
-        public static void ReleaseMatching(int k072, List<int> k, List<int> idKinds)
+        public static void ClearJobs(int k072, List<int> k, List<int> idKinds)
         {
-            FunctionManager.GetInstance().DEvent(k072, k, idKinds);
+            MemoryManager.Instance().DEvent(k072, k, idKinds);
         }
 
         /// <summary>
@@ -228,7 +224,7 @@ namespace Da6H2qth8UKxOLeVgtNc
                 list2 = new List<Int64>();
                 foreach (IntPtr num in _functions.Keys)
                 {
-                    if (k.Contains(this._functions[num].PxBtX8839CH()) && this._functions[num].tC0tFt31I8n() == k072)
+                    if (k.Contains(this._functions[num].JobNr) && this._functions[num].ConnNr == k072)
                     {
                         list.Add(num);
                     }
@@ -243,8 +239,8 @@ namespace Da6H2qth8UKxOLeVgtNc
 
                 foreach (Int64 num2 in _idFunctions.Keys)
                 {
-                    int kind = this._idFunctions[num2].PxBtX8839CH();
-                    int version = this._idFunctions[num2].tC0tFt31I8n();
+                    int kind = this._idFunctions[num2].JobNr;
+                    int version = this._idFunctions[num2].ConnNr;
                     if (version == k072 && idKinds.Contains(kind))
                     {
                         list2.Add(num2);
@@ -260,9 +256,9 @@ namespace Da6H2qth8UKxOLeVgtNc
             }
         }
 
-        public static void RegisterHandle(IntPtr funckey, FunctionType func, int mode, int svr, object param)
+        public static void AddJob(IntPtr funckey, FunctionType func, int mode, int svr, object param)
         {
-            FunctionManager.GetInstance().RegisterHandleEntry(funckey, func, mode, svr, param);
+            MemoryManager.Instance().RegisterHandleEntry(funckey, func, mode, svr, param);
         }
 
         public void RegisterHandleEntry(IntPtr funckey, FunctionType func, int mode, int svr, object param)
@@ -271,29 +267,29 @@ namespace Da6H2qth8UKxOLeVgtNc
             {
                 // Dictionary.Add throws ArgumentException if funckey is already registered, so
                 // each key is registered once until it is removed.
-                this._functions.Add(funckey, new CallbackEntry(func, mode, param, svr));
+                this._functions.Add(funckey, new MemoryObject(func, mode, param, svr));
             }
         }
 
-        public static void RegisterNative(IntPtr funckey, FunctionType func, int mode, int svr, object param)
+        public static void AddOptJob(IntPtr funckey, FunctionType func, int mode, int svr, object param)
         {
-            FunctionManager.GetInstance().RegisterNativeEntry(funckey, func, mode, svr, param);
+            MemoryManager.Instance().RegisterNativeEntry(funckey, func, mode, svr, param);
         }
 
         public void RegisterNativeEntry(IntPtr funckey, FunctionType func, int mode, int svr, object param)
         {
             lock (this)
             {
-                CallbackEntry info = new CallbackEntry(func, mode, param, svr);
+                MemoryObject info = new MemoryObject(func, mode, param, svr);
                 // Native entries live in their own dictionary, so the same key may appear here and
                 // in _functions independently.
                 this._threadFunctions.Add(funckey, info);
             }
         }
 
-        public static void UnregisterHandle(IntPtr key)
+        public static void RemoveJobKeepingData(IntPtr key)
         {
-            FunctionManager.GetInstance().RemoveHandleEntry(key);
+            MemoryManager.Instance().RemoveHandleEntry(key);
         }
 
         public void RemoveHandleEntry(IntPtr key)
@@ -306,10 +302,10 @@ namespace Da6H2qth8UKxOLeVgtNc
 
         public static void UnregisterNative(IntPtr key)
         {
-            FunctionManager.GetInstance().RemoveNativeEntry(key);
+            MemoryManager.Instance().RemoveOptJobKeepingDataObject(key);
         }
 
-        public void RemoveNativeEntry(IntPtr key)
+        public void RemoveOptJobKeepingDataObject(IntPtr key)
         {
             lock (this)
             {
@@ -323,49 +319,49 @@ namespace Da6H2qth8UKxOLeVgtNc
         /// </summary>
         public static void AddToList(int value, List<int> list)
         {
-            lock (FunctionManager._instance)
+            lock (MemoryManager._instance)
             {
                 list.Add(value);
             }
         }
 
-        public static void RemoveFromList(int value, List<int> list)
+        public static void RemoveJobFromList(int value, List<int> list)
         {
-            lock (FunctionManager._instance)
+            lock (MemoryManager._instance)
             {
                 list.Remove(value);
             }
         }
 
-        public static bool ContainsInList(int value, List<int> list)
+        public static bool ContainsJob(int value, List<int> list)
         {
             bool tempB;
-            lock (FunctionManager._instance)
+            lock (MemoryManager._instance)
             {
                 tempB = list.Contains(value);
             }
             return tempB;
         }
 
-        public static void RegisterByKey(int id, int dbid, object entry)
+        public static void AddCycleJob(int id, int dbid, object entry)
         {
-            // The cast throws InvalidCastException if entry is not a CallbackEntry; Add throws if
+            // The cast throws InvalidCastException if entry is not a MemoryObject; Add throws if
             // the same id and dbid pair is already registered.
-            FunctionManager.GetInstance().AddByKey(id, dbid, (CallbackEntry)entry);
+            MemoryManager.Instance().AddByKey(id, dbid, (MemoryObject)entry);
         }
 
-        private void AddByKey(int id, int dbid, CallbackEntry entry)
+        private void AddByKey(int id, int dbid, MemoryObject entry)
         {
-            Int64 key = KeyFactory.VVCt69bVigR(id, dbid);
+            Int64 key = CyclicKey(id, dbid);
             lock (this)
             {
                 this._idFunctions.Add(key, entry);
             }
         }
 
-        public static bool HasHandle(IntPtr key)
+        public static bool HasJob(IntPtr key)
         {
-            return FunctionManager.GetInstance().ContainsHandle(key);
+            return MemoryManager.Instance().ContainsHandle(key);
         }
 
         public bool ContainsHandle(IntPtr key)
@@ -378,9 +374,9 @@ namespace Da6H2qth8UKxOLeVgtNc
             return tempB;
         }
 
-        public static bool HasNative(IntPtr key)
+        public static bool HasOptJob(IntPtr key)
         {
-            return FunctionManager.GetInstance().ContainsNative(key);
+            return MemoryManager.Instance().ContainsNative(key);
         }
 
         public bool ContainsNative(IntPtr key)
@@ -395,34 +391,34 @@ namespace Da6H2qth8UKxOLeVgtNc
 
         private static bool ExistThread(int id, int dbid)
         {
-            return FunctionManager.GetInstance().HasThread(id, dbid);
+            return MemoryManager.Instance().HasThread(id, dbid);
         }
 
         private bool HasThread(int id, int dbid)
         {
             lock (this)
             {
-                Int64 key = KeyFactory.VVCt69bVigR(id, dbid);
+                Int64 key = CyclicKey(id, dbid);
                 return this._idFunctions.ContainsKey(key);
             }
         }
 
-        public static CallbackEntry FindByKey(int id, int dbid)
+        public static MemoryObject GetCyclicJob(int id, int dbid)
         {
-            return FunctionManager.GetInstance().FindKeyEntry(id, dbid);
+            return MemoryManager.Instance().FindKeyEntry(id, dbid);
         }
 
-        public CallbackEntry FindKeyEntry(int id, int dbid)
+        public MemoryObject FindKeyEntry(int id, int dbid)
         {
             lock (this)
             {
                 // ExistThread takes the lock again on the same instance, which is reentrant; the
                 // check and the read both happen inside this lock, so no release can slip in
                 // between them.
-                if (FunctionManager.ExistThread(id, dbid))
+                if (MemoryManager.ExistThread(id, dbid))
                 {
-                    Int64 key = KeyFactory.VVCt69bVigR(id, dbid);
-                    CallbackEntry tempB = _idFunctions[key];
+                    Int64 key = CyclicKey(id, dbid);
+                    MemoryObject tempB = _idFunctions[key];
                     return tempB;
                 }
                 else
@@ -432,18 +428,18 @@ namespace Da6H2qth8UKxOLeVgtNc
             }
         }
 
-        public static CallbackEntry FindHandle(IntPtr key)
+        public static MemoryObject GetJob(IntPtr key)
         {
-            return FunctionManager.GetInstance().GetFunction(key);
+            return MemoryManager.Instance().GetFunction(key);
         }
 
-        public CallbackEntry GetFunction(IntPtr key)
+        public MemoryObject GetFunction(IntPtr key)
         {
             lock (this)
             {
                 if (this.ContainsHandle(key))
                 {
-                    CallbackEntry functionInfo = _functions[key];
+                    MemoryObject functionInfo = _functions[key];
                     return functionInfo;
                 }
                 else
@@ -453,9 +449,9 @@ namespace Da6H2qth8UKxOLeVgtNc
             }
         }
 
-        public static bool IsNativeRegistered(IntPtr key)
+        public static bool ContainsOptJob(IntPtr key)
         {
-            return FunctionManager.GetInstance().IsNativeRegisteredCore(key);
+            return MemoryManager.Instance().IsNativeRegisteredCore(key);
         }
 
         public bool IsNativeRegisteredCore(IntPtr key)
@@ -466,24 +462,33 @@ namespace Da6H2qth8UKxOLeVgtNc
             }
         }
 
-        public static CallbackEntry GetNative(IntPtr key)
+        public static MemoryObject GetOptJob(IntPtr key)
         {
-            return FunctionManager.GetInstance().GetNativeEntry(key);
+            return MemoryManager.Instance().GetNativeEntry(key);
         }
 
-        public CallbackEntry GetNativeEntry(IntPtr key)
+        public MemoryObject GetNativeEntry(IntPtr key)
         {
             lock (this)
             {
                 // Throws KeyNotFoundException for an unregistered key; callers are expected to
-                // check IsNativeRegistered first, unlike FindHandle which returns null.
+                // check ContainsOptJob first, unlike GetJob which returns null.
                 return _threadFunctions[key];
             }
         }
 
-        public static IntPtr NextHandle()
+        /// <summary>
+        /// One key for a connection number and a cyclic job handle: the connection in the high
+        /// 32 bits, the handle in the low 32 bits.
+        /// </summary>
+        private static Int64 CyclicKey(int id, int dbid)
         {
-            return FunctionManager.GetInstance().NextHandleValue();
+            return ((Int64)id << 32) | (UInt32)dbid;
+        }
+
+        public static IntPtr NextKey()
+        {
+            return MemoryManager.Instance().NextHandleValue();
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using static Melrelio.AGLink.AGL4_Class.AGL4;
+using static Melrelio.AGLink.AGL4;
 
 namespace Melrelio.AGLink.AGL4_Class
 {
