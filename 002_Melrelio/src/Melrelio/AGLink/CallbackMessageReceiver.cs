@@ -6,6 +6,9 @@ using System.Threading;
 
 namespace Melrelio.AGLink
 {
+    // ConsumerData and CallbackConsumer repeat 001's (AGL4DataClasses.cs, CallbackConsumer.cs),
+    // which are the ones built; this copy stays out of the build.
+#if CALLBACKCONSUMER_COPY
     /// <summary>
     /// Holds exactly one of Result (PLC job) or Progress (NCK); ProcessRetries counts how often the
     /// item was requeued.
@@ -194,6 +197,8 @@ namespace Melrelio.AGLink
             GC.SuppressFinalize(this);
         }
     }
+
+#endif
 
     class CallbackMessageReceiver : IDataReceiver, IDisposable
     {
