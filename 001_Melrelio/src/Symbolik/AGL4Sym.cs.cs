@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.InteropServices;
 using Melrelio.AGLink;
-using Melrelio.AGLink.AGL4;
+using static Melrelio.AGLink.AGL4;
 
 namespace Melrelio.Symbolik
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using AGL4Sym = Melrelio.AGLink.AGLink4Sym;
+using AGL4Sym = Melrelio.Symbolik.AGL4Sym;
 
 namespace Melrelio.Symbolik
 {   

@@ -3,8 +3,7 @@ using System;
 
 namespace Melrelio.Symbolik
 {
-    using Melrelio.AGLink.AGL4;
-    using Melrelio.AGLink_UnManaged;
+    using static Melrelio.AGLink.AGL4;
     using System.CodeDom;
 
     /// <summary>

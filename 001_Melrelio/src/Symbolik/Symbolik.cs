@@ -279,7 +279,7 @@ namespace Melrelio.Symbolik
       if(DBSymbole.Count > 0)
         DBSymbole.Clear();
       // Create an empty "ulta" structur.
-      AGL4Sym.DATA_DBSYM40 tmpDBSym = new AGLink.AGL4Sym.DATA_DBSYM40();
+      AGL4Sym.DATA_DBSYM40 tmpDBSym = new AGL4Sym.DATA_DBSYM40();
       // Find the first symbol in this DB (no filter is given by an empty string).
       erg = AGL4Sym.FindFirstDbSymbolEx(PrjHandle, DBNr, ref tmpDBSym,  "");
       // If error occurs don't add the symbol to DBSymbols
@@ -318,7 +318,7 @@ namespace Melrelio.Symbolik
       if(DBSymbole.Count>0)
         DBSymbole.Clear();
       // Create an empty "ulta" structur.
-      AGL4Sym.DATA_DBSYM40 tmpDBSym = new AGLink.AGL4Sym.DATA_DBSYM40();
+      AGL4Sym.DATA_DBSYM40 tmpDBSym = new AGL4Sym.DATA_DBSYM40();
       // Find the first symbol in this DB with given filter expression.
       erg = AGL4Sym.FindFirstDbSymbolEx(PrjHandle, DBNr, ref tmpDBSym,  filter);
       // if error occurs don't add the symbol to DBSymbols

@@ -1,49 +1,49 @@
 using System;
 using System.Text;
 
-namespace SymbolInterop
+namespace Melrelio.AGLink
 {
-  internal abstract class SymbolMarshaler
+  internal static partial class Converter
   {
     /// <summary>
     /// Copies one native data-block symbol into its managed form. Every text field is decoded with
     /// the system ANSI code page (Encoding.Default), so text only reads back as written when both
     /// sides use the same code page.
     /// </summary>
-    public static void FillDbSymbolData( Melrelio.Symbolik.AGL4Sym.NativeDbSymbol source
+    public static void ToManagedDataSbSym( Melrelio.Symbolik.AGL4Sym.DATA_DBSYM40_ source
                                        , ref Melrelio.Symbolik.AGL4Sym.DATA_DBSYM40 target )
     {
       // Decoding drops every NUL byte and trims the result, so a zero-padded buffer gives just its
       // text. For example, "DB1.DBX0.0" padded with zeros to 40 bytes becomes "DB1.DBX0.0".
-      target.AbsOpd = SymbolMarshaler.BytesToString( source.HeSDa1XCBZx, System.Text.Encoding.Default );
-      target.Size = source.G7uDazRtSAF;
-      target.DataType = SymbolMarshaler.BytesToString( source.lbqDaHimYVL, System.Text.Encoding.Default );
-      target.DBNr = source.bwQDa89j3aZ;
-      target.Offset = source.TjyDaRecBWC;
-      target.BitNr = source.GH5DaNKrS1e;
-      target.Format = source.arBDab0Mn0W;
-      target.Symbol = SymbolMarshaler.BytesToString( source.lDvDaVmde2f, System.Text.Encoding.Default );
-      target.Comment = SymbolMarshaler.BytesToString( source.XfwDaEuxec5, System.Text.Encoding.Default );
+      target.AbsOpd = Converter.BytesToString( source.AbsOpd, System.Text.Encoding.Default );
+      target.Size = source.Size;
+      target.DataType = Converter.BytesToString( source.DataType, System.Text.Encoding.Default );
+      target.DBNr = source.DBNr;
+      target.Offset = source.Offset;
+      target.BitNr = source.BitNr;
+      target.Format = source.Format;
+      target.Symbol = Converter.BytesToString( source.Symbol, System.Text.Encoding.Default );
+      target.Comment = Converter.BytesToString( source.Comment, System.Text.Encoding.Default );
     }
 
     /// <summary>
-    /// This is the reverse of FillDbSymbolData. The byte sizes 40, 16, 256 and 84 set the length of
+    /// This is the reverse of ToManagedDataSbSym. The byte sizes 40, 16, 256 and 84 set the length of
     /// each native buffer and must match the field sizes of the native layout.
     /// </summary>
-    public static void FillNativeDbSymbol( Melrelio.Symbolik.AGL4Sym.DATA_DBSYM40 source
-                                         , ref Melrelio.Symbolik.AGL4Sym.NativeDbSymbol target )
+    public static void ToUnmanagedDataSbSym( Melrelio.Symbolik.AGL4Sym.DATA_DBSYM40 source
+                                         , ref Melrelio.Symbolik.AGL4Sym.DATA_DBSYM40_ target )
     {
       // A null string becomes an all-zero buffer of the full size. It is never left as a null
       // array.
-      target.HeSDa1XCBZx = SymbolMarshaler.StringToFixedBytes( source.AbsOpd, 40, System.Text.Encoding.Default );
-      target.G7uDazRtSAF = source.Size;
-      target.lbqDaHimYVL = SymbolMarshaler.StringToFixedBytes( source.DataType, 16, System.Text.Encoding.Default );
-      target.bwQDa89j3aZ = source.DBNr;
-      target.TjyDaRecBWC = source.Offset;
-      target.GH5DaNKrS1e = source.BitNr;
-      target.arBDab0Mn0W = source.Format;
-      target.lDvDaVmde2f = SymbolMarshaler.StringToFixedBytes( source.Symbol, 256, System.Text.Encoding.Default );
-      target.XfwDaEuxec5 = SymbolMarshaler.StringToFixedBytes( source.Comment, 84, System.Text.Encoding.Default );
+      target.AbsOpd = Converter.StringToFixedBytes( source.AbsOpd, 40, System.Text.Encoding.Default );
+      target.Size = source.Size;
+      target.DataType = Converter.StringToFixedBytes( source.DataType, 16, System.Text.Encoding.Default );
+      target.DBNr = source.DBNr;
+      target.Offset = source.Offset;
+      target.BitNr = source.BitNr;
+      target.Format = source.Format;
+      target.Symbol = Converter.StringToFixedBytes( source.Symbol, 256, System.Text.Encoding.Default );
+      target.Comment = Converter.StringToFixedBytes( source.Comment, 84, System.Text.Encoding.Default );
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ namespace SymbolInterop
     {
       for( int index = 0; index < ((Array)source).Length; index++ )
       {
-        SymbolMarshaler.FillDataDeclaration( ((Melrelio.Symbolik.AGL4Sym.NativeDataDeclaration[])source)[index], ref target[index] );
+        Converter.ToManagedDataDeclaration( ((Melrelio.Symbolik.AGL4Sym.DATA_DECLARATION[])source)[index], ref target[index] );
       }
     }
 
@@ -63,39 +63,39 @@ namespace SymbolInterop
     /// Copies one native declaration into its managed form. The two int casts depend on the numeric
     /// values of DeclarationDataType and MemClass matching the native codes.
     /// </summary>
-    public static void FillDataDeclaration( Melrelio.Symbolik.AGL4Sym.NativeDataDeclaration source
+    public static void ToManagedDataDeclaration( Melrelio.Symbolik.AGL4Sym.DATA_DECLARATION source
                                           , ref Melrelio.Symbolik.AGL4Sym.DataDeclaration target )
     {
-      target.NameTxt = SymbolMarshaler.BytesToString( source.qUlDBsimmCn, System.Text.Encoding.Default );
-      target.AddressTxt = SymbolMarshaler.BytesToString( source.U6gDB6UNMpq, System.Text.Encoding.Default );
-      target.TypeTxt = SymbolMarshaler.BytesToString( source.gqqDBhcCgFt, System.Text.Encoding.Default );
-      target.DepthTxt = SymbolMarshaler.BytesToString( source.TcGDBqev8g0, System.Text.Encoding.Default );
-      target.InitialValueLength = source.nd0DBFSt4Xi;
-      target.InitialValueTxt = SymbolMarshaler.BytesToString( source.isDDBLnTLH4, System.Text.Encoding.Default );
-      target.Type = (Melrelio.Symbolik.AGL4Sym.DeclarationDataType)source.eZfDBa6pejy;
-      target.MemoryClass = (Melrelio.Symbolik.AGL4Sym.MemClass)source.F9EDBPr73sW;
-      target.MemoryClassTxt = SymbolMarshaler.BytesToString( source.AuMDBpLGGTq, System.Text.Encoding.Default );
-      target.Comment = SymbolMarshaler.BytesToString( source.SVPDBJaEoMf, System.Text.Encoding.Default );
-      target.Depth = source.wXRDBujRTEq;
+      target.NameTxt = Converter.BytesToString( source.NameTxt, System.Text.Encoding.Default );
+      target.AddressTxt = Converter.BytesToString( source.AddressTxt, System.Text.Encoding.Default );
+      target.TypeTxt = Converter.BytesToString( source.TypeTxt, System.Text.Encoding.Default );
+      target.DepthTxt = Converter.BytesToString( source.DepthTxt, System.Text.Encoding.Default );
+      target.InitialValueLength = source.InitialValueLength;
+      target.InitialValueTxt = Converter.BytesToString( source.InitialValueTxt, System.Text.Encoding.Default );
+      target.Type = (Melrelio.Symbolik.AGL4Sym.DeclarationDataType)source.Type;
+      target.MemoryClass = (Melrelio.Symbolik.AGL4Sym.MemClass)source.MemoryClass;
+      target.MemoryClassTxt = Converter.BytesToString( source.MemoryClassTxt, System.Text.Encoding.Default );
+      target.Comment = Converter.BytesToString( source.Comment, System.Text.Encoding.Default );
+      target.Depth = source.Depth;
       // The copy runs over the native array's length. target.AdditionalInfo must already be
       // allocated with at least that many elements, because it is written here and never created.
-      for( int index = 0; index < source.vlJDBBJAZXf.Length; index++ )
+      for( int index = 0; index < source.AdditionalInfo.Length; index++ )
       {
-        target.AdditionalInfo[index] = source.vlJDBBJAZXf[index];
+        target.AdditionalInfo[index] = source.AdditionalInfo[index];
       }
     }
 
     /// <summary>
     /// The loop runs over target's length, so source must be an object array with at least that
-    /// many elements. Each element must be a DataDeclaration, or the cast in FillNativeDeclaration
+    /// many elements. Each element must be a DataDeclaration, or the cast in ToUnmanagedDataDeclaration
     /// throws.
     /// </summary>
     public static void ToNativeDeclarations( object source
-                                           , ref Melrelio.Symbolik.AGL4Sym.NativeDataDeclaration[] target )
+                                           , ref Melrelio.Symbolik.AGL4Sym.DATA_DECLARATION[] target )
     {
       for( int index = 0; index < target.Length; index++ )
       {
-        SymbolMarshaler.FillNativeDeclaration( ((object[])source)[index], ref target[index] );
+        Converter.ToUnmanagedDataDeclaration( ((object[])source)[index], ref target[index] );
       }
     }
 
@@ -103,30 +103,30 @@ namespace SymbolInterop
     /// The source is passed as object and cast to DataDeclaration on every access, so a source of
     /// any other type throws InvalidCastException.
     /// </summary>
-    public static void FillNativeDeclaration( object source
-                                            , ref Melrelio.Symbolik.AGL4Sym.NativeDataDeclaration target )
+    public static void ToUnmanagedDataDeclaration( object source
+                                            , ref Melrelio.Symbolik.AGL4Sym.DATA_DECLARATION target )
     {
       // The size field gets the marshalled size of the whole struct. The value is taken by boxing
       // target, so it reflects the struct layout, not the data held in it.
-      target.kgpDBGAEC3A = System.Runtime.InteropServices.Marshal.SizeOf( (object)target );
-      target.qUlDBsimmCn = SymbolMarshaler.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).NameTxt, 32, System.Text.Encoding.Default );
-      target.U6gDB6UNMpq = SymbolMarshaler.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).AddressTxt, 12, System.Text.Encoding.Default );
-      target.gqqDBhcCgFt = SymbolMarshaler.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).TypeTxt, 96, System.Text.Encoding.Default );
-      target.TcGDBqev8g0 = SymbolMarshaler.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).DepthTxt, 12, System.Text.Encoding.Default );
-      target.nd0DBFSt4Xi = ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).InitialValueLength;
-      target.isDDBLnTLH4 = SymbolMarshaler.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).InitialValueTxt, 32, System.Text.Encoding.Default );
-      target.eZfDBa6pejy = (int)((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).Type;
-      target.F9EDBPr73sW = (int)((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).MemoryClass;
-      target.AuMDBpLGGTq = SymbolMarshaler.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).MemoryClassTxt, 16, System.Text.Encoding.Default );
-      target.SVPDBJaEoMf = SymbolMarshaler.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).Comment, 84, System.Text.Encoding.Default );
-      target.wXRDBujRTEq = ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).Depth;
+      target.Size = System.Runtime.InteropServices.Marshal.SizeOf( (object)target );
+      target.NameTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).NameTxt, 32, System.Text.Encoding.Default );
+      target.AddressTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).AddressTxt, 12, System.Text.Encoding.Default );
+      target.TypeTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).TypeTxt, 96, System.Text.Encoding.Default );
+      target.DepthTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).DepthTxt, 12, System.Text.Encoding.Default );
+      target.InitialValueLength = ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).InitialValueLength;
+      target.InitialValueTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).InitialValueTxt, 32, System.Text.Encoding.Default );
+      target.Type = (int)((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).Type;
+      target.MemoryClass = (int)((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).MemoryClass;
+      target.MemoryClassTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).MemoryClassTxt, 16, System.Text.Encoding.Default );
+      target.Comment = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).Comment, 84, System.Text.Encoding.Default );
+      target.Depth = ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).Depth;
       // A new 14-element array is allocated on every call. An AdditionalInfo longer than 14 throws
       // IndexOutOfRangeException in the loop below, and a shorter one leaves the remaining
       // elements zero.
-      target.vlJDBBJAZXf = new int[14];
+      target.AdditionalInfo = new int[14];
       for( int index = 0; index < ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).AdditionalInfo.Length; index++ )
       {
-        target.vlJDBBJAZXf[index] = ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).AdditionalInfo[index];
+        target.AdditionalInfo[index] = ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).AdditionalInfo[index];
       }
     }
 
@@ -142,7 +142,7 @@ namespace SymbolInterop
                                                                                                  .Trim();
     }
 
-    public static byte[] StringToBytes( object text
+    public static byte[] ToBytes( object text
                                       , object encoding )
     {
       return ((System.Text.Encoding)encoding).GetBytes( (string)text );

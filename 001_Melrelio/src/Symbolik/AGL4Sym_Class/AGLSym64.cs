@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Melrelio.AGLink;
-using Melrelio.AGLink.AGL4;
+using static Melrelio.AGLink.AGL4;
 
 namespace Melrelio.Symbolik.AGL4Sym_Class
 {

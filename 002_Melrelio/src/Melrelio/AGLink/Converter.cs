@@ -15,7 +15,7 @@ namespace Melrelio.AGLink
 	/// the native driver reads and writes. Methods that allocate native memory leave freeing it to
 	/// the caller.
 	/// </summary>
-	internal static class Converter
+	internal static partial class Converter
 	{
 		/// <summary>
 		/// Chooses between the two SymbolicRW layouts. It returns false here, so every caller takes
