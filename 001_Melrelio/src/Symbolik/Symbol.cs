@@ -1,4 +1,3 @@
-using Melrelio.AGLink.Extensions;
 using System;
 
 namespace Melrelio.Symbolik
