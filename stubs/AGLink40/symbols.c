@@ -52,8 +52,7 @@
 #define S_NO_BLK (ESYM + 51)
 #define S_NO_DECLARATION (ESYM + 54)
 
-/* AGL4 area and type codes (AREA_*, TYP_*), HierarchyType, ValueType */
-enum { AREA_IN = 0, AREA_OUT = 1, AREA_FLAG = 2, AREA_DATA = 3 };
+/* AGL4 type codes (TYP_*; AREA_* from agl40.h), HierarchyType, ValueType */
 enum { TYP_BIT = 0, TYP_BYTE = 1, TYP_WORD = 2, TYP_DWORD = 3 };
 enum { H_ITEM = 0, H_STRUCTURE = 1, H_ARRAY = 2 };
 enum { VT_SYSTEM = 0, VT_U8 = 1, VT_U16, VT_U32, VT_U64, VT_I8, VT_I16, VT_I32, VT_I64, VT_C8, VT_C16,
@@ -569,20 +568,23 @@ static Node *type_node(Node *n)
 
 /* ---------------------------------------------------------------- PLC memory */
 
-/* reads or writes the value bytes of an operand: bits one byte per element (0/1) */
-static int plc_access(int connNr, const Operand *op, int bitType, int count, int elemSize, unsigned char *buf, int write)
+static int plc_rw(agl_plc *p, const Operand *op, int offset, int len, unsigned char *buf, int write)
 {
-    if (!bitType)
-        return agl40_sym_plc_rw(connNr, op->area, op->db, op->offset, count * elemSize, buf, write);
+    return write ? agl_mem_write(p, op->area, op->db, offset, len, buf) : agl_mem_read(p, op->area, op->db, offset, len, buf);
+}
+
+/* reads or writes the value bytes of an operand: bits one byte per element (0/1) */
+static int plc_access(agl_plc *p, const Operand *op, int bitType, int count, int elemSize, unsigned char *buf, int write)
+{
+    if (!bitType) return plc_rw(p, op, op->offset, count * elemSize, buf, write);
     for (int i = 0; i < count; i++) {
         int bit = op->offset * 8 + op->bit + i;
         unsigned char b;
-        int r = agl40_sym_plc_rw(connNr, op->area, op->db, bit / 8, 1, &b, 0);
-        if (r < 0) return r;
+        int r = plc_rw(p, op, bit / 8, 1, &b, 0);
+        if (r) return r;
         if (!write) { buf[i] = (unsigned char)((b >> (bit % 8)) & 1); continue; }
         b = (unsigned char)(buf[i] ? b | (1 << (bit % 8)) : b & ~(1 << (bit % 8)));
-        r = agl40_sym_plc_rw(connNr, op->area, op->db, bit / 8, 1, &b, 1);
-        if (r < 0) return r;
+        if ((r = plc_rw(p, op, bit / 8, 1, &b, 1)) != 0) return r;
     }
     return 0;
 }
@@ -602,46 +604,50 @@ typedef struct {
 } DataDeclaration;
 #pragma pack(pop)
 
-static int mix(int connNr, SymbolicRW *rw, int num, int *sError, int timeout, int write)
+/* every entry carries its own Result; the job fails with the first entry's error */
+static int mix(int connNr, SymbolicRW *rw, int num, int *sError, int timeout, void *userVal, int write)
 {
     int result = 0;
+    agl_plc *p = agl_conn_plc(connNr);
+    if (!p) return AGL40_NOT_CONNECTED;
     if (!rw || num <= 0) return E_PARAM;
-    if (timeout <= 0) return E_PARAM; /* the stand-in serves blocking calls only */
+    agl_lock();
     for (int i = 0; i < num; i++) {
         Access *a = as_access(rw[i].AccessHandle);
         rw[i].SError = 0;
         if (!a) rw[i].Result = E_HANDLE;
         else if (rw[i].BufferLen < a->count * a->elemSize) rw[i].Result = E_BUFFER_TOO_SMALL;
-        else rw[i].Result = plc_access(connNr, &a->addr, a->node->type->size == 0, a->count, a->elemSize, rw[i].Buffer, write);
-        if (rw[i].Result < 0 && result == 0) result = rw[i].Result;
+        else rw[i].Result = plc_access(p, &a->addr, a->node->type->size == 0, a->count, a->elemSize, rw[i].Buffer, write);
+        if (rw[i].Result && result == 0) result = rw[i].Result;
     }
+    agl_unlock();
     if (sError) *sError = 0;
-    return result;
+    return agl_finish(-1, connNr, timeout, userVal, result);
 }
 
-int AGL_Symbolic_ReadMixEx(int connNr, SymbolicRW *rw, int num, int *sError, int timeout, void *userVal)
+AGL_EXPORT int AGL_Symbolic_ReadMixEx(int connNr, SymbolicRW *rw, int num, int *sError, int timeout, void *userVal)
 {
-    return mix(connNr, rw, num, sError, timeout, 0);
+    return mix(connNr, rw, num, sError, timeout, userVal, 0);
 }
 
-int AGL_Symbolic_WriteMixEx(int connNr, SymbolicRW *rw, int num, int *sError, int timeout, void *userVal)
+AGL_EXPORT int AGL_Symbolic_WriteMixEx(int connNr, SymbolicRW *rw, int num, int *sError, int timeout, void *userVal)
 {
-    return mix(connNr, rw, num, sError, timeout, 1);
+    return mix(connNr, rw, num, sError, timeout, userVal, 1);
 }
 
-int AGL_Simotion_ReadMixEx(int connNr, SymbolicRW *rw, int num, int timeout, void *userVal)
+AGL_EXPORT int AGL_Simotion_ReadMixEx(int connNr, SymbolicRW *rw, int num, int timeout, void *userVal)
 {
-    return mix(connNr, rw, num, NULL, timeout, 0);
+    return mix(connNr, rw, num, NULL, timeout, userVal, 0);
 }
 
-int AGL_Simotion_WriteMixEx(int connNr, SymbolicRW *rw, int num, int timeout, void *userVal)
+AGL_EXPORT int AGL_Simotion_WriteMixEx(int connNr, SymbolicRW *rw, int num, int timeout, void *userVal)
 {
-    return mix(connNr, rw, num, NULL, timeout, 1);
+    return mix(connNr, rw, num, NULL, timeout, userVal, 1);
 }
 
 /* ---------------------------------------------------------------- tree entry points */
 
-int AGL_Symbolic_LoadAGLinkSymbolsFromFile(const char *file, void **root)
+AGL_EXPORT int AGL_Symbolic_LoadAGLinkSymbolsFromFile(const char *file, void **root)
 {
     Tree *t;
     if (!file || !root) return E_PARAM;
@@ -650,17 +656,17 @@ int AGL_Symbolic_LoadAGLinkSymbolsFromFile(const char *file, void **root)
     return r;
 }
 
-int AGL_Symbolic_LoadTIAProjectSymbols(const char *file, void **root, int autoExpand)
+AGL_EXPORT int AGL_Symbolic_LoadTIAProjectSymbols(const char *file, void **root, int autoExpand)
 {
     return AGL_Symbolic_LoadAGLinkSymbolsFromFile(file, root);
 }
 
-int AGL_Simotion_LoadSTISymbols(const char *file, void **root, int flatArrays)
+AGL_EXPORT int AGL_Simotion_LoadSTISymbols(const char *file, void **root, int flatArrays)
 {
     return AGL_Symbolic_LoadAGLinkSymbolsFromFile(file, root);
 }
 
-int AGL_Symbolic_FreeHandle(void *h)
+AGL_EXPORT int AGL_Symbolic_FreeHandle(void *h)
 {
     Access *a = as_access(h);
     Node *n = as_node(h);
@@ -679,7 +685,7 @@ int AGL_Symbolic_FreeHandle(void *h)
     return 0;
 }
 
-int AGL_Simotion_FreeHandle(void *h) { return AGL_Symbolic_FreeHandle(h); }
+AGL_EXPORT int AGL_Simotion_FreeHandle(void *h) { return AGL_Symbolic_FreeHandle(h); }
 
 static void write_node(FILE *fp, Node *n, const char *filter)
 {
@@ -704,7 +710,7 @@ static void write_node(FILE *fp, Node *n, const char *filter)
     for (int i = 0; i < n->nchild; i++) write_node(fp, n->child[i], keep ? "" : filter);
 }
 
-int AGL_Symbolic_SaveAGLinkSymbolsToFileWithFilter(void *root, const char *file, const char *filter, unsigned flags, int *errorLine, int *errorPos)
+AGL_EXPORT int AGL_Symbolic_SaveAGLinkSymbolsToFileWithFilter(void *root, const char *file, const char *filter, unsigned flags, int *errorLine, int *errorPos)
 {
     Node *n = as_node(root);
     if (!n || !file) return E_PARAM;
@@ -722,12 +728,12 @@ int AGL_Symbolic_SaveAGLinkSymbolsToFileWithFilter(void *root, const char *file,
     return 0;
 }
 
-int AGL_Symbolic_SaveAGLinkSymbolsToFile(void *root, const char *file)
+AGL_EXPORT int AGL_Symbolic_SaveAGLinkSymbolsToFile(void *root, const char *file)
 {
     return AGL_Symbolic_SaveAGLinkSymbolsToFileWithFilter(root, file, "", 0, NULL, NULL);
 }
 
-int AGL_Symbolic_GetChildCount(void *h, int *count)
+AGL_EXPORT int AGL_Symbolic_GetChildCount(void *h, int *count)
 {
     Node *n = as_node(h);
     if (!n || !count) return E_HANDLE;
@@ -735,7 +741,7 @@ int AGL_Symbolic_GetChildCount(void *h, int *count)
     return 0;
 }
 
-int AGL_Symbolic_GetChild(void *h, int index, void **child)
+AGL_EXPORT int AGL_Symbolic_GetChild(void *h, int index, void **child)
 {
     Node *n = as_node(h);
     if (!n || !child) return E_HANDLE;
@@ -745,7 +751,7 @@ int AGL_Symbolic_GetChild(void *h, int index, void **child)
     return 0;
 }
 
-int AGL_Symbolic_GetChildByName(void *h, const char *name, void **child)
+AGL_EXPORT int AGL_Symbolic_GetChildByName(void *h, const char *name, void **child)
 {
     Node *n = as_node(h);
     if (!n || !name || !child) return E_HANDLE;
@@ -755,7 +761,7 @@ int AGL_Symbolic_GetChildByName(void *h, const char *name, void **child)
     return 0;
 }
 
-int AGL_Symbolic_GetName(void *h, unsigned char *buf, int len, int *nameLen)
+AGL_EXPORT int AGL_Symbolic_GetName(void *h, unsigned char *buf, int len, int *nameLen)
 {
     Node *n = as_node(h);
     if (!n) return E_HANDLE;
@@ -766,13 +772,13 @@ int AGL_Symbolic_GetName(void *h, unsigned char *buf, int len, int *nameLen)
     return 0;
 }
 
-int AGL_Simotion_GetName(void *h, unsigned char *buf, int len)
+AGL_EXPORT int AGL_Simotion_GetName(void *h, unsigned char *buf, int len)
 {
     int used;
     return AGL_Symbolic_GetName(h, buf, len, &used);
 }
 
-int AGL_Symbolic_GetPath(void *h, unsigned char *buf, int max, int *used)
+AGL_EXPORT int AGL_Symbolic_GetPath(void *h, unsigned char *buf, int max, int *used)
 {
     char path[2048];
     Node *n = as_node(h);
@@ -785,7 +791,7 @@ int AGL_Symbolic_GetPath(void *h, unsigned char *buf, int max, int *used)
 }
 
 #define NODE_GETTER(fn, expr)                  \
-    int fn(void *h, int *out)                  \
+    AGL_EXPORT int fn(void *h, int *out)                  \
     {                                          \
         Node *n = as_node(h);                  \
         if (!n || !out) return E_HANDLE;       \
@@ -810,7 +816,7 @@ NODE_GETTER(AGL_Symbolic_GetProjectEditingCulture, LCID)
 NODE_GETTER(AGL_Symbolic_GetProjectReferenceCulture, LCID)
 NODE_GETTER(AGL_Symbolic_GetProjectCultureCount, 1)
 
-int AGL_Symbolic_GetS7PlcFamily(void *h, int *family)
+AGL_EXPORT int AGL_Symbolic_GetS7PlcFamily(void *h, int *family)
 {
     Node *n = as_node(h);
     if (!n || !family) return E_HANDLE;
@@ -819,7 +825,7 @@ int AGL_Symbolic_GetS7PlcFamily(void *h, int *family)
     return 0;
 }
 
-int AGL_Symbolic_GetProjectCulture(void *h, int index, int *lcid)
+AGL_EXPORT int AGL_Symbolic_GetProjectCulture(void *h, int index, int *lcid)
 {
     if (!as_node(h) || !lcid) return E_HANDLE;
     if (index != 0) return E_PARAM;
@@ -827,7 +833,7 @@ int AGL_Symbolic_GetProjectCulture(void *h, int index, int *lcid)
     return 0;
 }
 
-int AGL_Symbolic_GetCommentCulture(void *h, int index, int *lcid)
+AGL_EXPORT int AGL_Symbolic_GetCommentCulture(void *h, int index, int *lcid)
 {
     Node *n = as_node(h);
     if (!n || !lcid) return E_HANDLE;
@@ -836,7 +842,7 @@ int AGL_Symbolic_GetCommentCulture(void *h, int index, int *lcid)
     return 0;
 }
 
-int AGL_Symbolic_GetComment(void *h, int lcid, unsigned char *buf, int max, int *used)
+AGL_EXPORT int AGL_Symbolic_GetComment(void *h, int lcid, unsigned char *buf, int max, int *used)
 {
     Node *n = as_node(h);
     if (!n) return E_HANDLE;
@@ -847,9 +853,9 @@ int AGL_Symbolic_GetComment(void *h, int lcid, unsigned char *buf, int max, int 
     return 0;
 }
 
-int AGL_Simotion_GetChild(void *h, int index, void **child) { return AGL_Symbolic_GetChild(h, index, child); }
+AGL_EXPORT int AGL_Simotion_GetChild(void *h, int index, void **child) { return AGL_Symbolic_GetChild(h, index, child); }
 
-int AGL_Symbolic_GetLocalOffset(void *h, unsigned *byteOffset, unsigned *bitOffset)
+AGL_EXPORT int AGL_Symbolic_GetLocalOffset(void *h, unsigned *byteOffset, unsigned *bitOffset)
 {
     Node *n = as_node(h);
     if (!n || !byteOffset || !bitOffset) return E_HANDLE;
@@ -859,7 +865,7 @@ int AGL_Symbolic_GetLocalOffset(void *h, unsigned *byteOffset, unsigned *bitOffs
     return 0;
 }
 
-int AGL_Symbolic_GetArrayDimensionCount(void *h, int *count)
+AGL_EXPORT int AGL_Symbolic_GetArrayDimensionCount(void *h, int *count)
 {
     Node *n = as_node(h);
     if (!n || !count) return E_HANDLE;
@@ -869,7 +875,7 @@ int AGL_Symbolic_GetArrayDimensionCount(void *h, int *count)
 }
 
 /* dimensions count from 1 */
-int AGL_Symbolic_GetArrayDimension(void *h, int dimension, int *lower, int *upper)
+AGL_EXPORT int AGL_Symbolic_GetArrayDimension(void *h, int dimension, int *lower, int *upper)
 {
     Node *n = as_node(h);
     if (!n || !lower || !upper) return E_HANDLE;
@@ -880,7 +886,7 @@ int AGL_Symbolic_GetArrayDimension(void *h, int dimension, int *lower, int *uppe
     return 0;
 }
 
-int AGL_Symbolic_GetMaxStringSize(void *h, int *size)
+AGL_EXPORT int AGL_Symbolic_GetMaxStringSize(void *h, int *size)
 {
     Node *n = as_node(h);
     if (!n || !size) return E_HANDLE;
@@ -889,7 +895,7 @@ int AGL_Symbolic_GetMaxStringSize(void *h, int *size)
     return 0;
 }
 
-int AGL_Symbolic_GetType(void *h, void **typeNode)
+AGL_EXPORT int AGL_Symbolic_GetType(void *h, void **typeNode)
 {
     Node *n = as_node(h);
     if (!n || !typeNode) return E_HANDLE;
@@ -897,7 +903,7 @@ int AGL_Symbolic_GetType(void *h, void **typeNode)
     return 0;
 }
 
-int AGL_Symbolic_DatablockGetNumber(void *h, int *number)
+AGL_EXPORT int AGL_Symbolic_DatablockGetNumber(void *h, int *number)
 {
     Node *n = as_node(h);
     if (!n || !number) return E_HANDLE;
@@ -906,7 +912,7 @@ int AGL_Symbolic_DatablockGetNumber(void *h, int *number)
     return 0;
 }
 
-int AGL_Symbolic_DatablockGetType(void *h, int *type)
+AGL_EXPORT int AGL_Symbolic_DatablockGetType(void *h, int *type)
 {
     Node *n = as_node(h);
     if (!n || !type) return E_HANDLE;
@@ -915,7 +921,7 @@ int AGL_Symbolic_DatablockGetType(void *h, int *type)
     return 0;
 }
 
-int AGL_Symbolic_DatablockIsSymbolic(void *h, int *value)
+AGL_EXPORT int AGL_Symbolic_DatablockIsSymbolic(void *h, int *value)
 {
     Node *n = as_node(h);
     if (!n || !value) return E_HANDLE;
@@ -924,7 +930,7 @@ int AGL_Symbolic_DatablockIsSymbolic(void *h, int *value)
     return 0;
 }
 
-int AGL_Symbolic_GetNodeByPath(void *h, const char *path, void **found, int *errorPos)
+AGL_EXPORT int AGL_Symbolic_GetNodeByPath(void *h, const char *path, void **found, int *errorPos)
 {
     Node *n = as_node(h);
     if (!n || !path || !found) return E_HANDLE;
@@ -934,7 +940,7 @@ int AGL_Symbolic_GetNodeByPath(void *h, const char *path, void **found, int *err
     return 0;
 }
 
-int AGL_Simotion_GetNodeByPath(void *h, const char *path, void **found, int *errorPos)
+AGL_EXPORT int AGL_Simotion_GetNodeByPath(void *h, const char *path, void **found, int *errorPos)
 {
     return AGL_Symbolic_GetNodeByPath(h, path, found, errorPos);
 }
@@ -957,23 +963,23 @@ static int make_access(Node *n, int first, int count, void **out)
     return 0;
 }
 
-int AGL_Symbolic_CreateAccess(void *h, void **access)
+AGL_EXPORT int AGL_Symbolic_CreateAccess(void *h, void **access)
 {
     Node *n = as_node(h);
     if (!n) return E_HANDLE;
     return make_access(n, 0, n->hier == H_ARRAY ? element_count(n) : 1, access);
 }
 
-int AGL_Simotion_CreateAccess(void *h, void **access) { return AGL_Symbolic_CreateAccess(h, access); }
+AGL_EXPORT int AGL_Simotion_CreateAccess(void *h, void **access) { return AGL_Symbolic_CreateAccess(h, access); }
 
-int AGL_Symbolic_CreateAccessByPath(void *h, const char *path, void **access, int *errorPos)
+AGL_EXPORT int AGL_Symbolic_CreateAccessByPath(void *h, const char *path, void **access, int *errorPos)
 {
     void *found;
     int r = AGL_Symbolic_GetNodeByPath(h, path, &found, errorPos);
     return r ? r : AGL_Symbolic_CreateAccess(found, access);
 }
 
-int AGL_Simotion_CreateAccessByPath(void *h, const char *path, void **access, int *errorPos)
+AGL_EXPORT int AGL_Simotion_CreateAccessByPath(void *h, const char *path, void **access, int *errorPos)
 {
     return AGL_Symbolic_CreateAccessByPath(h, path, access, errorPos);
 }
@@ -990,14 +996,14 @@ static int linear_index(Node *n, const int *index, int count, int *linear)
     return 0;
 }
 
-int AGL_Symbolic_GetArrayIndexAsLinearIndex(void *h, const int *index, int count, int *linear)
+AGL_EXPORT int AGL_Symbolic_GetArrayIndexAsLinearIndex(void *h, const int *index, int count, int *linear)
 {
     Node *n = as_node(h);
     if (!n || !linear) return E_HANDLE;
     return linear_index(n, index, count, linear);
 }
 
-int AGL_Symbolic_GetArrayLinearIndexAsIndex(void *h, int linear, int *index, int max, int *count)
+AGL_EXPORT int AGL_Symbolic_GetArrayLinearIndexAsIndex(void *h, int linear, int *index, int max, int *count)
 {
     Node *n = as_node(h);
     if (!n || !count) return E_HANDLE;
@@ -1013,7 +1019,7 @@ int AGL_Symbolic_GetArrayLinearIndexAsIndex(void *h, int linear, int *index, int
     return 0;
 }
 
-int AGL_Symbolic_CreateArrayRangeAccessByLinearIndex(void *h, int linear, int count, void **access)
+AGL_EXPORT int AGL_Symbolic_CreateArrayRangeAccessByLinearIndex(void *h, int linear, int count, void **access)
 {
     Node *n = as_node(h);
     if (!n) return E_HANDLE;
@@ -1021,12 +1027,12 @@ int AGL_Symbolic_CreateArrayRangeAccessByLinearIndex(void *h, int linear, int co
     return make_access(n, linear, count, access);
 }
 
-int AGL_Symbolic_CreateArrayAccessByLinearIndex(void *h, int linear, void **access)
+AGL_EXPORT int AGL_Symbolic_CreateArrayAccessByLinearIndex(void *h, int linear, void **access)
 {
     return AGL_Symbolic_CreateArrayRangeAccessByLinearIndex(h, linear, 1, access);
 }
 
-int AGL_Symbolic_CreateArrayRangeAccessByIndex(void *h, const int *index, int indexCount, int count, void **access)
+AGL_EXPORT int AGL_Symbolic_CreateArrayRangeAccessByIndex(void *h, const int *index, int indexCount, int count, void **access)
 {
     int linear, r;
     Node *n = as_node(h);
@@ -1035,13 +1041,13 @@ int AGL_Symbolic_CreateArrayRangeAccessByIndex(void *h, const int *index, int in
     return make_access(n, linear, count, access);
 }
 
-int AGL_Symbolic_CreateArrayAccessByIndex(void *h, const int *index, int indexCount, void **access)
+AGL_EXPORT int AGL_Symbolic_CreateArrayAccessByIndex(void *h, const int *index, int indexCount, void **access)
 {
     return AGL_Symbolic_CreateArrayRangeAccessByIndex(h, index, indexCount, 1, access);
 }
 
 #define ACCESS_GETTER(fn, expr)                \
-    int fn(void *h, int *out)                  \
+    AGL_EXPORT int fn(void *h, int *out)                  \
     {                                          \
         Access *a = as_access(h);              \
         if (!a || !out) return E_HANDLE;       \
@@ -1079,7 +1085,7 @@ static void set_be(unsigned char *p, int size, uint64_t v)
 }
 
 #define BUFFER_ACCESS(suffix, ctype, size)                                                    \
-    int AGL_Symbolic_GetAccessBuffer##suffix(void *h, unsigned char *buf, int len, int element, ctype *value) \
+    AGL_EXPORT int AGL_Symbolic_GetAccessBuffer##suffix(void *h, unsigned char *buf, int len, int element, ctype *value) \
     {                                                                                         \
         int err;                                                                              \
         unsigned char *p = element_at(h, buf, len, element, size, &err);                      \
@@ -1088,7 +1094,7 @@ static void set_be(unsigned char *p, int size, uint64_t v)
         memcpy(value, (char *)&v, sizeof(ctype)); /* little endian host */                   \
         return 0;                                                                             \
     }                                                                                         \
-    int AGL_Symbolic_SetAccessBuffer##suffix(void *h, unsigned char *buf, int len, int element, ctype value) \
+    AGL_EXPORT int AGL_Symbolic_SetAccessBuffer##suffix(void *h, unsigned char *buf, int len, int element, ctype value) \
     {                                                                                         \
         int err;                                                                              \
         uint64_t v = 0;                                                                       \
@@ -1112,7 +1118,7 @@ BUFFER_ACCESS(Char8, uint8_t, 1)
 BUFFER_ACCESS(Char16, uint16_t, 2)
 
 /* S7 STRING: max length byte, actual length byte, characters */
-int AGL_Symbolic_GetAccessBufferString8(void *h, unsigned char *buf, int len, int element, unsigned char *str, int maxChars, int *charCount)
+AGL_EXPORT int AGL_Symbolic_GetAccessBufferString8(void *h, unsigned char *buf, int len, int element, unsigned char *str, int maxChars, int *charCount)
 {
     int err;
     unsigned char *p = element_at(h, buf, len, element, 2, &err);
@@ -1123,7 +1129,7 @@ int AGL_Symbolic_GetAccessBufferString8(void *h, unsigned char *buf, int len, in
     return 0;
 }
 
-int AGL_Symbolic_SetAccessBufferString8(void *h, unsigned char *buf, int len, int element, const unsigned char *str, int charCount)
+AGL_EXPORT int AGL_Symbolic_SetAccessBufferString8(void *h, unsigned char *buf, int len, int element, const unsigned char *str, int charCount)
 {
     int err;
     unsigned char *p = element_at(h, buf, len, element, 2, &err);
@@ -1154,10 +1160,10 @@ static int alarm_step(void *h, unsigned *nr, int first)
     return 0;
 }
 
-int AGL_Symbolic_FindFirstAlarmData(void *h, unsigned *nr) { return alarm_step(h, nr, 1); }
-int AGL_Symbolic_FindNextAlarmData(void *h, unsigned *nr) { return alarm_step(h, nr, 0); }
+AGL_EXPORT int AGL_Symbolic_FindFirstAlarmData(void *h, unsigned *nr) { return alarm_step(h, nr, 1); }
+AGL_EXPORT int AGL_Symbolic_FindNextAlarmData(void *h, unsigned *nr) { return alarm_step(h, nr, 0); }
 
-int AGL_Symbolic_FindCloseAlarmData(void *h)
+AGL_EXPORT int AGL_Symbolic_FindCloseAlarmData(void *h)
 {
     Tree *t = plc_tree(h);
     if (!t) return E_HANDLE;
@@ -1188,18 +1194,18 @@ static int alarm_string(void *h, unsigned nr, int which, int index, unsigned cha
     return 0;
 }
 
-int AGL_Symbolic_GetAlarmText(void *h, unsigned nr, int language, unsigned char *buf, int len, int *needed)
+AGL_EXPORT int AGL_Symbolic_GetAlarmText(void *h, unsigned nr, int language, unsigned char *buf, int len, int *needed)
 {
     return alarm_string(h, nr, 0, 0, buf, len, needed);
 }
 
-int AGL_Symbolic_GetAlarmInfo(void *h, unsigned nr, int language, unsigned char *buf, int len, int *needed)
+AGL_EXPORT int AGL_Symbolic_GetAlarmInfo(void *h, unsigned nr, int language, unsigned char *buf, int len, int *needed)
 {
     return alarm_string(h, nr, 1, 0, buf, len, needed);
 }
 
 /* additional text 1 is the alarm's name */
-int AGL_Symbolic_GetAlarmAddText(void *h, unsigned nr, int index, int language, unsigned char *buf, int len, int *needed)
+AGL_EXPORT int AGL_Symbolic_GetAlarmAddText(void *h, unsigned nr, int index, int language, unsigned char *buf, int len, int *needed)
 {
     return alarm_string(h, nr, 2, index, buf, len, needed);
 }
@@ -1303,7 +1309,7 @@ static int parse_sym(char **f, Sym *s, int program)
     return parse_operand(s->absopd, &s->op);
 }
 
-int AGLSym_OpenProject(const char *file, void **handle)
+AGL_EXPORT int AGLSym_OpenProject(const char *file, void **handle)
 {
     FILE *fp;
     char line[2048], *f[10];
@@ -1364,7 +1370,7 @@ int AGLSym_OpenProject(const char *file, void **handle)
     return 0;
 }
 
-int AGLSym_CloseProject(void *h)
+AGL_EXPORT int AGLSym_CloseProject(void *h)
 {
     Project *p = as_project(h);
     if (!p) return S_INVALID_HANDLE;
@@ -1373,13 +1379,13 @@ int AGLSym_CloseProject(void *h)
     return 0;
 }
 
-int AGLSym_SetLanguage(int language)
+AGL_EXPORT int AGLSym_SetLanguage(int language)
 {
     g_language = language;
     return 0;
 }
 
-int AGLSym_GetProgramCount(void *h, int *count)
+AGL_EXPORT int AGLSym_GetProgramCount(void *h, int *count)
 {
     Project *p = as_project(h);
     if (!p || !count) return S_INVALID_HANDLE;
@@ -1397,10 +1403,10 @@ static int program_step(void *h, char *buf, int first)
     return 0;
 }
 
-int AGLSym_FindFirstProgram(void *h, char *buf) { return program_step(h, buf, 1); }
-int AGLSym_FindNextProgram(void *h, char *buf) { return program_step(h, buf, 0); }
+AGL_EXPORT int AGLSym_FindFirstProgram(void *h, char *buf) { return program_step(h, buf, 1); }
+AGL_EXPORT int AGLSym_FindNextProgram(void *h, char *buf) { return program_step(h, buf, 0); }
 
-int AGLSym_FindCloseProgram(void *h)
+AGL_EXPORT int AGLSym_FindCloseProgram(void *h)
 {
     Project *p = as_project(h);
     if (!p) return S_INVALID_HANDLE;
@@ -1408,7 +1414,7 @@ int AGLSym_FindCloseProgram(void *h)
     return 0;
 }
 
-int AGLSym_SelectProgram(void *h, const char *name)
+AGL_EXPORT int AGLSym_SelectProgram(void *h, const char *name)
 {
     Project *p = as_project(h);
     if (!p || !name) return S_INVALID_HANDLE;
@@ -1462,7 +1468,7 @@ static int symbol_step(void *h, char *absopd, char *symbol, char *comment, int *
     return S_NO_SYMBOL;
 }
 
-int AGLSym_GetSymbolCount(void *h, int *count)
+AGL_EXPORT int AGLSym_GetSymbolCount(void *h, int *count)
 {
     Project *p = as_project(h);
     if (!p || !count) return S_INVALID_HANDLE;
@@ -1470,7 +1476,7 @@ int AGLSym_GetSymbolCount(void *h, int *count)
     return 0;
 }
 
-int AGLSym_GetSymbolCountFilter(void *h, int *count, const char *filter)
+AGL_EXPORT int AGLSym_GetSymbolCountFilter(void *h, int *count, const char *filter)
 {
     Project *p = as_project(h);
     if (!p || !count) return S_INVALID_HANDLE;
@@ -1478,11 +1484,11 @@ int AGLSym_GetSymbolCountFilter(void *h, int *count, const char *filter)
     return 0;
 }
 
-int AGLSym_FindFirstSymbol(void *h, char *a, char *s, char *c, int *f) { return symbol_step(h, a, s, c, f, ""); }
-int AGLSym_FindFirstSymbolFilter(void *h, char *a, char *s, char *c, int *f, const char *filter) { return symbol_step(h, a, s, c, f, filter ? filter : ""); }
-int AGLSym_FindNextSymbol(void *h, char *a, char *s, char *c, int *f) { return symbol_step(h, a, s, c, f, NULL); }
+AGL_EXPORT int AGLSym_FindFirstSymbol(void *h, char *a, char *s, char *c, int *f) { return symbol_step(h, a, s, c, f, ""); }
+AGL_EXPORT int AGLSym_FindFirstSymbolFilter(void *h, char *a, char *s, char *c, int *f, const char *filter) { return symbol_step(h, a, s, c, f, filter ? filter : ""); }
+AGL_EXPORT int AGLSym_FindNextSymbol(void *h, char *a, char *s, char *c, int *f) { return symbol_step(h, a, s, c, f, NULL); }
 
-int AGLSym_FindCloseSymbol(void *h)
+AGL_EXPORT int AGLSym_FindCloseSymbol(void *h)
 {
     Project *p = as_project(h);
     if (!p) return S_INVALID_HANDLE;
@@ -1509,7 +1515,7 @@ static int db_list(Project *p, const char *filter, uint16_t *list, int max)
     return n;
 }
 
-int AGLSym_ReadPrjDBCountFilter(void *h, int *count, const char *filter)
+AGL_EXPORT int AGLSym_ReadPrjDBCountFilter(void *h, int *count, const char *filter)
 {
     Project *p = as_project(h);
     if (!p || !count) return S_INVALID_HANDLE;
@@ -1517,9 +1523,9 @@ int AGLSym_ReadPrjDBCountFilter(void *h, int *count, const char *filter)
     return 0;
 }
 
-int AGLSym_ReadPrjDBCount(void *h, int *count) { return AGLSym_ReadPrjDBCountFilter(h, count, ""); }
+AGL_EXPORT int AGLSym_ReadPrjDBCount(void *h, int *count) { return AGLSym_ReadPrjDBCountFilter(h, count, ""); }
 
-int AGLSym_ReadPrjDBListFilter(void *h, uint16_t *list, int count, const char *filter)
+AGL_EXPORT int AGLSym_ReadPrjDBListFilter(void *h, uint16_t *list, int count, const char *filter)
 {
     Project *p = as_project(h);
     if (!p || !list) return S_INVALID_HANDLE;
@@ -1527,7 +1533,7 @@ int AGLSym_ReadPrjDBListFilter(void *h, uint16_t *list, int count, const char *f
     return 0;
 }
 
-int AGLSym_ReadPrjDBList(void *h, uint16_t *list, int count) { return AGLSym_ReadPrjDBListFilter(h, list, count, ""); }
+AGL_EXPORT int AGLSym_ReadPrjDBList(void *h, uint16_t *list, int count) { return AGLSym_ReadPrjDBListFilter(h, list, count, ""); }
 
 static int dbsym_count(Project *p, int db, const char *filter)
 {
@@ -1537,7 +1543,7 @@ static int dbsym_count(Project *p, int db, const char *filter)
     return n;
 }
 
-int AGLSym_GetDbSymbolCountFilter(void *h, int db, int *count, const char *filter)
+AGL_EXPORT int AGLSym_GetDbSymbolCountFilter(void *h, int db, int *count, const char *filter)
 {
     Project *p = as_project(h);
     if (!p || !count) return S_INVALID_HANDLE;
@@ -1545,7 +1551,7 @@ int AGLSym_GetDbSymbolCountFilter(void *h, int db, int *count, const char *filte
     return 0;
 }
 
-int AGLSym_GetDbSymbolCount(void *h, int db, int *count) { return AGLSym_GetDbSymbolCountFilter(h, db, count, ""); }
+AGL_EXPORT int AGLSym_GetDbSymbolCount(void *h, int db, int *count) { return AGLSym_GetDbSymbolCountFilter(h, db, count, ""); }
 
 static int type_size(const char *datatype)
 {
@@ -1598,11 +1604,11 @@ static int dbsym_plain(void *h, int db, char *a, char *s, char *c, int *f, const
     return 0;
 }
 
-int AGLSym_FindFirstDbSymbol(void *h, int db, char *a, char *s, char *c, int *f) { return dbsym_plain(h, db, a, s, c, f, ""); }
-int AGLSym_FindFirstDbSymbolFilter(void *h, int db, char *a, char *s, char *c, int *f, const char *filter) { return dbsym_plain(h, db, a, s, c, f, filter ? filter : ""); }
-int AGLSym_FindNextDbSymbol(void *h, char *a, char *s, char *c, int *f) { return dbsym_plain(h, 0, a, s, c, f, NULL); }
+AGL_EXPORT int AGLSym_FindFirstDbSymbol(void *h, int db, char *a, char *s, char *c, int *f) { return dbsym_plain(h, db, a, s, c, f, ""); }
+AGL_EXPORT int AGLSym_FindFirstDbSymbolFilter(void *h, int db, char *a, char *s, char *c, int *f, const char *filter) { return dbsym_plain(h, db, a, s, c, f, filter ? filter : ""); }
+AGL_EXPORT int AGLSym_FindNextDbSymbol(void *h, char *a, char *s, char *c, int *f) { return dbsym_plain(h, 0, a, s, c, f, NULL); }
 
-int AGLSym_FindFirstDbSymbolEx(void *h, int db, DataDbSym40 *buff, const char *filter)
+AGL_EXPORT int AGLSym_FindFirstDbSymbolEx(void *h, int db, DataDbSym40 *buff, const char *filter)
 {
     Project *p = as_project(h);
     if (!p || !buff) return S_INVALID_HANDLE;
@@ -1612,7 +1618,7 @@ int AGLSym_FindFirstDbSymbolEx(void *h, int db, DataDbSym40 *buff, const char *f
     return 0;
 }
 
-int AGLSym_FindNextDbSymbolEx(void *h, DataDbSym40 *buff)
+AGL_EXPORT int AGLSym_FindNextDbSymbolEx(void *h, DataDbSym40 *buff)
 {
     Project *p = as_project(h);
     if (!p || !buff) return S_INVALID_HANDLE;
@@ -1622,7 +1628,7 @@ int AGLSym_FindNextDbSymbolEx(void *h, DataDbSym40 *buff)
     return 0;
 }
 
-int AGLSym_GetDbSymbolExComment(void *h, char *buf)
+AGL_EXPORT int AGLSym_GetDbSymbolExComment(void *h, char *buf)
 {
     Project *p = as_project(h);
     if (!p || !buf) return S_INVALID_HANDLE;
@@ -1631,7 +1637,7 @@ int AGLSym_GetDbSymbolExComment(void *h, char *buf)
     return 0;
 }
 
-int AGLSym_FindCloseDbSymbol(void *h)
+AGL_EXPORT int AGLSym_FindCloseDbSymbol(void *h)
 {
     Project *p = as_project(h);
     if (!p) return S_INVALID_HANDLE;
@@ -1663,7 +1669,7 @@ static Sym *find_text(Project *p, const char *text, int *isDb)
     return NULL;
 }
 
-int AGLSym_GetSymbolFromText(void *h, const char *text, char *absopd, char *symbol, char *comment, int *format)
+AGL_EXPORT int AGLSym_GetSymbolFromText(void *h, const char *text, char *absopd, char *symbol, char *comment, int *format)
 {
     int isDb;
     Project *p = as_project(h);
@@ -1674,7 +1680,7 @@ int AGLSym_GetSymbolFromText(void *h, const char *text, char *absopd, char *symb
     return 0;
 }
 
-int AGLSym_GetSymbolFromTextEx(void *h, const char *text, DataDbSym40 *buff)
+AGL_EXPORT int AGLSym_GetSymbolFromTextEx(void *h, const char *text, DataDbSym40 *buff)
 {
     int isDb;
     Project *p = as_project(h);
@@ -1720,8 +1726,8 @@ static int read_mix(void *h, const char *text, char *absopd, DataRW40 *rw, int *
     return 0;
 }
 
-int AGLSym_GetReadMixFromText(void *h, const char *text, DataRW40 *rw, int *format) { return read_mix(h, text, NULL, rw, format); }
-int AGLSym_GetReadMixFromTextEx(void *h, const char *text, char *absopd, DataRW40 *rw, int *format) { return read_mix(h, text, absopd, rw, format); }
+AGL_EXPORT int AGLSym_GetReadMixFromText(void *h, const char *text, DataRW40 *rw, int *format) { return read_mix(h, text, NULL, rw, format); }
+AGL_EXPORT int AGLSym_GetReadMixFromTextEx(void *h, const char *text, char *absopd, DataRW40 *rw, int *format) { return read_mix(h, text, absopd, rw, format); }
 
 /* the symbol at the operand of a DATA_RW40 */
 static Sym *symbol_at(Project *p, const DataRW40 *rw)
@@ -1737,7 +1743,7 @@ static Sym *symbol_at(Project *p, const DataRW40 *rw)
     return NULL;
 }
 
-int AGLSym_GetSymbol(void *h, const DataRW40 *rw, char *absopd, char *symbol, char *comment, int *format)
+AGL_EXPORT int AGLSym_GetSymbol(void *h, const DataRW40 *rw, char *absopd, char *symbol, char *comment, int *format)
 {
     Project *p = as_project(h);
     if (!p || !rw) return S_INVALID_HANDLE;
@@ -1747,7 +1753,7 @@ int AGLSym_GetSymbol(void *h, const DataRW40 *rw, char *absopd, char *symbol, ch
     return 0;
 }
 
-int AGLSym_GetSymbolEx(void *h, const DataRW40 *rw, DataDbSym40 *buff)
+AGL_EXPORT int AGLSym_GetSymbolEx(void *h, const DataRW40 *rw, DataDbSym40 *buff)
 {
     Project *p = as_project(h);
     if (!p || !rw || !buff) return S_INVALID_HANDLE;
@@ -1766,7 +1772,7 @@ static Alarm *project_alarm(Project *p, int nr)
     return NULL;
 }
 
-int AGLSym_OpenAlarms(void *h)
+AGL_EXPORT int AGLSym_OpenAlarms(void *h)
 {
     Project *p = as_project(h);
     if (!p) return S_INVALID_HANDLE;
@@ -1775,7 +1781,7 @@ int AGLSym_OpenAlarms(void *h)
     return 0;
 }
 
-int AGLSym_CloseAlarms(void *h)
+AGL_EXPORT int AGLSym_CloseAlarms(void *h)
 {
     Project *p = as_project(h);
     if (!p) return S_INVALID_HANDLE;
@@ -1796,10 +1802,10 @@ static int project_alarm_step(void *h, int *nr, int first)
     return S_NO_ALM_DATA;
 }
 
-int AGLSym_FindFirstAlarmData(void *h, int *nr) { return project_alarm_step(h, nr, 1); }
-int AGLSym_FindNextAlarmData(void *h, int *nr) { return project_alarm_step(h, nr, 0); }
+AGL_EXPORT int AGLSym_FindFirstAlarmData(void *h, int *nr) { return project_alarm_step(h, nr, 1); }
+AGL_EXPORT int AGLSym_FindNextAlarmData(void *h, int *nr) { return project_alarm_step(h, nr, 0); }
 
-int AGLSym_FindCloseAlarmData(void *h)
+AGL_EXPORT int AGLSym_FindCloseAlarmData(void *h)
 {
     Project *p = as_project(h);
     if (!p) return S_INVALID_HANDLE;
@@ -1818,7 +1824,7 @@ static Alarm *open_alarm(void *h, int nr, int *err)
 }
 
 #define ALARM_STRING(fn, field)                                            \
-    int fn(void *h, int nr, char *buf, int len)                            \
+    AGL_EXPORT int fn(void *h, int nr, char *buf, int len)                            \
     {                                                                      \
         int err;                                                           \
         Alarm *a = open_alarm(h, nr, &err);                                \
@@ -1832,7 +1838,7 @@ ALARM_STRING(AGLSym_GetAlarmBaseName, a->name)
 ALARM_STRING(AGLSym_GetAlarmTypeName, a->type)
 
 #define ALARM_VALUE(fn, expr)                                              \
-    int fn(void *h, int nr, int *out)                                      \
+    AGL_EXPORT int fn(void *h, int nr, int *out)                                      \
     {                                                                      \
         int err;                                                           \
         Alarm *a = open_alarm(h, nr, &err);                                \
@@ -1846,7 +1852,7 @@ ALARM_VALUE(AGLSym_GetAlarmProtocol, 0)
 ALARM_VALUE(AGLSym_GetAlarmDispGroup, 0)
 
 #define SIGNAL_VALUE(fn, expr)                                             \
-    int fn(void *h, int nr, int signal, int *out)                          \
+    AGL_EXPORT int fn(void *h, int nr, int signal, int *out)                          \
     {                                                                      \
         int err;                                                           \
         Alarm *a = open_alarm(h, nr, &err);                                \
@@ -1873,10 +1879,10 @@ static int language_step(void *h, int *language, int *isDefault, int first)
     return 0;
 }
 
-int AGLSym_FindFirstAlarmTextLanguage(void *h, int *l, int *d) { return language_step(h, l, d, 1); }
-int AGLSym_FindNextAlarmTextLanguage(void *h, int *l, int *d) { return language_step(h, l, d, 0); }
+AGL_EXPORT int AGLSym_FindFirstAlarmTextLanguage(void *h, int *l, int *d) { return language_step(h, l, d, 1); }
+AGL_EXPORT int AGLSym_FindNextAlarmTextLanguage(void *h, int *l, int *d) { return language_step(h, l, d, 0); }
 
-int AGLSym_FindCloseAlarmTextLanguage(void *h)
+AGL_EXPORT int AGLSym_FindCloseAlarmTextLanguage(void *h)
 {
     Project *p = as_project(h);
     if (!p) return S_INVALID_HANDLE;
@@ -1884,7 +1890,7 @@ int AGLSym_FindCloseAlarmTextLanguage(void *h)
     return 0;
 }
 
-int AGLSym_SetAlarmTextDefaultLanguage(void *h, int language)
+AGL_EXPORT int AGLSym_SetAlarmTextDefaultLanguage(void *h, int language)
 {
     Project *p = as_project(h);
     if (!p) return S_INVALID_HANDLE;
@@ -1892,7 +1898,7 @@ int AGLSym_SetAlarmTextDefaultLanguage(void *h, int language)
     return 0;
 }
 
-int AGLSym_GetAlarmText(void *h, int nr, int signal, int language, char *buf, int len)
+AGL_EXPORT int AGLSym_GetAlarmText(void *h, int nr, int signal, int language, char *buf, int len)
 {
     int err;
     Alarm *a = open_alarm(h, nr, &err);
@@ -1901,7 +1907,7 @@ int AGLSym_GetAlarmText(void *h, int nr, int signal, int language, char *buf, in
     return 0;
 }
 
-int AGLSym_GetAlarmInfo(void *h, int nr, int signal, int language, char *buf, int len)
+AGL_EXPORT int AGLSym_GetAlarmInfo(void *h, int nr, int signal, int language, char *buf, int len)
 {
     int err;
     Alarm *a = open_alarm(h, nr, &err);
@@ -1912,7 +1918,7 @@ int AGLSym_GetAlarmInfo(void *h, int nr, int signal, int language, char *buf, in
 }
 
 /* additional text 1 is the alarm's name */
-int AGLSym_GetAlarmAddText(void *h, int nr, int signal, int index, int language, char *buf, int len)
+AGL_EXPORT int AGLSym_GetAlarmAddText(void *h, int nr, int signal, int index, int language, char *buf, int len)
 {
     int err;
     Alarm *a = open_alarm(h, nr, &err);
@@ -1949,7 +1955,7 @@ static int block_list(Project *p, int type, const char *filter, uint16_t *list, 
     return n;
 }
 
-int AGLSym_ReadPrjBlkCountFilter(void *h, int type, int *count, const char *filter)
+AGL_EXPORT int AGLSym_ReadPrjBlkCountFilter(void *h, int type, int *count, const char *filter)
 {
     Project *p = as_project(h);
     if (!p || !count) return S_INVALID_HANDLE;
@@ -1958,7 +1964,7 @@ int AGLSym_ReadPrjBlkCountFilter(void *h, int type, int *count, const char *filt
     return 0;
 }
 
-int AGLSym_ReadPrjBlkListFilter(void *h, int type, uint16_t *list, int count, const char *filter)
+AGL_EXPORT int AGLSym_ReadPrjBlkListFilter(void *h, int type, uint16_t *list, int count, const char *filter)
 {
     Project *p = as_project(h);
     if (!p || !list) return S_INVALID_HANDLE;
@@ -1967,7 +1973,7 @@ int AGLSym_ReadPrjBlkListFilter(void *h, int type, uint16_t *list, int count, co
     return 0;
 }
 
-int AGLSym_GetDbDependency(void *h, int db, int *type, int *nr)
+AGL_EXPORT int AGLSym_GetDbDependency(void *h, int db, int *type, int *nr)
 {
     Project *p = as_project(h);
     if (!p || !type || !nr) return S_INVALID_HANDLE;
@@ -1985,7 +1991,7 @@ static int decl_matches(Project *p, const Decl *d, int type, int nr, const char 
     return d->program == p->selected && d->blkType == type && d->blkNr == nr && filter_match(filter, d->name, NULL);
 }
 
-int AGLSym_GetDeclarationCountFilter(void *h, int type, int nr, const char *filter, int *count)
+AGL_EXPORT int AGLSym_GetDeclarationCountFilter(void *h, int type, int nr, const char *filter, int *count)
 {
     Project *p = as_project(h);
     if (!p || !count) return S_INVALID_HANDLE;
@@ -2019,7 +2025,7 @@ static int decl_step(Project *p, DeclFind *f, DataDeclaration *out)
     return S_NO_DECLARATION;
 }
 
-int AGLSym_FindFirstDeclarationFilter(void *h, int type, int nr, const char *filter, int *findHandle, DataDeclaration *out)
+AGL_EXPORT int AGLSym_FindFirstDeclarationFilter(void *h, int type, int nr, const char *filter, int *findHandle, DataDeclaration *out)
 {
     Project *p = as_project(h);
     if (!p || !findHandle || !out) return S_INVALID_HANDLE;
@@ -2045,7 +2051,7 @@ static DeclFind *open_find(Project *p, int handle)
     return &p->finds[handle - 1];
 }
 
-int AGLSym_FindNextDeclaration(void *h, int findHandle, DataDeclaration *out)
+AGL_EXPORT int AGLSym_FindNextDeclaration(void *h, int findHandle, DataDeclaration *out)
 {
     Project *p = as_project(h);
     DeclFind *f = open_find(p, findHandle);
@@ -2054,7 +2060,7 @@ int AGLSym_FindNextDeclaration(void *h, int findHandle, DataDeclaration *out)
 }
 
 /* the initial value of the declaration found last; *len is the buffer size in, the value's size out */
-int AGLSym_GetDeclarationInitialValue(void *h, int findHandle, int *len, char *buf)
+AGL_EXPORT int AGLSym_GetDeclarationInitialValue(void *h, int findHandle, int *len, char *buf)
 {
     Project *p = as_project(h);
     DeclFind *f = open_find(p, findHandle);
@@ -2065,7 +2071,7 @@ int AGLSym_GetDeclarationInitialValue(void *h, int findHandle, int *len, char *b
     return 0;
 }
 
-int AGLSym_FindCloseDeclaration(void *h, int findHandle)
+AGL_EXPORT int AGLSym_FindCloseDeclaration(void *h, int findHandle)
 {
     Project *p = as_project(h);
     DeclFind *f = open_find(p, findHandle);
