@@ -787,16 +787,16 @@ namespace Melrelio.AGLink
 
     /// <summary>
     /// Converts a native progress report into AsyncProgress, current value first and maximum
-    /// second, and raises it only when gd is not null.
+    /// second, and raises it only when _ProgressChanged is not null.
     /// </summary>
     public void NCKMessageReceived(AGL4.PROGRESS progress)
     {
-        if (gd != null)
+        if (_ProgressChanged != null)
         {
             // AktVal and MaxVal are copied into AsyncProgress in that order; for example AktVal 30
             // and MaxVal 120 give a progress of 30 out of 120.
             AsyncProgress progress2 = new AsyncProgress(progress.AktVal, progress.MaxVal);
-            this.gd(new AGLinkDynamicEventArgs<AsyncProgress>(progress2, this, 1, -1, "", DateTime.Now));
+            this._ProgressChanged(new AGLinkDynamicEventArgs<AsyncProgress>(progress2, this, 1, -1, "", DateTime.Now));
         }
     }
 

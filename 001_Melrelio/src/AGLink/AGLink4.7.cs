@@ -57,133 +57,133 @@ namespace Melrelio.AGLink
         /// </summary>
         public event AsyncInt32EventHandler OnInitCyclicReadCompleted
         {
-            add { AddHandler(ref du, value); }
-            remove { RemoveHandler(ref du, value); }
+            add { AddHandler(ref _InitCyclicRead, value); }
+            remove { RemoveHandler(ref _InitCyclicRead, value); }
         }
 
         public event AsyncInt32EventHandler OnInitCyclicReadExCompleted
         {
-            add { AddHandler(ref dv, value); }
-            remove { RemoveHandler(ref dv, value); }
+            add { AddHandler(ref _InitCyclicReadEx, value); }
+            remove { RemoveHandler(ref _InitCyclicReadEx, value); }
         }
         public event AsyncEventHandler OnStartCyclicReadCompleted
         {
-            add { AddHandler(ref dw, value); }
-            remove { RemoveHandler(ref dw, value); }
+            add { AddHandler(ref _StartCyclicRead, value); }
+            remove { RemoveHandler(ref _StartCyclicRead, value); }
         }
 
         public event AsyncEventHandler OnStopCyclicReadCompleted
         {
-            add { AddHandler(ref dx, value); }
-            remove { RemoveHandler(ref dx, value); }
+            add { AddHandler(ref _StopCyclicRead, value); }
+            remove { RemoveHandler(ref _StopCyclicRead, value); }
         }
 
         public event AsyncEventHandler OnExitCyclicReadCompleted
         {
-            add { AddHandler(ref dy, value); }
-            remove { RemoveHandler(ref dy, value); }
+            add { AddHandler(ref _ExitCyclicRead, value); }
+            remove { RemoveHandler(ref _ExitCyclicRead, value); }
         }
 
         public event AsyncCyclicReadEventHandler OnGetCyclicReadCompleted
         {
-            add { AddHandler(ref dz, value); }
-            remove { RemoveHandler(ref dz, value); }
+            add { AddHandler(ref _GetCyclicRead, value); }
+            remove { RemoveHandler(ref _GetCyclicRead, value); }
         }
 
         public event AsyncCyclicReadEventHandler OnGetCyclicReadExCompleted
         {
-            add { AddHandler(ref ea, value); }
-            remove { RemoveHandler(ref ea, value); }
+            add { AddHandler(ref _GetCyclicReadEx, value); }
+            remove { RemoveHandler(ref _GetCyclicReadEx, value); }
         }
         public event AsyncInt32EventHandler OnInitScanMsgCompleted
         {
-            add { AddHandler(ref eb, value); }
-            remove { RemoveHandler(ref eb, value); }
+            add { AddHandler(ref _InitScanMsg, value); }
+            remove { RemoveHandler(ref _InitScanMsg, value); }
         }
 
         public event AsyncInt32EventHandler OnExitScanMsgCompleted
         {
-            add { AddHandler(ref ec, value); }
-            remove { RemoveHandler(ref ec, value); }
+            add { AddHandler(ref _ExitScanMsg, value); }
+            remove { RemoveHandler(ref _ExitScanMsg, value); }
         }
 
 
         public event AsyncScanEventHandler OnGetScanMsgCompleted
         {
-            add { AddHandler(ref ed, value); }
-            remove { RemoveHandler(ref ed, value); }
+            add { AddHandler(ref _GetScanMsg, value); }
+            remove { RemoveHandler(ref _GetScanMsg, value); }
         }
 
         public event AsyncInt32EventHandler OnHasAckTriggeredMsgCompleted
         {
-            add { AddHandler(ref ee, value); }
-            remove { RemoveHandler(ref ee, value); }
+            add { AddHandler(ref _HasAckTriggeredMsg, value); }
+            remove { RemoveHandler(ref _HasAckTriggeredMsg, value); }
         }
 
         public event AsyncInt32EventHandler OnInitAlarmMsgCompleted
         {
-            add { AddHandler(ref ef, value); }
-            remove { RemoveHandler(ref ef, value); }
+            add { AddHandler(ref _InitAlarmMsg, value); }
+            remove { RemoveHandler(ref _InitAlarmMsg, value); }
         }
 
         public event AsyncInt32EventHandler OnExitAlarmMsgCompleted
         {
-            add { AddHandler(ref eg, value); }
-            remove { RemoveHandler(ref eg, value); }
+            add { AddHandler(ref _ExitAlarmMsg, value); }
+            remove { RemoveHandler(ref _ExitAlarmMsg, value); }
         }
         public event AsyncAlarmEventHandler OnGetAlarmMsgCompleted
         {
-            add { AddHandler(ref eh, value); }
-            remove { RemoveHandler(ref eh, value); }
+            add { AddHandler(ref _GetAlarmMsg, value); }
+            remove { RemoveHandler(ref _GetAlarmMsg, value); }
         }
 
 
         public event AsyncOpenMsgEventHandler OnReadOpenMsgCompleted
         {
-            add { AddHandler(ref ei, value); }
-            remove { RemoveHandler(ref ei, value); }
+            add { AddHandler(ref _ReadOpenMsg, value); }
+            remove { RemoveHandler(ref _ReadOpenMsg, value); }
         }
 
         public event AsyncRcvMsgStateEventHandler OnGetMsgStateChangeCompleted
         {
-            add { AddHandler(ref ej, value); }
-            remove { RemoveHandler(ref ej, value); }
+            add { AddHandler(ref _GetMsgStateChange, value); }
+            remove { RemoveHandler(ref _GetMsgStateChange, value); }
         }
 
         public event AsyncChangeMsgStateFieldEventHandler OnAckMsgCompleted
         {
-            add { AddHandler(ref ek, value); }
-            remove { RemoveHandler(ref ek, value); }
+            add { AddHandler(ref _AckMsg, value); }
+            remove { RemoveHandler(ref _AckMsg, value); }
         }
 
         public event AsyncChangeMsgStateFieldEventHandler OnLockMsgCompleted
         {
-            add { AddHandler(ref el, value); }
-            remove { RemoveHandler(ref el, value); }
+            add { AddHandler(ref _LockMsg, value); }
+            remove { RemoveHandler(ref _LockMsg, value); }
         }
 
         public event AsyncChangeMsgStateFieldEventHandler OnUnlockMsgCompleted
         {
-            add { AddHandler(ref em, value); }
-            remove { RemoveHandler(ref em, value); }
+            add { AddHandler(ref _UnlockMsg, value); }
+            remove { RemoveHandler(ref _UnlockMsg, value); }
         }
 
         public event AsyncARInitEventHandler OnInitARSendCompleted
         {
-            add { AddHandler(ref en, value); }
-            remove { RemoveHandler(ref en, value); }
+            add { AddHandler(ref _InitARSend, value); }
+            remove { RemoveHandler(ref _InitARSend, value); }
         }
 
         public event AsyncChangeMsgStateFieldEventHandler OnExitARSendCompleted
         {
-            add { AddHandler(ref eo, value); }
-            remove { RemoveHandler(ref eo, value); }
+            add { AddHandler(ref _ExitARSend, value); }
+            remove { RemoveHandler(ref _ExitARSend, value); }
         }
 
         public event AsyncARSendEventHandler OnGetARSendCompleted
         {
-            add { AddHandler(ref ep, value); }
-            remove { RemoveHandler(ref ep, value); }
+            add { AddHandler(ref _GetARSend, value); }
+            remove { RemoveHandler(ref _GetARSend, value); }
         }
 
         /// <summary>
@@ -192,62 +192,62 @@ namespace Melrelio.AGLink
         /// </summary>
         public event AsyncNckDataRwEventHandler OnNCKReadMixExCompleted
         {
-            add { AddHandler(ref eq, value); }
-            remove { RemoveHandler(ref eq, value); }
+            add { AddHandler(ref _NCK_ReadMixEx, value); }
+            remove { RemoveHandler(ref _NCK_ReadMixEx, value); }
         }
 
         public event AsyncNckDataRwEventHandler OnNCKWriteMixExCompleted
         {
-            add { AddHandler(ref er, value); }
-            remove { RemoveHandler(ref er, value); }
+            add { AddHandler(ref _NCK_WriteMixEx, value); }
+            remove { RemoveHandler(ref _NCK_WriteMixEx, value); }
         }
 
 
         public event AsyncNckDataRwEventHandler OnNCKCheckVarSizeCompleted
         {
-            add { AddHandler(ref es, value); }
-            remove { RemoveHandler(ref es, value); }
+            add { AddHandler(ref _NCK_CheckVarSize, value); }
+            remove { RemoveHandler(ref _NCK_CheckVarSize, value); }
         }
 
         public event AsyncInt32EventHandler OnNCKInitCyclicReadExCompleted
         {
-            add { AddHandler(ref et, value); }
-            remove { RemoveHandler(ref et, value); }
+            add { AddHandler(ref _NCK_InitCyclicReadEx, value); }
+            remove { RemoveHandler(ref _NCK_InitCyclicReadEx, value); }
         }
 
         public event AsyncEventHandler OnNCKStartCyclicReadCompleted
         {
-            add { AddHandler(ref eu, value); }
-            remove { RemoveHandler(ref eu, value); }
+            add { AddHandler(ref _NCK_StartCyclicRead, value); }
+            remove { RemoveHandler(ref _NCK_StartCyclicRead, value); }
         }
 
         public event AsyncEventHandler OnNCKStopCyclicReadCompleted
         {
-            add { AddHandler(ref ev, value); }
-            remove { RemoveHandler(ref ev, value); }
+            add { AddHandler(ref _NCK_StopCyclicRead, value); }
+            remove { RemoveHandler(ref _NCK_StopCyclicRead, value); }
         }
 
         public event AsyncEventHandler OnNCKExitCyclicReadCompleted
         {
-            add { AddHandler(ref ew, value); }
-            remove { RemoveHandler(ref ew, value); }
+            add { AddHandler(ref _NCK_ExitCyclicRead, value); }
+            remove { RemoveHandler(ref _NCK_ExitCyclicRead, value); }
         }
 
         public event AsyncNCKCyclicReadEventHandler OnNCKGetCyclicReadExCompleted
         {
-            add { AddHandler(ref ex, value); }
-            remove { RemoveHandler(ref ex, value); }
+            add { AddHandler(ref _NCK_GetCyclicReadEx, value); }
+            remove { RemoveHandler(ref _NCK_GetCyclicReadEx, value); }
         }
         public event AsyncEventHandler OnNCKPIStartAllCompleted
         {
-            add { AddHandler(ref ey, value); }
-            remove { RemoveHandler(ref ey, value); }
+            add { AddHandler(ref _NCK_PI_StartAll, value); }
+            remove { RemoveHandler(ref _NCK_PI_StartAll, value); }
         }
 
         public event AsyncEventHandler OnNCKPIExternCompleted
         {
-            add { AddHandler(ref ez, value); }
-            remove { RemoveHandler(ref ez, value); }
+            add { AddHandler(ref _NCK_PI_EXTERN, value); }
+            remove { RemoveHandler(ref _NCK_PI_EXTERN, value); }
         }
     }
 }

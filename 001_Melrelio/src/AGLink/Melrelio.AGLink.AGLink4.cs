@@ -17,11 +17,11 @@ namespace Melrelio.AGLink
 		{
 			// The backing field starts out null, and Delegate.Combine then returns the added
 			// handler itself. The cast is needed because Combine returns the base Delegate type.
-			add { fa = (AsyncEventHandler)Delegate.Combine( fa , value ); }
+			add { _NCK_PI_EXTMOD = (AsyncEventHandler)Delegate.Combine( _NCK_PI_EXTMOD , value ); }
 			// Remove takes off the last matching entry in the invocation list. When the last
 			// handler goes, the result is null, so whoever raises the event must check for null
 			// first. Removing a handler that was never added leaves the field unchanged.
-			remove { fa = (AsyncEventHandler)Delegate.Remove( fa , value ); }
+			remove { _NCK_PI_EXTMOD = (AsyncEventHandler)Delegate.Remove( _NCK_PI_EXTMOD , value ); }
 		}
 
 		/// <summary>
@@ -31,10 +31,10 @@ namespace Melrelio.AGLink
 		{
 			// Adding the same handler twice puts it in the list twice, so it runs twice on each
 			// completion until it is removed twice.
-			add { fb = (AsyncEventHandler)Delegate.Combine( fb , value ); }
+			add { _NCK_PI_SELECT = (AsyncEventHandler)Delegate.Combine( _NCK_PI_SELECT , value ); }
 			// Each event keeps its own backing field. Pointing two events at one field would make
 			// both events invoke each other's subscribers.
-			remove { fb = (AsyncEventHandler)Delegate.Remove( fb , value ); }
+			remove { _NCK_PI_SELECT = (AsyncEventHandler)Delegate.Remove( _NCK_PI_SELECT , value ); }
 		}
 
 		/// <summary>
@@ -42,8 +42,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIFDeleCompleted
 		{
-			add { fc = (AsyncEventHandler)Delegate.Combine( fc , value ); }
-			remove { fc = (AsyncEventHandler)Delegate.Remove( fc , value ); }
+			add { _NCK_PI_F_DELE = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_DELE , value ); }
+			remove { _NCK_PI_F_DELE = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_DELE , value ); }
 		}
 
 		/// <summary>
@@ -53,8 +53,8 @@ namespace Melrelio.AGLink
 		{
 			// Combine and Remove build a new delegate rather than changing the existing one, so a
 			// copy read earlier still holds the old handler list.
-			add { fd = (AsyncEventHandler)Delegate.Combine( fd , value ); }
-			remove { fd = (AsyncEventHandler)Delegate.Remove( fd , value ); }
+			add { _NCK_PI_F_XFER = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_XFER , value ); }
+			remove { _NCK_PI_F_XFER = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_XFER , value ); }
 		}
 
 		/// <summary>
@@ -63,8 +63,8 @@ namespace Melrelio.AGLink
 		public event AsyncEventHandler OnNCKPIFProtCompleted
 		{
 			// A null value is allowed here: Combine returns the current list unchanged.
-			add { fe = (AsyncEventHandler)Delegate.Combine( fe , value ); }
-			remove { fe = (AsyncEventHandler)Delegate.Remove( fe , value ); }
+			add { _NCK_PI_F_PROT = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_PROT , value ); }
+			remove { _NCK_PI_F_PROT = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_PROT , value ); }
 		}
 
 		/// <summary>
@@ -72,8 +72,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIFRenaCompleted
 		{
-			add { ff = (AsyncEventHandler)Delegate.Combine( ff , value ); }
-			remove { ff = (AsyncEventHandler)Delegate.Remove( ff , value ); }
+			add { _NCK_PI_F_RENA = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_RENA , value ); }
+			remove { _NCK_PI_F_RENA = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_RENA , value ); }
 		}
 
 		/// <summary>
@@ -81,8 +81,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPILoginCompleted
 		{
-			add { fg = (AsyncEventHandler)Delegate.Combine( fg , value ); }
-			remove { fg = (AsyncEventHandler)Delegate.Remove( fg , value ); }
+			add { _NCK_PI_LOGIN = (AsyncEventHandler)Delegate.Combine( _NCK_PI_LOGIN , value ); }
+			remove { _NCK_PI_LOGIN = (AsyncEventHandler)Delegate.Remove( _NCK_PI_LOGIN , value ); }
 		}
 
 		/// <summary>
@@ -90,8 +90,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPILogoutCompleted
 		{
-			add { fh = (AsyncEventHandler)Delegate.Combine( fh , value ); }
-			remove { fh = (AsyncEventHandler)Delegate.Remove( fh , value ); }
+			add { _NCK_PI_LOGOUT = (AsyncEventHandler)Delegate.Combine( _NCK_PI_LOGOUT , value ); }
+			remove { _NCK_PI_LOGOUT = (AsyncEventHandler)Delegate.Remove( _NCK_PI_LOGOUT , value ); }
 		}
 
 		/// <summary>
@@ -101,8 +101,8 @@ namespace Melrelio.AGLink
 		{
 			// The open, operate, seek and close completion events each have their own field, so a
 			// subscriber has to attach to each step it wants to observe.
-			add { fi = (AsyncEventHandler)Delegate.Combine( fi , value ); }
-			remove { fi = (AsyncEventHandler)Delegate.Remove( fi , value ); }
+			add { _NCK_PI_F_OPEN = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_OPEN , value ); }
+			remove { _NCK_PI_F_OPEN = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_OPEN , value ); }
 		}
 
 		/// <summary>
@@ -110,8 +110,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIFOperCompleted
 		{
-			add { fj = (AsyncEventHandler)Delegate.Combine( fj , value ); }
-			remove { fj = (AsyncEventHandler)Delegate.Remove( fj , value ); }
+			add { _NCK_PI_F_OPER = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_OPER , value ); }
+			remove { _NCK_PI_F_OPER = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_OPER , value ); }
 		}
 
 		/// <summary>
@@ -119,8 +119,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIFSeekCompleted
 		{
-			add { fk = (AsyncEventHandler)Delegate.Combine( fk , value ); }
-			remove { fk = (AsyncEventHandler)Delegate.Remove( fk , value ); }
+			add { _NCK_PI_F_SEEK = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_SEEK , value ); }
+			remove { _NCK_PI_F_SEEK = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_SEEK , value ); }
 		}
 
 		/// <summary>
@@ -128,8 +128,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIFClosCompleted
 		{
-			add { fl = (AsyncEventHandler)Delegate.Combine( fl , value ); }
-			remove { fl = (AsyncEventHandler)Delegate.Remove( fl , value ); }
+			add { _NCK_PI_F_CLOS = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_CLOS , value ); }
+			remove { _NCK_PI_F_CLOS = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_CLOS , value ); }
 		}
 
 		/// <summary>
@@ -137,8 +137,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPICopyCompleted
 		{
-			add { fm = (AsyncEventHandler)Delegate.Combine( fm , value ); }
-			remove { fm = (AsyncEventHandler)Delegate.Remove( fm , value ); }
+			add { _NCK_PI_F_COPY = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_COPY , value ); }
+			remove { _NCK_PI_F_COPY = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_COPY , value ); }
 		}
 
 		/// <summary>
@@ -146,8 +146,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIProrCompleted
 		{
-			add { fn = (AsyncEventHandler)Delegate.Combine( fn , value ); }
-			remove { fn = (AsyncEventHandler)Delegate.Remove( fn , value ); }
+			add { _NCK_PI_F_PROR = (AsyncEventHandler)Delegate.Combine( _NCK_PI_F_PROR , value ); }
+			remove { _NCK_PI_F_PROR = (AsyncEventHandler)Delegate.Remove( _NCK_PI_F_PROR , value ); }
 		}
 
 		/// <summary>
@@ -157,8 +157,8 @@ namespace Melrelio.AGLink
 		{
 			// The cancel completion has its own event. Subscribers to the other completion events
 			// are not reached through this one.
-			add { fo = (AsyncEventHandler)Delegate.Combine( fo , value ); }
-			remove { fo = (AsyncEventHandler)Delegate.Remove( fo , value ); }
+			add { _NCK_PI_CANCEL = (AsyncEventHandler)Delegate.Combine( _NCK_PI_CANCEL , value ); }
+			remove { _NCK_PI_CANCEL = (AsyncEventHandler)Delegate.Remove( _NCK_PI_CANCEL , value ); }
 		}
 
 		/// <summary>
@@ -166,8 +166,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPICrcednCompleted
 		{
-			add { fp = (AsyncEventHandler)Delegate.Combine( fp , value ); }
-			remove { fp = (AsyncEventHandler)Delegate.Remove( fp , value ); }
+			add { _NCK_PI_CRCEDN = (AsyncEventHandler)Delegate.Combine( _NCK_PI_CRCEDN , value ); }
+			remove { _NCK_PI_CRCEDN = (AsyncEventHandler)Delegate.Remove( _NCK_PI_CRCEDN , value ); }
 		}
 
 		/// <summary>
@@ -175,8 +175,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIDeleceCompleted
 		{
-			add { fq = (AsyncEventHandler)Delegate.Combine( fq , value ); }
-			remove { fq = (AsyncEventHandler)Delegate.Remove( fq , value ); }
+			add { _NCK_PI_DELECE = (AsyncEventHandler)Delegate.Combine( _NCK_PI_DELECE , value ); }
+			remove { _NCK_PI_DELECE = (AsyncEventHandler)Delegate.Remove( _NCK_PI_DELECE , value ); }
 		}
 
 		/// <summary>
@@ -184,8 +184,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIDeletoCompleted
 		{
-			add { fr = (AsyncEventHandler)Delegate.Combine( fr , value ); }
-			remove { fr = (AsyncEventHandler)Delegate.Remove( fr , value ); }
+			add { _NCK_PI_DELETO = (AsyncEventHandler)Delegate.Combine( _NCK_PI_DELETO , value ); }
+			remove { _NCK_PI_DELETO = (AsyncEventHandler)Delegate.Remove( _NCK_PI_DELETO , value ); }
 		}
 
 		/// <summary>
@@ -193,8 +193,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPICreatoCompleted
 		{
-			add { fs = (AsyncEventHandler)Delegate.Combine( fs , value ); }
-			remove { fs = (AsyncEventHandler)Delegate.Remove( fs , value ); }
+			add { _NCK_PI_CREATO = (AsyncEventHandler)Delegate.Combine( _NCK_PI_CREATO , value ); }
+			remove { _NCK_PI_CREATO = (AsyncEventHandler)Delegate.Remove( _NCK_PI_CREATO , value ); }
 		}
 
 		/// <summary>
@@ -202,8 +202,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIIbnSsCompleted
 		{
-			add { ft = (AsyncEventHandler)Delegate.Combine( ft , value ); }
-			remove { ft = (AsyncEventHandler)Delegate.Remove( ft , value ); }
+			add { _NCK_PI_IBN_SS = (AsyncEventHandler)Delegate.Combine( _NCK_PI_IBN_SS , value ); }
+			remove { _NCK_PI_IBN_SS = (AsyncEventHandler)Delegate.Remove( _NCK_PI_IBN_SS , value ); }
 		}
 
 		/// <summary>
@@ -211,8 +211,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPIMmcSemCompleted
 		{
-			add { fu = (AsyncEventHandler)Delegate.Combine( fu , value ); }
-			remove { fu = (AsyncEventHandler)Delegate.Remove( fu , value ); }
+			add { _NCK_PI_MMCSEM = (AsyncEventHandler)Delegate.Combine( _NCK_PI_MMCSEM , value ); }
+			remove { _NCK_PI_MMCSEM = (AsyncEventHandler)Delegate.Remove( _NCK_PI_MMCSEM , value ); }
 		}
 
 		/// <summary>
@@ -220,8 +220,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPITmcrtoCompleted
 		{
-			add { fv = (AsyncEventHandler)Delegate.Combine( fv , value ); }
-			remove { fv = (AsyncEventHandler)Delegate.Remove( fv , value ); }
+			add { _NCK_PI_TMCRTO = (AsyncEventHandler)Delegate.Combine( _NCK_PI_TMCRTO , value ); }
+			remove { _NCK_PI_TMCRTO = (AsyncEventHandler)Delegate.Remove( _NCK_PI_TMCRTO , value ); }
 		}
 
 		/// <summary>
@@ -229,8 +229,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPITmcrtcCompleted
 		{
-			add { fw = (AsyncEventHandler)Delegate.Combine( fw , value ); }
-			remove { fw = (AsyncEventHandler)Delegate.Remove( fw , value ); }
+			add { _NCK_PI_TMCRTC = (AsyncEventHandler)Delegate.Combine( _NCK_PI_TMCRTC , value ); }
+			remove { _NCK_PI_TMCRTC = (AsyncEventHandler)Delegate.Remove( _NCK_PI_TMCRTC , value ); }
 		}
 
 		/// <summary>
@@ -238,8 +238,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKPITmmvtlCompleted
 		{
-			add { fx = (AsyncEventHandler)Delegate.Combine( fx , value ); }
-			remove { fx = (AsyncEventHandler)Delegate.Remove( fx , value ); }
+			add { _NCK_PI_TMMVTL = (AsyncEventHandler)Delegate.Combine( _NCK_PI_TMMVTL , value ); }
+			remove { _NCK_PI_TMMVTL = (AsyncEventHandler)Delegate.Remove( _NCK_PI_TMMVTL , value ); }
 		}
 
 		/// <summary>
@@ -250,8 +250,8 @@ namespace Melrelio.AGLink
 			// This field holds AsyncNCKFileDataEventHandler rather than AsyncEventHandler. Combine
 			// needs both arguments to be the same delegate type, so the cast and the field type
 			// must match the event type.
-			add { fy = (AsyncNCKFileDataEventHandler)Delegate.Combine( fy , value ); }
-			remove { fy = (AsyncNCKFileDataEventHandler)Delegate.Remove( fy , value ); }
+			add { _NCK_CopyToNC = (AsyncNCKFileDataEventHandler)Delegate.Combine( _NCK_CopyToNC , value ); }
+			remove { _NCK_CopyToNC = (AsyncNCKFileDataEventHandler)Delegate.Remove( _NCK_CopyToNC , value ); }
 		}
 
 		/// <summary>
@@ -261,8 +261,8 @@ namespace Melrelio.AGLink
 		{
 			// Same delegate type as the copy-to-NC event, but a separate field, so copy-from and
 			// copy-to subscribers stay apart.
-			add { fz = (AsyncNCKFileDataEventHandler)Delegate.Combine( fz , value ); }
-			remove { fz = (AsyncNCKFileDataEventHandler)Delegate.Remove( fz , value ); }
+			add { _NCK_CopyFromNC = (AsyncNCKFileDataEventHandler)Delegate.Combine( _NCK_CopyFromNC , value ); }
+			remove { _NCK_CopyFromNC = (AsyncNCKFileDataEventHandler)Delegate.Remove( _NCK_CopyFromNC , value ); }
 		}
 
 		/// <summary>
@@ -272,8 +272,8 @@ namespace Melrelio.AGLink
 		{
 			// The allocating copy-from variant has its own field, separate from the plain
 			// copy-from event.
-			add { ga = (AsyncNCKFileDataEventHandler)Delegate.Combine( ga , value ); }
-			remove { ga = (AsyncNCKFileDataEventHandler)Delegate.Remove( ga , value ); }
+			add { _NCK_CopyFromNCAlloc = (AsyncNCKFileDataEventHandler)Delegate.Combine( _NCK_CopyFromNCAlloc , value ); }
+			remove { _NCK_CopyFromNCAlloc = (AsyncNCKFileDataEventHandler)Delegate.Remove( _NCK_CopyFromNCAlloc , value ); }
 		}
 
 		/// <summary>
@@ -283,8 +283,8 @@ namespace Melrelio.AGLink
 		{
 			// The file-based copy events use the plain AsyncEventHandler, unlike the data-buffer
 			// copy events above.
-			add { gb = (AsyncEventHandler)Delegate.Combine( gb , value ); }
-			remove { gb = (AsyncEventHandler)Delegate.Remove( gb , value ); }
+			add { _NCK_CopyFileToNC = (AsyncEventHandler)Delegate.Combine( _NCK_CopyFileToNC , value ); }
+			remove { _NCK_CopyFileToNC = (AsyncEventHandler)Delegate.Remove( _NCK_CopyFileToNC , value ); }
 		}
 
 		/// <summary>
@@ -292,8 +292,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncEventHandler OnNCKCopyFileFromNCCompleted
 		{
-			add { gc = (AsyncEventHandler)Delegate.Combine( gc , value ); }
-			remove { gc = (AsyncEventHandler)Delegate.Remove( gc , value ); }
+			add { _NCK_CopyFileFromNC = (AsyncEventHandler)Delegate.Combine( _NCK_CopyFileFromNC , value ); }
+			remove { _NCK_CopyFileFromNC = (AsyncEventHandler)Delegate.Remove( _NCK_CopyFileFromNC , value ); }
 		}
 
 		/// <summary>
@@ -303,8 +303,8 @@ namespace Melrelio.AGLink
 		{
 			// Progress reports use AsyncProgressDataEventHandler. Every subscriber added here
 			// receives each report that is raised through this field.
-			add { gd = (AsyncProgressDataEventHandler)Delegate.Combine( gd , value ); }
-			remove { gd = (AsyncProgressDataEventHandler)Delegate.Remove( gd , value ); }
+			add { _ProgressChanged = (AsyncProgressDataEventHandler)Delegate.Combine( _ProgressChanged , value ); }
+			remove { _ProgressChanged = (AsyncProgressDataEventHandler)Delegate.Remove( _ProgressChanged , value ); }
 		}
 
 		/// <summary>
@@ -315,8 +315,8 @@ namespace Melrelio.AGLink
 			// Drive read and write completions all share AsyncDataRWDriveEventHandler. Each
 			// variant still has its own field, so a handler must be added to every variant it
 			// should hear from.
-			add { ge = (AsyncDataRWDriveEventHandler)Delegate.Combine( ge , value ); }
-			remove { ge = (AsyncDataRWDriveEventHandler)Delegate.Remove( ge , value ); }
+			add { _Drive_ReadMix = (AsyncDataRWDriveEventHandler)Delegate.Combine( _Drive_ReadMix , value ); }
+			remove { _Drive_ReadMix = (AsyncDataRWDriveEventHandler)Delegate.Remove( _Drive_ReadMix , value ); }
 		}
 
 		/// <summary>
@@ -324,8 +324,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncDataRWDriveEventHandler OnDriveReadMixExCompleted
 		{
-			add { gf = (AsyncDataRWDriveEventHandler)Delegate.Combine( gf , value ); }
-			remove { gf = (AsyncDataRWDriveEventHandler)Delegate.Remove( gf , value ); }
+			add { _Drive_ReadMixEx = (AsyncDataRWDriveEventHandler)Delegate.Combine( _Drive_ReadMixEx , value ); }
+			remove { _Drive_ReadMixEx = (AsyncDataRWDriveEventHandler)Delegate.Remove( _Drive_ReadMixEx , value ); }
 		}
 
 		/// <summary>
@@ -333,8 +333,8 @@ namespace Melrelio.AGLink
 		/// </summary>
 		public event AsyncDataRWDriveEventHandler OnDriveWriteMixCompleted
 		{
-			add { gg = (AsyncDataRWDriveEventHandler)Delegate.Combine( gg , value ); }
-			remove { gg = (AsyncDataRWDriveEventHandler)Delegate.Remove( gg , value ); }
+			add { _Drive_WriteMix = (AsyncDataRWDriveEventHandler)Delegate.Combine( _Drive_WriteMix , value ); }
+			remove { _Drive_WriteMix = (AsyncDataRWDriveEventHandler)Delegate.Remove( _Drive_WriteMix , value ); }
 		}
 
 		/// <summary>
@@ -344,8 +344,8 @@ namespace Melrelio.AGLink
 		{
 			// Removing from the Ex write event does not affect the plain write event, even when
 			// the same handler instance was added to both.
-			add { gh = (AsyncDataRWDriveEventHandler)Delegate.Combine( gh , value ); }
-			remove { gh = (AsyncDataRWDriveEventHandler)Delegate.Remove( gh , value ); }
+			add { _Drive_WriteMixEx = (AsyncDataRWDriveEventHandler)Delegate.Combine( _Drive_WriteMixEx , value ); }
+			remove { _Drive_WriteMixEx = (AsyncDataRWDriveEventHandler)Delegate.Remove( _Drive_WriteMixEx , value ); }
 		}
 
 		/// <summary>
@@ -355,8 +355,8 @@ namespace Melrelio.AGLink
 		{
 			// Backup completion uses the plain AsyncEventHandler, the same type as most of the
 			// program events.
-			add { gi = (AsyncEventHandler)Delegate.Combine( gi , value ); }
-			remove { gi = (AsyncEventHandler)Delegate.Remove( gi , value ); }
+			add { _PLC_Backup = (AsyncEventHandler)Delegate.Combine( _PLC_Backup , value ); }
+			remove { _PLC_Backup = (AsyncEventHandler)Delegate.Remove( _PLC_Backup , value ); }
 		}
 
 		#endregion
