@@ -56,7 +56,7 @@ namespace Melrelio.AGLink
 	/// <summary>
 	/// Interface 與PLC通訊的器件
 	/// </summary>
-	public interface IAGLink4 : System.IDisposable
+	public partial interface IAGLink4 : System.IDisposable
 	{		
 		/// <summary>
 		/// Raised when an asynchronous read of controller info finishes; handlers run on the
