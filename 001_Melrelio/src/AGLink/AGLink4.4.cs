@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Text;
 using static Melrelio.AGLink.AGL4;
-using Melrelio.AGLink.Symbols;
-using Melrelio.AGLink.S5;
 using System.Collections.Generic;
 
 namespace Melrelio.AGLink

@@ -50,43 +50,11 @@ namespace Melrelio.AGLink
     public delegate void AsyncARSendEventHandler(AGLinkDynamicEventArgs<ARData> e);
     #endregion
 
-    #region Tia and Simotion async event handlers
-    public delegate void AsyncTiaEventHandler(AGLinkTiaEventArgs e);
-    public delegate void AsyncTiaStringEventHandler(AGLinkTiaDynamicEventArgs<string> e);
-    public delegate void AsyncTiaMLFBExDataEventHandler(AGLinkTiaDynamicEventArgs<MLFBExData> e);
-    public delegate void AsyncSymbolicRWEventHandler(AGLinkTiaDynamicEventArgs<AGL4.SymbolicRW[]> e);
-    public delegate void AsyncReadOpenMsgEventHandler(AGLinkTiaDynamicEventArgs<AGL4.S7_ALARM_TIA[]> e);
-    public delegate void AsyncReadOpenMsgExEventHandler(AGLinkTiaDynamicEventArgs<AGL4.S7_ALARM_TIAEX[]> e);
-    public delegate void AsyncGetCurrentProtectionLevelEventHandler(AGLinkTiaDynamicEventArgs<int> e);
-
-    public delegate void AsyncSimotionStringEventHandler(AGLinkSimotionDynamicEventArgs<string> e);
-    public delegate void AsyncSimotionMLFBExDataEventHandler(AGLinkSimotionDynamicEventArgs<MLFBExData> e);
-    public delegate void AsyncSimotionSymbolicRWEventHandler(AGLinkSimotionDynamicEventArgs<AGL4.SymbolicRW[]> e);
-    #endregion
-
     #region Connection events
     public delegate void ConnectionEventHandler(IAGLink4 sender);
     public delegate void ConnectionErrorEventHandler(IAGLink4 sender, ConnectionEventArgs e);
     public delegate void CyclicReaderErrorEventHandler(object sender, CyclicReaderErrorEventArgs e);
     internal delegate void ConnEventHandler(ManageableConnection sender, ConnectionEventArguments e);
-
-    /// <summary>
-    /// Why a connection failed or was given up: the error text, the error code and the
-    /// operation-specific error of the step that failed.
-    /// </summary>
-    public class ConnectionEventArgs : EventArgs
-    {
-        public string ErrorText { get; private set; }
-        public int ErrorCode { get; private set; }
-        public int ErrorDetail { get; private set; }
-
-        public ConnectionEventArgs(string errorText, int errorCode, int errorDetail)
-        {
-            ErrorText = errorText;
-            ErrorCode = errorCode;
-            ErrorDetail = errorDetail;
-        }
-    }
 
     /// <summary>
     /// Carries the error details of a connect or disconnect step between a ManageableConnection
@@ -99,75 +67,6 @@ namespace Melrelio.AGLink
         public ConnectionEventArguments(ErrorDO errordetails)
         {
             Errordetails = errordetails;
-        }
-    }
-    #endregion
-
-    #region Tia and Simotion event arguments (as AGLinkEventArgs, with the sender typed to the object)
-    public class AGLinkTiaEventArgs : EventArgs
-    {
-        public IAGLink4Tia Sender { get; private set; }
-        public int Result { get; private set; }
-        public int JobNr { get; private set; }
-        public int SError { get; private set; }
-        public string ErrorMsg { get; private set; }
-        public DateTime Time { get; private set; }
-
-        public AGLinkTiaEventArgs(IAGLink4Tia sender, int result, int jobNr, int serror, string errormsg, DateTime time)
-        {
-            Sender = sender;
-            Result = result;
-            JobNr = jobNr;
-            SError = serror;
-            ErrorMsg = errormsg;
-            Time = time;
-        }
-    }
-
-    public class AGLinkTiaDynamicEventArgs<T> : AGLinkTiaEventArgs
-    {
-        public T EventData { get; private set; }
-
-        public AGLinkTiaDynamicEventArgs(T eventdata, IAGLink4Tia sender, int result, int jobNr, int serror, string errormsg, DateTime time)
-            : base(sender, result, jobNr, serror, errormsg, time)
-        {
-            EventData = eventdata;
-        }
-    }
-
-    public class AGLinkSimotionEventArgs : EventArgs
-    {
-        public IAGLink4Simotion Sender { get; private set; }
-        public int Result { get; private set; }
-        public int JobNr { get; private set; }
-        public int SError { get; private set; }
-        public string ErrorMsg { get; private set; }
-        public DateTime Time { get; private set; }
-
-        public AGLinkSimotionEventArgs(IAGLink4Simotion sender, int result, int jobNr, int serror, string errormsg, DateTime time)
-        {
-            Sender = sender;
-            Result = result;
-            JobNr = jobNr;
-            SError = serror;
-            ErrorMsg = errormsg;
-            Time = time;
-        }
-    }
-
-    public class AGLinkSimotionDynamicEventArgs<T> : AGLinkSimotionEventArgs
-    {
-        public T EventData { get; private set; }
-
-        public AGLinkSimotionDynamicEventArgs(T eventdata, IAGLink4Simotion sender, int result, int jobNr, int serror, string errormsg, DateTime time)
-            : base(sender, result, jobNr, serror, errormsg, time)
-        {
-            EventData = eventdata;
-        }
-
-        public AGLinkSimotionDynamicEventArgs(T eventdata, IAGLink4Simotion sender, int result, int jobNr, string errormsg, DateTime time)
-            : this(eventdata, sender, result, jobNr, 0, errormsg, time)
-        {
         }
     }
     #endregion

@@ -3,18 +3,6 @@ using System;
 namespace Melrelio.AGLink
 {
     /// <summary>
-    /// The device, PLC, rack, slot and timeout a connection is made with.
-    /// </summary>
-    internal class ConnectionInfoDO
-    {
-        public int DevNr { get; set; }
-        public int PlcNr { get; set; }
-        public int RackNr { get; set; }
-        public int SlotNr { get; set; }
-        public int Timeout { get; set; }
-    }
-
-    /// <summary>
     /// Base of the connections (Connection, Rfc1006Connection) that the ConnectionManager watches:
     /// their settings and state, connect, disconnect and reconnect, and the events by which they
     /// tell their owner and the ConnectionManager.

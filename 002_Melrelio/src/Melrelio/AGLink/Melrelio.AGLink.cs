@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Remoting;
-using System.Windows.Forms;
 
 namespace Melrelio.AGLink
 {
