@@ -1,19 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Abstractions;
-using Melrelio.AGLink;
-using Connection.Notifications;
-using Core;
-using Da6H2qth8UKxOLeVgtNc;
-using FaGoc7tXywAtDQ6NaKPK;
-using gm3PhutYgxEUGfdDtXLj;
-using NJYMBTtJqk6ydXxPXJs8;
-using r9wNIZtJIABJyIGM2KTg;
 
-namespace Rfc1006Client
+namespace Melrelio.AGLink
 {
-    internal abstract class Rfc1006ConnectionBase : IRfcTransport, IRfc1006, IConnection, IDisposable, IConnectionManager
+    internal abstract class Rfc1006ConnectionBase : InternalBase, IRfc1006, IConnection, IDisposable, IDataConsumer
     {
         public event RfcConnectionEventHandler OnConnected;
         
@@ -28,7 +19,7 @@ namespace Rfc1006Client
         public event Rfc1006AsyncByteFieldEventHandler OnSendCompleted;
 
         /// <summary>Retrieves information about the remote site.</summary>
-        public AGL4.Rfc1006Server Serverinfo => connection.GetServerInfo();
+        public AGL4.Rfc1006Server Serverinfo => ((Rfc1006Connection)_Connection).Serverinfo;
 
         protected abstract void InitializeTransport();
 
@@ -39,17 +30,17 @@ namespace Rfc1006Client
         protected Rfc1006ConnectionBase()
         {
             InitializeTransport();
-            connectionName = "MELRELIO-AGLink4 RFC1006 .NET";
-            connection = new NetworkConnection(component);
-            connection.ConnectionOkEvent(HandleConnectionOk);
-            ConnectionNotifier.GetInstance().Subscribe(connection);
-            connection.RejectEvent(HandleConnectAborted);
+            _Name = "MELRELIO-AGLink4 RFC1006 .NET";
+            _Connection = new Rfc1006Connection(_AGL_DataReceiver);
+            _Connection.OnJobsInvalidated += HandleConnectionOk;
+            ConnectionManager.Instance().Attach(_Connection);
+            _Connection.OnConnAborted += HandleConnectAborted;
             // The transmit indication is routed to the error handler and the receive indication to
             // the connected handler. Renaming these on either side changes which event listeners
             // get.
-            connection.TransmitIndEvent(HandleConnectionError);
-            connection.ReceiveIndEvent(HandleConnected);
-            connection.ConnectionAbortedEvent(HandleDisconnected);
+            _Connection.OnConnError += HandleConnectionError;
+            _Connection.OnConnected += HandleConnected;
+            _Connection.OnDisconnected += HandleDisconnected;
         }
 
         /// <summary>
@@ -58,57 +49,57 @@ namespace Rfc1006Client
         /// </summary>
         private void HandleConnectionOk(object sender, EventArgs args)
         {
-            retryCounters.Clear();
-            Util.ReleaseMatching(ConnNr, pendingRequests, activeRequests);
+            _JobRetries.Clear();
+            MemoryManager.ClearJobs(ConnNr, _Jobs, _CyclicJobs);
         }
 
-        private void HandleConnectAborted(ConnectionBase sender, EventData.ConnectionEventArgs args)
+        private void HandleConnectAborted(ManageableConnection sender, ConnectionEventArguments args)
         {
             // The last message and IP address are kept for later queries, before the event is
             // raised.
-            lastMessage = args.Connection().GetMessage();
-            lastIpAddress = args.Connection().GetIpAddress();
+            _ErrMessage = args.Errordetails.ErrorMessage;
+            _ErrorCode = args.Errordetails.ErrorNumber;
             if (OnConnectAborted != null)
             {
-                OnConnectAborted(this, new ConnectionEventArgs((string)lastMessage, args.Connection().GetIpAddress(), args.Connection().GetPort()));
+                OnConnectAborted(this, new ConnectionEventArgs((string)_ErrMessage, args.Errordetails.ErrorNumber, args.Errordetails.SErrorNumber));
             }
         }
 
-        private void HandleDisconnected(ConnectionBase sender, EventData.ConnectionEventArgs args)
+        private void HandleDisconnected(ManageableConnection sender, ConnectionEventArguments args)
         {
             // On disconnect, outstanding requests and retry counts are discarded first, the same
             // way as for ConnectionOk, before listeners are told.
             HandleConnectionOk(sender, args);
-            lastMessage = args.Connection().GetMessage();
-            lastIpAddress = args.Connection().GetIpAddress();
+            _ErrMessage = args.Errordetails.ErrorMessage;
+            _ErrorCode = args.Errordetails.ErrorNumber;
             if (OnDisconnected != null)
             {
                 OnDisconnected(this);
             }
         }
 
-        private void HandleConnected(ConnectionBase sender, EventData.ConnectionEventArgs args)
+        private void HandleConnected(ManageableConnection sender, ConnectionEventArguments args)
         {
-            hasError = false;
-            lastMessage = args.Connection().GetMessage();
-            lastIpAddress = args.Connection().GetIpAddress();
+            _ErrorOcurred = false;
+            _ErrMessage = args.Errordetails.ErrorMessage;
+            _ErrorCode = args.Errordetails.ErrorNumber;
             if (OnConnected != null)
             {
                 OnConnected(this);
             }
         }
 
-        private void HandleConnectionError(ConnectionBase sender, EventData.ConnectionEventArgs args)
+        private void HandleConnectionError(ManageableConnection sender, ConnectionEventArguments args)
         {
-            lastMessage = args.Connection().GetMessage();
-            lastIpAddress = args.Connection().GetIpAddress();
+            _ErrMessage = args.Errordetails.ErrorMessage;
+            _ErrorCode = args.Errordetails.ErrorNumber;
             if (OnConnectionErrorOccured != null)
             {
-                OnConnectionErrorOccured(this, new ConnectionEventArgs(args.Connection().ToString(), args.Connection().GetIpAddress(), args.Connection().GetPort()));
+                OnConnectionErrorOccured(this, new ConnectionEventArgs(args.Errordetails.ToString(), args.Errordetails.ErrorNumber, args.Errordetails.SErrorNumber));
             }
         }
 
-        public void HandleStatusNotification(AGL4.StatusNotification notification)
+        public void NCKMessageReceived(AGL4.PROGRESS notification)
         {
 
         }
@@ -117,18 +108,18 @@ namespace Rfc1006Client
         /// Entry point for asynchronous results. Only states 4, 5 and 6 go through request
         /// matching. Any other state just releases the callback handle.
         /// </summary>
-        public void HandleResult(AGL4.RESULT40 result, int callbackId)
+        public void PLCMessageReceived(AGL4.RESULT40 result, int callbackId)
         {
-            ConnectionOperation operation = new ConnectionOperation();
-            operation.SetErrorCode(result.ErrCode);
-            operation.SetErrorText(result.SError);
-            lastMessage = operation.GetMessage();
-            lastIpAddress = operation.GetIpAddress();
-            // hasError stays set until a connect or a connected indication clears it. A later
+            ErrorDO operation = new ErrorDO();
+            operation.ErrorNumber = result.ErrCode;
+            operation.SErrorNumber = result.SError;
+            _ErrMessage = operation.ErrorMessage;
+            _ErrorCode = operation.ErrorNumber;
+            // _ErrorOcurred stays set until a connect or a connected indication clears it. A later
             // successful result therefore still reports the earlier error.
             if (result.ErrCode < 0)
             {
-                hasError = true;
+                _ErrorOcurred = true;
             }
             if (result.State == 4 || result.State == 5 || result.State == 6)
             {
@@ -136,11 +127,11 @@ namespace Rfc1006Client
             }
             else
             {
-                Util.Release(result.UserVal);
+                MemoryManager.FreeMemory(result.UserVal);
             }
-            if (hasError)
+            if (_ErrorOcurred)
             {
-                ReportError(operation);
+                HandleErrorCode(operation);
             }
         }
 
@@ -148,10 +139,10 @@ namespace Rfc1006Client
         /// Completes a result whose request was registered, or defers it. A result whose handle is
         /// not yet in the pending or active lists is re-queued rather than dropped.
         /// </summary>
-        private void ProcessResult(AGL4.RESULT40 result, ref ConnectionOperation operation, int callbackId)
+        private void ProcessResult(AGL4.RESULT40 result, ref ErrorDO operation, int callbackId)
         {
-            CallbackEntry entry = Util.FindHandle(result.UserVal);
-            if (entry == null || !(Util.ContainsInList(entry.GetHandle(), pendingRequests) || Util.ContainsInList(entry.GetHandle(), activeRequests)))
+            MemoryObject entry = MemoryManager.GetJob(result.UserVal);
+            if (entry == null || !(MemoryManager.ContainsJob(entry.JobNr, _Jobs) || MemoryManager.ContainsJob(entry.JobNr, _CyclicJobs)))
             {
                 object[] state = new object[2] { result, callbackId };
                 SynchronizationContext context = null;
@@ -181,14 +172,14 @@ namespace Rfc1006Client
             }
             // The handle is taken out of both lists and its retry count is cleared before any
             // event is raised. A handler that starts a new request then finds no stale entry.
-            Util.RemoveFromList(entry.GetHandle(), pendingRequests);
-            Util.RemoveFromList(entry.GetHandle(), activeRequests);
-            if (retryCounters.ContainsKey(entry.GetHandle()))
+            MemoryManager.RemoveJobFromList(entry.JobNr, _Jobs);
+            MemoryManager.RemoveJobFromList(entry.JobNr, _CyclicJobs);
+            if (_JobRetries.ContainsKey(entry.JobNr))
             {
-                retryCounters.Remove(entry.GetHandle());
+                _JobRetries.Remove(entry.JobNr);
             }
             DateTime completionTime = GetResultTime(result);
-            FunctionType functionType = entry.GetFunctionType();
+            FunctionType functionType = entry.Func;
             switch (functionType)
             {
                 case FunctionType.RFC1006_Connect:
@@ -196,14 +187,14 @@ namespace Rfc1006Client
                     {
                         OnConnected(this);
                     }
-                    Util.Release(result.UserVal);
+                    MemoryManager.FreeMemory(result.UserVal);
                     break;
                 case FunctionType.RFC1006_Disconnect:
                     if (OnDisconnected != null)
                     {
                         OnDisconnected(this);
                     }
-                    Util.Release(result.UserVal);
+                    MemoryManager.FreeMemory(result.UserVal);
                     break;
                 // The state is expected to hold a pinned buffer handle at index 0 and a length
                 // handle at index 1. Only the first length bytes are copied, so handlers get an
@@ -211,28 +202,28 @@ namespace Rfc1006Client
                 case FunctionType.RFC1006_Receive:
                     if (OnReceiveCompleted != null)
                     {
-                        object[] receiveState = (object[])entry.GetState();
+                        object[] receiveState = (object[])entry.Data;
                         GCHandle bufferHandle = (GCHandle)receiveState[0];
                         byte[] buffer = (byte[])bufferHandle.Target;
                         GCHandle lengthHandle = (GCHandle)receiveState[1];
                         int length = (int)lengthHandle.Target;
                         byte[] receivedData = new byte[length];
                         Array.Copy(buffer, 0, receivedData, 0, length);
-                        OnReceiveCompleted(new Rfc1006DynamicEventArgs<byte[]>(receivedData, this, result.ErrCode, entry.GetHandle(), operation.GetPort(), operation.GetMessage(), completionTime));
+                        OnReceiveCompleted(new Rfc1006DynamicEventArgs<byte[]>(receivedData, this, result.ErrCode, entry.JobNr, operation.SErrorNumber, operation.ErrorMessage, completionTime));
                     }
                     // The callback handle is released whether or not a handler is attached. The
                     // buffer handles in the state must not be used after this.
-                    Util.Release(result.UserVal);
+                    MemoryManager.FreeMemory(result.UserVal);
                     break;
                 case FunctionType.RFC1006_Send:
                     if (OnSendCompleted != null)
                     {
-                        object[] sendState = (object[])entry.GetState();
+                        object[] sendState = (object[])entry.Data;
                         GCHandle dataHandle = (GCHandle)sendState[0];
                         byte[] sentData = (byte[])dataHandle.Target;
-                        OnSendCompleted(new Rfc1006DynamicEventArgs<byte[]>(sentData, this, result.ErrCode, entry.GetHandle(), operation.GetPort(), operation.GetMessage(), completionTime));
+                        OnSendCompleted(new Rfc1006DynamicEventArgs<byte[]>(sentData, this, result.ErrCode, entry.JobNr, operation.SErrorNumber, operation.ErrorMessage, completionTime));
                     }
-                    Util.Release(result.UserVal);
+                    MemoryManager.FreeMemory(result.UserVal);
                     break;
             }
         }
@@ -271,36 +262,36 @@ namespace Rfc1006Client
             // Counting is keyed by callbackId. The first retry stores 1 and then raises it to 2.
             // At a 10 ms pause per try, the limit of 3000 allows roughly 30 s before the handle is
             // released without raising an event.
-            lock (retryCounters)
+            lock (_JobRetries)
             {
                 result = (AGL4.RESULT40)((object[])state)[0];
                 callbackId = (int)((object[])state)[1];
-                if (!retryCounters.ContainsKey(callbackId))
+                if (!_JobRetries.ContainsKey(callbackId))
                 {
-                    retryCounters.Add(callbackId, 1);
+                    _JobRetries.Add(callbackId, 1);
                 }
-                if (retryCounters[callbackId] >= 3000)
+                if (_JobRetries[callbackId] >= 3000)
                 {
-                    retryCounters.Remove(callbackId);
-                    Util.Release(result.UserVal);
+                    _JobRetries.Remove(callbackId);
+                    MemoryManager.FreeMemory(result.UserVal);
                 }
                 else
                 {
-                    retryCounters[callbackId] = retryCounters[callbackId] + 1;
+                    _JobRetries[callbackId] = _JobRetries[callbackId] + 1;
                     retry = true;
                 }
             }
             if (retry)
             {
-                HandleResult(result, callbackId);
+                PLCMessageReceived(result, callbackId);
             }
         }
 
         /// <summary>Tries to connect to the connection strings given.</summary>
         public bool Connect()
         {
-            hasError = false;
-            return connection.Connect();
+            _ErrorOcurred = false;
+            return _Connection.Connect();
         }
 
         /// <summary>Closes the socket connection.</summary>
@@ -312,7 +303,7 @@ namespace Rfc1006Client
                 ResetConnectionState();
                 return true;
             }
-            return connection.Disconnect();
+            return _Connection.Disconnect();
         }
 
         /// <summary>Disconnects from the remote site and resets the connection state.</summary>
@@ -320,9 +311,9 @@ namespace Rfc1006Client
         {
             // Marks the component as disconnected before forcing the disconnect. Any code that
             // checks Connected during the teardown then already sees false.
-            component.Connected = false;
-            connection.EnforceDisconnect();
-            hasError = false;
+            _AGL_DataReceiver.Connected = false;
+            _Connection.StopReconnection();
+            _ErrorOcurred = false;
         }
 
         /// <summary>Receives a message from the remote site</summary>
@@ -336,8 +327,8 @@ namespace Rfc1006Client
         {
             // The receive is synchronous. The returned code is passed to TrackOperation together
             // with the timeout, and returned unchanged to the caller.
-            int returnValue = AGL4.RFC1006_Receive(connection.ConnNr, ref receivedData, ref dataLength, timeOutInMilliseconds);
-            TrackOperation(new ConnectionOperation(returnValue, FunctionType.RFC1006_Receive, true), timeOutInMilliseconds);
+            int returnValue = AGL4.RFC1006_Receive(_Connection.ConnNr, ref receivedData, ref dataLength, timeOutInMilliseconds);
+            CheckFunctionResult(new ErrorDO(returnValue, FunctionType.RFC1006_Receive, true), timeOutInMilliseconds);
             return returnValue;
         }
 
@@ -350,8 +341,8 @@ namespace Rfc1006Client
         /// <summary>Transmits a message to the remote site</summary>
         public int Send(byte[] data, int timeOutInMilliseconds)
         {
-            int returnValue = AGL4.RFC1006_Send(connection.ConnNr, data, timeOutInMilliseconds);
-            TrackOperation(new ConnectionOperation(returnValue, FunctionType.RFC1006_Send, true), timeOutInMilliseconds);
+            int returnValue = AGL4.RFC1006_Send(_Connection.ConnNr, data, timeOutInMilliseconds);
+            CheckFunctionResult(new ErrorDO(returnValue, FunctionType.RFC1006_Send, true), timeOutInMilliseconds);
             return returnValue;
         }
     }

@@ -1,5 +1,5 @@
-namespace SimotionClient {
-    internal abstract class SimotionConnectionBase : ConnectionBase, Melrelio.AGLink.IAGLink4Simotion, System.IDisposable, IResultHandler {
+namespace Melrelio.AGLink {
+    internal abstract class AGLink4Simotion : InternalBase, Melrelio.AGLink.IAGLink4Simotion, System.IDisposable, IDataConsumer {
         private object connectedHandler;
         private object connectAbortedHandler;
         private object disconnectedHandler;
@@ -8,7 +8,7 @@ namespace SimotionClient {
         private object readMlfbExCompletedHandler;
         private object readMixExCompletedHandler;
         private object writeMixExCompletedHandler;
-        protected abstract void InitializeSession();
+        protected abstract void CreateDataReceiver();
         public event Melrelio.AGLink.SimotionConnectionEventHandler OnConnected {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
@@ -93,59 +93,66 @@ namespace SimotionClient {
         /// The session is initialized before the link is created, and the link is registered before
         /// the connection event handlers are attached.
         /// </summary>
-        protected SimotionConnectionBase() {
-            InitializeSession();
-            productName = "MELRELIO-AGLink4 Simotion .NET";
-            link = new SimotionLink((IConnectionOwner)owner);
-            ((AglLinkBase)link).AddResetHandler(new System.EventHandler(OnLinkReset));
-            LinkRegistry.GetInstance().Register((AglLinkBase)link);
-            ((AglLinkBase)link).AddConnectAbortedHandler(new LinkEventHandler(OnLinkConnectAborted));
-            ((AglLinkBase)link).AddConnectionErrorHandler(new LinkEventHandler(OnLinkConnectionError));
-            ((AglLinkBase)link).AddConnectedHandler(new LinkEventHandler(OnLinkConnected));
-            ((AglLinkBase)link).AddDisconnectedHandler(new LinkEventHandler(OnLinkDisconnected));
+        protected AGLink4Simotion() {
+            CreateDataReceiver();
+            _Name = "MELRELIO-AGLink4 Simotion .NET";
+            _Connection = new Connection(_AGL_DataReceiver);
+            _Connection.OnJobsInvalidated += OnLinkReset;
+            ConnectionManager.Instance().Attach(_Connection);
+            _Connection.OnConnAborted += OnLinkConnectAborted;
+            _Connection.OnConnError += OnLinkConnectionError;
+            _Connection.OnConnected += OnLinkConnected;
+            _Connection.OnDisconnected += OnLinkDisconnected;
+        }
+        public Melrelio.AGLink.State Connectionstate {
+            get { return _Connection.Connectionstate; }
+        }
+        public Melrelio.AGLink.State SuccessfullConnectstate {
+            get { return _Connection.SuccessfullConnectstate; }
+            set { _Connection.SuccessfullConnectstate = value; }
         }
         /// <summary>
         /// Clears pending retries and cancels every job of this connection, so late results for
         /// them are discarded instead of raised.
         /// </summary>
         private void OnLinkReset(object e, System.EventArgs l) {
-            retryCounts.Clear();
-            JobRegistry.CancelJobs(ConnNr, ownerKey, instanceKey);
+            _JobRetries.Clear();
+            MemoryManager.ClearJobs(ConnNr, _Jobs, _CyclicJobs);
         }
-        public void HandleStatusUpdate(Melrelio.AGLink.AGL4.StatusUpdateData e) {
+        public void NCKMessageReceived(Melrelio.AGLink.AGL4.PROGRESS e) {
         }
         /// <summary>
         /// Error text and code are refreshed from every result, so they describe the most recent
         /// result rather than the most recent call.
         /// </summary>
-        public void DispatchResult(Melrelio.AGLink.AGL4.RESULT40 e, int l) {
-            PlcSession m = new PlcSession();
-            m.SetErrorCode(e.ErrCode);
-            m.SetSlaveError(e.SError);
-            lastErrorText = m.GetMessage();
-            lastErrorCode = m.GetErrorCode();
-            // A negative error code marks the connection as faulted, and the fault is reported
+        public void PLCMessageReceived(Melrelio.AGLink.AGL4.RESULT40 e, int l) {
+            ErrorDO m = new ErrorDO();
+            m.ErrorNumber = e.ErrCode;
+            m.SErrorNumber = e.SError;
+            _ErrMessage = m.ErrorMessage;
+            _ErrorCode = m.ErrorNumber;
+            // A negative error code marks the connection as _ErrorOcurred, and the fault is reported
             // after the job is handled, so the completion event still fires first.
             if (e.ErrCode < 0) {
-                faulted = true;
+                _ErrorOcurred = true;
             }
             // Only states 4, 5 and 6 carry a finished job to hand to a completion event; any other
             // state just releases the job.
             if (e.State == 4 || e.State == 5 || e.State == 6) {
                 HandleJobResult(e, ref m, l);
             } else {
-                JobRegistry.ReleaseJob(e.UserVal);
+                MemoryManager.FreeMemory(e.UserVal);
             }
-            if (faulted) {
-                ReportFault(m);
+            if (_ErrorOcurred) {
+                HandleErrorCode(m);
             }
         }
-        private void HandleJobResult(Melrelio.AGLink.AGL4.RESULT40 e, ref PlcSession l, int m) {
-            AsyncJob ah = JobRegistry.FindJob(e.UserVal);
+        private void HandleJobResult(Melrelio.AGLink.AGL4.RESULT40 e, ref ErrorDO l, int m) {
+            MemoryObject ah = MemoryManager.GetJob(e.UserVal);
             // A result whose job is not registered yet, or was not sent through this connection's
             // keys, is requeued instead of handled, since the native layer can report completion
             // before RegisterJob runs after the call returns.
-            if (ah == null || (!JobRegistry.IsMarked(ah.GetJobId(), ownerKey) && !JobRegistry.IsMarked(ah.GetJobId(), instanceKey))) {
+            if (ah == null || (!MemoryManager.ContainsJob(ah.JobNr, _Jobs) && !MemoryManager.ContainsJob(ah.JobNr, _CyclicJobs))) {
                 CallbackState ac = new CallbackState();
                 ac.owner = this;
                 ac.syncContext = null;
@@ -163,13 +170,13 @@ namespace SimotionClient {
             }
             // Marking the job under both keys before raising the event ties it to this connection;
             // the retry counter for it is dropped because the job has now been found.
-            JobRegistry.Mark(ah.GetJobId(), ownerKey);
-            JobRegistry.Mark(ah.GetJobId(), instanceKey);
-            if (retryCounts.ContainsKey(ah.GetJobId())) {
-                retryCounts.Remove(ah.GetJobId());
+            MemoryManager.RemoveJobFromList(ah.JobNr, _Jobs);
+            MemoryManager.RemoveJobFromList(ah.JobNr, _CyclicJobs);
+            if (_JobRetries.ContainsKey(ah.JobNr)) {
+                _JobRetries.Remove(ah.JobNr);
             }
             System.DateTime o = GetTimestamp(e);
-            Melrelio.AGLink.FunctionType ad = ah.GetFunctionType();
+            Melrelio.AGLink.FunctionType ad = ah.Func;
             if (ad == Melrelio.AGLink.FunctionType.ReadMLFB) {
                 // The event is raised only while connected, but the job is released either way so
                 // its registry entry and data do not outlive the result.
@@ -177,42 +184,42 @@ namespace SimotionClient {
                     // For module order number reads the job data is a pointer to a native
                     // structure filled by the native call, decoded with the system default code
                     // page.
-                    System.IntPtr p = (System.IntPtr)ah.GetData();
-                    Melrelio.AGLink.AGL4.MLFBInfo q = (Melrelio.AGLink.AGL4.MLFBInfo)System.Runtime.InteropServices.Marshal.PtrToStructure(p, typeof(Melrelio.AGLink.AGL4.MLFBInfo));
-                    string r = MarshalHelper.BytesToString(q.MLFB, System.Text.Encoding.Default);
-                    ((Melrelio.AGLink.AsyncSimotionStringEventHandler)readMlfbCompletedHandler).Invoke(new Melrelio.AGLink.AGLinkSimotionDynamicEventArgs<string>(r, this, e.ErrCode, ah.GetJobId(), (uint)l.GetResultCode(), l.GetMessage(), o));
+                    System.IntPtr p = (System.IntPtr)ah.Data;
+                    Melrelio.AGLink.AGL4.MLFB q = (Melrelio.AGLink.AGL4.MLFB)System.Runtime.InteropServices.Marshal.PtrToStructure(p, typeof(Melrelio.AGLink.AGL4.MLFB));
+                    string r = Melrelio.AGLink.Converter.ToString(q.sMLFB, System.Text.Encoding.ASCII);
+                    ((Melrelio.AGLink.AsyncSimotionStringEventHandler)readMlfbCompletedHandler).Invoke(new Melrelio.AGLink.AGLinkSimotionDynamicEventArgs<string>(r, this, e.ErrCode, ah.JobNr, l.SErrorNumber, l.ErrorMessage, o));
                 }
-                JobRegistry.ReleaseJob(e.UserVal);
+                MemoryManager.FreeMemory(e.UserVal);
             } else if (ad == Melrelio.AGLink.FunctionType.ReadMLFBEx) {
                 if (readMlfbExCompletedHandler != null && Connected) {
-                    System.IntPtr af = (System.IntPtr)ah.GetData();
-                    Melrelio.AGLink.AGL4.MLFBExInfo t = (Melrelio.AGLink.AGL4.MLFBExInfo)System.Runtime.InteropServices.Marshal.PtrToStructure(af, typeof(Melrelio.AGLink.AGL4.MLFBExInfo));
-                    string u = MarshalHelper.BytesToString(t.MLFB, System.Text.Encoding.Default);
-                    Melrelio.AGLink.MLFBExData v = new Melrelio.AGLink.MLFBExData(u, t.ModuleType, t.Version);
-                    ((Melrelio.AGLink.AsyncSimotionMLFBExDataEventHandler)readMlfbExCompletedHandler).Invoke(new Melrelio.AGLink.AGLinkSimotionDynamicEventArgs<Melrelio.AGLink.MLFBExData>(v, this, e.ErrCode, ah.GetJobId(), (uint)l.GetResultCode(), l.GetMessage(), o));
+                    System.IntPtr af = (System.IntPtr)ah.Data;
+                    Melrelio.AGLink.AGL4.MLFBEX t = (Melrelio.AGLink.AGL4.MLFBEX)System.Runtime.InteropServices.Marshal.PtrToStructure(af, typeof(Melrelio.AGLink.AGL4.MLFBEX));
+                    string u = Melrelio.AGLink.Converter.ToString(t.sMLFB, System.Text.Encoding.ASCII);
+                    Melrelio.AGLink.MLFBExData v = new Melrelio.AGLink.MLFBExData(u, t.PLCVer, t.PGASVer);
+                    ((Melrelio.AGLink.AsyncSimotionMLFBExDataEventHandler)readMlfbExCompletedHandler).Invoke(new Melrelio.AGLink.AGLinkSimotionDynamicEventArgs<Melrelio.AGLink.MLFBExData>(v, this, e.ErrCode, ah.JobNr, l.SErrorNumber, l.ErrorMessage, o));
                 }
-                JobRegistry.ReleaseJob(e.UserVal);
+                MemoryManager.FreeMemory(e.UserVal);
             } else if (ad == Melrelio.AGLink.FunctionType.Symbolic_ReadMixEx) {
                 if (readMixExCompletedHandler != null && Connected) {
                     // For symbolic reads and writes the job data holds the buffer handle at index
                     // 0 and the element count at index 1; the array is sized from that count
                     // before copying back.
-                    object[] w = (object[])ah.GetData();
+                    object[] w = (object[])ah.Data;
                     int x = (int)w[1];
                     Melrelio.AGLink.AGL4.SymbolicRW[] ag = new Melrelio.AGLink.AGL4.SymbolicRW[x];
-                    MarshalHelper.CopyFromHandle((System.Runtime.InteropServices.GCHandle)w[0], ag, true);
-                    ((Melrelio.AGLink.AsyncSimotionSymbolicRWEventHandler)readMixExCompletedHandler).Invoke(new Melrelio.AGLink.AGLinkSimotionDynamicEventArgs<Melrelio.AGLink.AGL4.SymbolicRW[]>(ag, this, e.ErrCode, ah.GetJobId(), l.GetMessage(), o));
+                    Melrelio.AGLink.Converter.FromGcHandle((System.Runtime.InteropServices.GCHandle)w[0], ag, true);
+                    ((Melrelio.AGLink.AsyncSimotionSymbolicRWEventHandler)readMixExCompletedHandler).Invoke(new Melrelio.AGLink.AGLinkSimotionDynamicEventArgs<Melrelio.AGLink.AGL4.SymbolicRW[]>(ag, this, e.ErrCode, ah.JobNr, l.ErrorMessage, o));
                 }
-                JobRegistry.ReleaseJob(e.UserVal);
+                MemoryManager.FreeMemory(e.UserVal);
             } else if (ad == Melrelio.AGLink.FunctionType.Symbolic_WriteMixEx) {
                 if (writeMixExCompletedHandler != null && Connected) {
-                    object[] z = (object[])ah.GetData();
+                    object[] z = (object[])ah.Data;
                     int aa = (int)z[1];
                     Melrelio.AGLink.AGL4.SymbolicRW[] ab = new Melrelio.AGLink.AGL4.SymbolicRW[aa];
-                    MarshalHelper.CopyFromHandle((System.Runtime.InteropServices.GCHandle)z[0], ab, true);
-                    ((Melrelio.AGLink.AsyncSimotionSymbolicRWEventHandler)writeMixExCompletedHandler).Invoke(new Melrelio.AGLink.AGLinkSimotionDynamicEventArgs<Melrelio.AGLink.AGL4.SymbolicRW[]>(ab, this, e.ErrCode, ah.GetJobId(), l.GetMessage(), o));
+                    Melrelio.AGLink.Converter.FromGcHandle((System.Runtime.InteropServices.GCHandle)z[0], ab, true);
+                    ((Melrelio.AGLink.AsyncSimotionSymbolicRWEventHandler)writeMixExCompletedHandler).Invoke(new Melrelio.AGLink.AGLinkSimotionDynamicEventArgs<Melrelio.AGLink.AGL4.SymbolicRW[]>(ab, this, e.ErrCode, ah.JobNr, l.ErrorMessage, o));
                 }
-                JobRegistry.ReleaseJob(e.UserVal);
+                MemoryManager.FreeMemory(e.UserVal);
             }
         }
         /// <summary>
@@ -239,82 +246,82 @@ namespace SimotionClient {
             int n;
             // The count update and the limit check happen under one lock, while DispatchResult
             // runs outside it so a requeued result cannot hold the lock during handler calls.
-            lock (retryCounts) {
+            lock (_JobRetries) {
                 m = (Melrelio.AGLink.AGL4.RESULT40)((object[])e)[0];
                 n = (int)((object[])e)[1];
                 // The first retry starts the count at 1, so the limit counts all attempts
                 // including the one just queued.
-                if (!retryCounts.ContainsKey(n)) {
-                    retryCounts.Add(n, 1);
+                if (!_JobRetries.ContainsKey(n)) {
+                    _JobRetries.Add(n, 1);
                 }
                 // A result is retried at most 3000 times, about 30 seconds at the 10 ms delay per
                 // attempt; after that the job is released without raising any completion event.
-                if (retryCounts[n] >= 3000) {
-                    retryCounts.Remove(n);
-                    JobRegistry.ReleaseJob(m.UserVal);
+                if (_JobRetries[n] >= 3000) {
+                    _JobRetries.Remove(n);
+                    MemoryManager.FreeMemory(m.UserVal);
                 } else {
-                    retryCounts[n] = retryCounts[n] + 1;
+                    _JobRetries[n] = _JobRetries[n] + 1;
                     l = true;
                 }
             }
             if (l) {
-                DispatchResult(m, n);
+                PLCMessageReceived(m, n);
             }
         }
-        private void OnLinkConnectAborted(AglLinkBase e, OperationArgs l) {
-            lastErrorText = l.GetSession().GetMessage();
-            lastErrorCode = l.GetSession().GetErrorCode();
+        private void OnLinkConnectAborted(ManageableConnection e, ConnectionEventArguments l) {
+            _ErrMessage = l.Errordetails.ErrorMessage;
+            _ErrorCode = l.Errordetails.ErrorNumber;
             if (connectAbortedHandler != null) {
-                ((Melrelio.AGLink.SimotionConnectionErrorEventHandler)connectAbortedHandler).Invoke(this, new Melrelio.AGLink.ConnectionEventArgs((string)lastErrorText, l.GetSession().GetErrorCode(), l.GetSession().GetResultCode()));
+                ((Melrelio.AGLink.SimotionConnectionErrorEventHandler)connectAbortedHandler).Invoke(this, new Melrelio.AGLink.ConnectionEventArgs((string)_ErrMessage, l.Errordetails.ErrorNumber, l.Errordetails.SErrorNumber));
             }
         }
-        private void OnLinkDisconnected(AglLinkBase e, OperationArgs l) {
+        private void OnLinkDisconnected(ManageableConnection e, ConnectionEventArguments l) {
             // Pending jobs are cancelled before the disconnected event so handlers see no leftover
             // jobs.
             OnLinkReset(e, l);
-            lastErrorText = l.GetSession().GetMessage();
-            lastErrorCode = l.GetSession().GetErrorCode();
+            _ErrMessage = l.Errordetails.ErrorMessage;
+            _ErrorCode = l.Errordetails.ErrorNumber;
             if (disconnectedHandler != null) {
                 ((Melrelio.AGLink.SimotionConnectionEventHandler)disconnectedHandler).Invoke(this);
             }
         }
-        private void OnLinkConnected(AglLinkBase e, OperationArgs l) {
+        private void OnLinkConnected(ManageableConnection e, ConnectionEventArguments l) {
             // A successful connection clears any fault from an earlier result.
-            faulted = false;
-            lastErrorText = l.GetSession().GetMessage();
-            lastErrorCode = l.GetSession().GetErrorCode();
+            _ErrorOcurred = false;
+            _ErrMessage = l.Errordetails.ErrorMessage;
+            _ErrorCode = l.Errordetails.ErrorNumber;
             if (connectedHandler != null) {
                 ((Melrelio.AGLink.SimotionConnectionEventHandler)connectedHandler).Invoke(this);
             }
         }
-        private void OnLinkConnectionError(AglLinkBase e, OperationArgs l) {
-            lastErrorText = l.GetSession().GetMessage();
-            lastErrorCode = l.GetSession().GetErrorCode();
+        private void OnLinkConnectionError(ManageableConnection e, ConnectionEventArguments l) {
+            _ErrMessage = l.Errordetails.ErrorMessage;
+            _ErrorCode = l.Errordetails.ErrorNumber;
             if (connectionErrorHandler != null) {
-                ((Melrelio.AGLink.SimotionConnectionErrorEventHandler)connectionErrorHandler).Invoke(this, new Melrelio.AGLink.ConnectionEventArgs(l.GetSession().ToString(), l.GetSession().GetErrorCode(), l.GetSession().GetResultCode()));
+                ((Melrelio.AGLink.SimotionConnectionErrorEventHandler)connectionErrorHandler).Invoke(this, new Melrelio.AGLink.ConnectionEventArgs(l.Errordetails.ToString(), l.Errordetails.ErrorNumber, l.Errordetails.SErrorNumber));
             }
         }
         public bool Connect() {
-            faulted = false;
-            return ((AglLinkBase)link).Connect();
+            _ErrorOcurred = false;
+            return _Connection.Connect();
         }
         public bool Disconnect() {
-            return ((AglLinkBase)link).Disconnect();
+            return _Connection.Disconnect();
         }
         /// <summary>
         /// Clears the owner's connected flag before stopping reconnection, so the link does not
         /// treat the stop as a lost connection to reconnect.
         /// </summary>
         public void StopReconnecting() {
-            ((IConnectionOwner)owner).Connected = false;
-            ((AglLinkBase)link).StopReconnect();
-            faulted = false;
+            _AGL_DataReceiver.Connected = false;
+            _Connection.StopReconnection();
+            _ErrorOcurred = false;
         }
         public int Config() {
-            return Melrelio.AGLink.AGL4.Config(((AglLinkBase)link).DevNr);
+            return Melrelio.AGLink.AGL4.Config(_Connection.DevNr);
         }
         public int ConfigEx(string e) {
-            return Melrelio.AGLink.AGL4.ConfigEx(((AglLinkBase)link).DevNr, e);
+            return Melrelio.AGLink.AGL4.ConfigEx(_Connection.DevNr, e);
         }
         public string GetErrorMsg(int e) {
             string l;
@@ -329,57 +336,57 @@ namespace SimotionClient {
             return ReadMLFBNr(out e, Timeout);
         }
         public int ReadMLFBNr(out string e, int l) {
-            int m = Melrelio.AGLink.AGL4.ReadMLFBNr(((AglLinkBase)link).ConnNr, out e, l);
+            int m = Melrelio.AGLink.AGL4.ReadMLFBNr(_Connection.ConnNr, out e, l);
             // The job is registered after the call returns, which is why results can arrive
             // earlier and must be retried.
-            RegisterJob(new PlcSession(m, Melrelio.AGLink.FunctionType.ReadMLFB, true), l);
+            CheckFunctionResult(new ErrorDO(m, Melrelio.AGLink.FunctionType.ReadMLFB, true), l);
             return m;
         }
         public int ReadMLFBNrEx(out string e, out ushort l, out ushort m) {
             return ReadMLFBNrEx(out e, out l, out m, Timeout);
         }
         public int ReadMLFBNrEx(out string e, out ushort l, out ushort m, int n) {
-            int o = Melrelio.AGLink.AGL4.ReadMLFBNrEx(((AglLinkBase)link).ConnNr, out e, out l, out m, n);
-            RegisterJob(new PlcSession(o, Melrelio.AGLink.FunctionType.ReadMLFBEx, true), n);
+            int o = Melrelio.AGLink.AGL4.ReadMLFBNrEx(_Connection.ConnNr, out e, out l, out m, n);
+            CheckFunctionResult(new ErrorDO(o, Melrelio.AGLink.FunctionType.ReadMLFBEx, true), n);
             return o;
         }
         public int Simotion_ReadMixEx(Melrelio.AGLink.AGL4.SymbolicRW[] e) {
             return Simotion_ReadMixEx(e, Timeout);
         }
         public int Simotion_ReadMixEx(Melrelio.AGLink.AGL4.SymbolicRW[] e, int l) {
-            int m = Melrelio.AGLink.AGL4.Simotion_ReadMixEx(((AglLinkBase)link).ConnNr, e, l);
-            RegisterJob(new PlcSession(m, Melrelio.AGLink.FunctionType.Symbolic_ReadMixEx, true), l);
+            int m = Melrelio.AGLink.AGL4.Simotion_ReadMixEx(_Connection.ConnNr, e, l);
+            CheckFunctionResult(new ErrorDO(m, Melrelio.AGLink.FunctionType.Symbolic_ReadMixEx, true), l);
             return m;
         }
         public int Simotion_WriteMixEx(Melrelio.AGLink.AGL4.SymbolicRW[] e) {
             return Simotion_WriteMixEx(e, Timeout);
         }
         public int Simotion_WriteMixEx(Melrelio.AGLink.AGL4.SymbolicRW[] e, int l) {
-            int m = Melrelio.AGLink.AGL4.Simotion_WriteMixEx(((AglLinkBase)link).ConnNr, e, l);
-            RegisterJob(new PlcSession(m, Melrelio.AGLink.FunctionType.Symbolic_WriteMixEx, true), l);
+            int m = Melrelio.AGLink.AGL4.Simotion_WriteMixEx(_Connection.ConnNr, e, l);
+            CheckFunctionResult(new ErrorDO(m, Melrelio.AGLink.FunctionType.Symbolic_WriteMixEx, true), l);
             return m;
         }
         public int GetActiveJobCount(Melrelio.AGLink.FunctionType e) {
-            return JobRegistry.CountActiveJobs(e);
+            return base.GetActiveJobCount(e);
         }
         /// <summary>
         /// Handlers are detached only on the first dispose; new delegate instances of the same
         /// methods remove the ones added in the constructor.
         /// </summary>
         protected override void Dispose(bool e) {
-            if (!disposed) {
-                ((AglLinkBase)link).RemoveResetHandler(new System.EventHandler(OnLinkReset));
-                ((AglLinkBase)link).RemoveConnectAbortedHandler(new LinkEventHandler(OnLinkConnectAborted));
-                ((AglLinkBase)link).RemoveConnectionErrorHandler(new LinkEventHandler(OnLinkConnectionError));
-                ((AglLinkBase)link).RemoveConnectedHandler(new LinkEventHandler(OnLinkConnected));
-                ((AglLinkBase)link).RemoveDisconnectedHandler(new LinkEventHandler(OnLinkDisconnected));
+            if (!_Disposed) {
+                _Connection.OnJobsInvalidated -= OnLinkReset;
+                _Connection.OnConnAborted -= OnLinkConnectAborted;
+                _Connection.OnConnError -= OnLinkConnectionError;
+                _Connection.OnConnected -= OnLinkConnected;
+                _Connection.OnDisconnected -= OnLinkDisconnected;
                 base.Dispose(e);
             }
         }
         private sealed class CallbackState {
             public System.Threading.SynchronizationContext syncContext;
             public object state;
-            public SimotionConnectionBase owner;
+            public AGLink4Simotion owner;
             public void RunCallback(object o) {
                 // The short pause gives RegisterJob time to record the job before the result is
                 // tried again.
