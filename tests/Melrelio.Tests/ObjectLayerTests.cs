@@ -1,0 +1,123 @@
+using System;
+using System.Threading;
+using Melrelio.AGLink;
+using Xunit;
+
+namespace Melrelio.Tests
+{
+    /// <summary>
+    /// The object layer (job 16) as a caller uses it: objects from AGLinkFactory, connected to the
+    /// driver stand-in's simulated PLC, with the results of asynchronous jobs coming as events.
+    /// </summary>
+    public class ObjectLayerTests
+    {
+        private const int Wait = 5000;
+
+        private static IAGLink4 Create(int devNr)
+        {
+            IAGLink4 plc = AGLinkFactory.CreateAGLink4();
+            plc.DevNr = devNr;
+            plc.PlcNr = 2;
+            plc.Timeout = 3000;
+            return plc;
+        }
+
+        [Fact]
+        public void AGLink4_ConnectsReadsAsynchronouslyAndDisconnects_WithEvents()
+        {
+            using (IAGLink4 plc = Create(1))
+            {
+                var connected = new ManualResetEventSlim();
+                var disconnected = new ManualResetEventSlim();
+                var readDone = new ManualResetEventSlim();
+                AGLinkDynamicEventArgs<DataBytes> read = null;
+                plc.OnConnected += s => connected.Set();
+                plc.OnDisconnected += s => disconnected.Set();
+                plc.OnReadDataBytesCompleted += e => { read = e; readDone.Set(); };
+
+                Assert.True(plc.Connect());
+                Assert.True(connected.Wait(Wait));
+                Assert.True(plc.Connected);
+
+                byte[] written = { 0x12, 0x34, 0x56, 0x78 };
+                Assert.Equal(0, plc.WriteDataBytes(5, 2, written.Length, written));
+
+                int jobNr = plc.ReadDataBytes(5, 2, 4, new byte[4], -1);
+                Assert.True(jobNr >= 0, plc.GetErrorMsg(jobNr));
+                Assert.True(readDone.Wait(Wait));
+                Assert.Equal(0, read.Result);
+                Assert.Equal(jobNr, read.JobNr);
+                Assert.Same(plc, read.Sender);
+                Assert.Equal(written, read.EventData.Data);
+
+                Assert.True(plc.Disconnect());
+                Assert.True(disconnected.Wait(Wait));
+                Assert.False(plc.Connected);
+            }
+        }
+
+        [Fact]
+        public void AGLink4_FailingAsynchronousJob_RaisesItsEventWithTheError()
+        {
+            using (IAGLink4 plc = Create(2))
+            {
+                Assert.True(plc.Connect());
+                var done = new ManualResetEventSlim();
+                AGLinkDynamicEventArgs<DataBytes> read = null;
+                plc.OnReadDataBytesCompleted += e => { read = e; done.Set(); };
+
+                // DB 999 was never written, so the simulated PLC has no such block.
+                int jobNr = plc.ReadDataBytes(999, 0, 4, new byte[4], -1);
+                Assert.True(jobNr >= 0, plc.GetErrorMsg(jobNr));
+                Assert.True(done.Wait(Wait));
+                Assert.True(read.Result < 0);
+                Assert.False(string.IsNullOrEmpty(read.ErrorMsg));
+                Assert.Equal(read.Result, plc.ConnErrorCode);
+                plc.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void AGLink4_ConnectToAMissingDevice_RaisesConnectionError()
+        {
+            using (IAGLink4 plc = Create(-1))
+            {
+                ConnectionEventArgs error = null;
+                plc.OnConnectionErrorOccured += (s, e) => error = e;
+
+                Assert.False(plc.Connect());
+                Assert.NotNull(error);
+                Assert.True(error.ErrorCode < 0);
+                Assert.False(plc.Connected);
+            }
+        }
+
+        [Fact]
+        public void NCKCyclicReader_DeliversItsCycles()
+        {
+            using (IAGLink4 plc = Create(3))
+            {
+                Assert.True(plc.Connect());
+                plc.Timeout = -1;
+                var reader = AGLinkFactory.CreateNCKCyclicReader(plc);
+                reader.Intervall = 50;
+                reader.MaxCycles = 3;
+                int cycles = 0;
+                var done = new ManualResetEventSlim();
+                reader.OnDataReceived += e =>
+                {
+                    Assert.Equal(0, e.Result);
+                    if (Interlocked.Increment(ref cycles) == 3)
+                        done.Set();
+                };
+                reader.ErrorOccurred += (s, e) => done.Set();
+
+                reader.Start(new[] { new AGL4.NckDataRW() }, false);
+                Assert.True(done.Wait(Wait));
+                Assert.Equal(3, cycles);
+                plc.Timeout = 3000;
+                plc.Disconnect();
+            }
+        }
+    }
+}
