@@ -102,18 +102,20 @@ namespace Melrelio.Tests
                 var reader = AGLinkFactory.CreateNCKCyclicReader(plc);
                 reader.Intervall = 50;
                 reader.MaxCycles = 3;
-                int cycles = 0;
+                int cycles = 0, failed = 0;
                 var done = new ManualResetEventSlim();
                 reader.OnDataReceived += e =>
                 {
-                    Assert.Equal(0, e.Result);
+                    if (e.Result != 0)
+                        Interlocked.Increment(ref failed);
                     if (Interlocked.Increment(ref cycles) == 3)
                         done.Set();
                 };
-                reader.ErrorOccurred += (s, e) => done.Set();
+                reader.ErrorOccurred += (s, e) => { Interlocked.Increment(ref failed); done.Set(); };
 
                 reader.Start(new[] { new AGL4.NckDataRW() }, false);
                 Assert.True(done.Wait(Wait));
+                Assert.Equal(0, failed);
                 Assert.Equal(3, cycles);
                 plc.Timeout = 3000;
                 plc.Disconnect();
