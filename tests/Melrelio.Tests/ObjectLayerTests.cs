@@ -78,16 +78,23 @@ namespace Melrelio.Tests
         }
 
         [Fact]
-        public void AGLink4_ConnectToAMissingDevice_RaisesConnectionError()
+        public void AGLink4_ConnectToAMissingDevice_RaisesConnectionErrors_AndReconnectsUntilAborted()
         {
             using (IAGLink4 plc = Create(-1))
             {
+                plc.AutoReconnect = true;
+                plc.ReconnectRetries = 2;
+                plc.ReconnectTimeout = 10;
+                int errors = 0;
                 ConnectionEventArgs error = null;
-                plc.OnConnectionErrorOccured += (s, e) => error = e;
+                var aborted = new ManualResetEventSlim();
+                plc.OnConnectionErrorOccured += (s, e) => { error = e; Interlocked.Increment(ref errors); };
+                plc.OnConnectAborted += (s, e) => aborted.Set();
 
                 Assert.False(plc.Connect());
-                Assert.NotNull(error);
                 Assert.True(error.ErrorCode < 0);
+                Assert.True(aborted.Wait(Wait));
+                Assert.Equal(3, errors);
                 Assert.False(plc.Connected);
             }
         }
