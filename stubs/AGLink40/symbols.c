@@ -17,14 +17,15 @@
 #include <ctype.h>
 #include "agl40.h"
 
-#define EGLOBAL (-1048576)
+/* error classes computed as AGL4.cs computes them (0xffff0000 | class), like agl40.h */
+#define EGLOBAL ERR_GLOBAL
 #define E_PARAM (EGLOBAL + 1)
 #define E_MEMORY (EGLOBAL + 5)
 #define E_BUFF_TOO_SHORT (EGLOBAL + 19)
 #define E_FILE_NOT_FOUND (EGLOBAL + 20)
 #define E_FILE_NOT_CREATED (EGLOBAL + 23)
 #define E_HANDLE (EGLOBAL + 34)
-#define ESYMBOLIC (-393216)
+#define ESYMBOLIC ((int)(0xffff0000u | 0x00fa0000u))
 #define E_NOT_APPLICABLE (ESYMBOLIC + 0)
 #define E_INVALID_ELEMENT (ESYMBOLIC + 1)
 #define E_BUFFER_TOO_SMALL (ESYMBOLIC + 2)
@@ -1691,6 +1692,20 @@ AGL_EXPORT int AGLSym_GetSymbolFromTextEx(void *h, const char *text, DataDbSym40
     return 0;
 }
 
+/* the symbol at the operand of a DATA_RW40 */
+static Sym *symbol_at(Project *p, const DataRW40 *rw)
+{
+    for (int pass = 0; pass < 2; pass++) {
+        Sym *list = pass ? p->dbsyms : p->syms;
+        int n = pass ? p->ndbsyms : p->nsyms;
+        for (int i = 0; i < n; i++)
+            if (list[i].program == p->selected && list[i].op.type >= 0 && list[i].op.area == rw->OpArea && list[i].op.offset == rw->Offset
+                && (rw->OpArea != AREA_DATA || list[i].op.db == rw->DBNr) && (rw->OpType != TYP_BIT || list[i].op.bit == rw->BitNr))
+                return &list[i];
+    }
+    return NULL;
+}
+
 /* DATA_RW40 for a symbol or an absolute operand: area, type, count, DB, offset, bit */
 static int read_mix(void *h, const char *text, char *absopd, DataRW40 *rw, int *format)
 {
@@ -1712,7 +1727,9 @@ static int read_mix(void *h, const char *text, char *absopd, DataRW40 *rw, int *
     } else {
         if (!parse_operand(text, &op) || op.type < 0) return S_SYMBOL_NOT_FOUND;
         type = op.type;
-        fmt = type == TYP_BIT ? 1 : type == TYP_BYTE ? 2 : type == TYP_WORD ? 4 : 6;
+        DataRW40 at = {(uint16_t)op.area, (uint16_t)type, 1, (uint16_t)op.db, (uint16_t)op.offset, (uint16_t)op.bit, 0, 0};
+        s = symbol_at(p, &at); /* the format of a symbol on that operand */
+        fmt = s ? format_of(s->datatype) : type == TYP_BIT ? 1 : type == TYP_BYTE ? 2 : type == TYP_WORD ? 4 : 6;
         if (absopd) format_operand(absopd, 256, &op);
     }
     rw->OpArea = (uint16_t)op.area;
@@ -1728,20 +1745,6 @@ static int read_mix(void *h, const char *text, char *absopd, DataRW40 *rw, int *
 
 AGL_EXPORT int AGLSym_GetReadMixFromText(void *h, const char *text, DataRW40 *rw, int *format) { return read_mix(h, text, NULL, rw, format); }
 AGL_EXPORT int AGLSym_GetReadMixFromTextEx(void *h, const char *text, char *absopd, DataRW40 *rw, int *format) { return read_mix(h, text, absopd, rw, format); }
-
-/* the symbol at the operand of a DATA_RW40 */
-static Sym *symbol_at(Project *p, const DataRW40 *rw)
-{
-    for (int pass = 0; pass < 2; pass++) {
-        Sym *list = pass ? p->dbsyms : p->syms;
-        int n = pass ? p->ndbsyms : p->nsyms;
-        for (int i = 0; i < n; i++)
-            if (list[i].program == p->selected && list[i].op.type >= 0 && list[i].op.area == rw->OpArea && list[i].op.offset == rw->Offset
-                && (rw->OpArea != AREA_DATA || list[i].op.db == rw->DBNr) && (rw->OpType != TYP_BIT || list[i].op.bit == rw->BitNr))
-                return &list[i];
-    }
-    return NULL;
-}
 
 AGL_EXPORT int AGLSym_GetSymbol(void *h, const DataRW40 *rw, char *absopd, char *symbol, char *comment, int *format)
 {
