@@ -1211,6 +1211,86 @@ AGL_EXPORT int AGL_Symbolic_GetAlarmAddText(void *h, unsigned nr, int index, int
     return alarm_string(h, nr, 2, index, buf, len, needed);
 }
 
+/* ---------------------------------------------------------------- TIA messages of the PLC */
+
+#pragma pack(push, 1)
+typedef struct {
+    int8_t MsgType;
+    uint8_t Priority, State;
+    uint64_t CPUAlarmId;
+    uint32_t ClientAlarmId;
+    uint64_t Timestamp;
+    int32_t AnzAddValues;
+    struct { int32_t DataTyp, DataLen; uint8_t Data[512]; } AlarmAddVal[17];
+} S7AlarmTia;
+#pragma pack(pop)
+
+static int from_bcd(uint8_t b) { return (b >> 4) * 10 + (b & 15); }
+
+/* S7 DATE_AND_TIME bytes to nanoseconds since 1970 */
+static uint64_t stamp_ns(const uint8_t *dt)
+{
+    static const int days[] = {0, 31, 59, 90, 120, 151, 181, 212, 243, 273, 304, 334};
+    int y = from_bcd(dt[0]), m = from_bcd(dt[1]), d = from_bcd(dt[2]);
+    y += y < 90 ? 2000 : 1900;
+    if (m < 1 || m > 12) return 0;
+    int64_t day = (int64_t)(y - 1970) * 365 + (y - 1969) / 4 + days[m - 1] + d - 1 + (m > 2 && y % 4 == 0);
+    int64_t ms = ((day * 24 + from_bcd(dt[3])) * 60 + from_bcd(dt[4])) * 60000 + from_bcd(dt[5]) * 1000 + from_bcd(dt[6]) * 10 + (dt[7] >> 4);
+    return (uint64_t)ms * 1000000u;
+}
+
+/* the open (unacknowledged) messages of the PLC, the CPU alarm id being the message's serial */
+AGL_EXPORT int AGL_Symbolic_ReadOpenMsg(int connNr, S7AlarmTia *out, int count, int *needed, int timeout, void *userVal)
+{
+    agl_plc *p = agl_conn_plc(connNr);
+    if (!p) return AGL40_NOT_CONNECTED;
+    if (!out || !needed || count <= 0) return E_PARAM;
+    int n = 0;
+    agl_lock();
+    for (agl_msg *m = p->msgs; m; m = m->next) {
+        if (!m->open) continue;
+        if (n < count) {
+            S7AlarmTia *a = &out[n];
+            memset(a, 0, sizeof *a);
+            a->MsgType = 1;
+            a->State = (uint8_t)m->state;
+            a->CPUAlarmId = m->serial;
+            a->ClientAlarmId = m->eventId;
+            a->Timestamp = stamp_ns(m->stamp);
+        }
+        n++;
+    }
+    agl_unlock();
+    *needed = n;
+    return agl_finish(-1, connNr, timeout, userVal, 0);
+}
+
+AGL_EXPORT int AGL_Symbolic_AckMsg(int connNr, uint64_t cpuAlarmId, int timeout, void *userVal)
+{
+    int err = E_PARAM;
+    agl_plc *p = agl_conn_plc(connNr);
+    if (!p) return AGL40_NOT_CONNECTED;
+    agl_lock();
+    for (agl_msg *m = p->msgs; m; m = m->next)
+        if (m->serial == cpuAlarmId) {
+            m->ackState = 1;
+            m->open = 0;
+            err = 0;
+        }
+    agl_unlock();
+    return agl_finish(-1, connNr, timeout, userVal, err);
+}
+
+/* 1 full access, 3 with a password set (as AGL_ReadProtLevel) */
+AGL_EXPORT int AGL_Symbolic_GetCurrentProtectionLevel(int connNr, int *level, int timeout, void *userVal)
+{
+    agl_plc *p = agl_conn_plc(connNr);
+    if (!p) return AGL40_NOT_CONNECTED;
+    if (!level) return E_PARAM;
+    *level = p->password_set ? 3 : 1;
+    return agl_finish(-1, connNr, timeout, userVal, 0);
+}
+
 /* ---------------------------------------------------------------- STEP 7 projects (AGLSym_*) */
 
 typedef struct {

@@ -19,7 +19,8 @@ namespace Melrelio.Tests
             "NODE;PLC_1;PLC;1500\n" +
             "NODE;PLC_1.Data;DB;DB10\n" +
             "NODE;PLC_1.Data.Speed;Int;DB10.DBW0;motor speed\n" +
-            "NODE;PLC_1.Data.Values;Array[0..3] of Int;DB10.DBW2\n";
+            "NODE;PLC_1.Data.Values;Array[0..3] of Int;DB10.DBW2\n" +
+            "ALARM;3;Overheat;ProgramAlarm;1;2;Motor too hot;check the fan\n";
 
         private const string Step7Project =
             "PROGRAM;S7 Program(1)\n" +
@@ -91,6 +92,22 @@ namespace Melrelio.Tests
             short value = 0;
             Assert.Equal(0, AGL4.Symbolic_GetAccessBufferInt16(access, rw[0].Buffer, 0, ref value));
             Assert.Equal(0x0102, value);
+
+            uint alarmNr = 0;
+            string text;
+            Assert.Equal(0, AGL4.Symbolic_FindFirstAlarmData(plc, ref alarmNr));
+            Assert.Equal(0, AGL4.AGL_Symbolic_GetAlarmText(plc, alarmNr, 1033, 256, out text, out count));
+            Assert.Equal("Motor too hot", text);
+            AGL4.Symbolic_FindCloseAlarmData(plc);
+
+            AGL4.PLCStart(conn, Timeout);
+            AGL4.PLCStop(conn, Timeout);
+            AGL4.S7_ALARM_TIA[] open;
+            int before, after;
+            Assert.Equal(0, AGL4.Symbolic_ReadOpenMsg(conn, 10, out open, out before, Timeout));
+            Assert.Equal(0, AGL4.Symbolic_AckMsg(conn, open[0].CPUAlarmId, Timeout));
+            Assert.Equal(0, AGL4.Symbolic_ReadOpenMsg(conn, 10, out open, out after, Timeout));
+            Assert.Equal(before - 1, after);
 
             AGL4.Symbolic_FreeHandle(access);
             AGL4.Symbolic_FreeHandle(root);
