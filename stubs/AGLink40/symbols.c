@@ -9,6 +9,7 @@
  * belong to that program. Reads and writes through access handles and the PLC operands that
  * GetReadMixFromText returns reach the simulated PLC memory of the core stand-in (agl40.h).
  */
+#define _POSIX_C_SOURCE 200809L
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -659,11 +660,13 @@ AGL_EXPORT int AGL_Symbolic_LoadAGLinkSymbolsFromFile(const char *file, void **r
 
 AGL_EXPORT int AGL_Symbolic_LoadTIAProjectSymbols(const char *file, void **root, int autoExpand)
 {
+    (void)autoExpand;
     return AGL_Symbolic_LoadAGLinkSymbolsFromFile(file, root);
 }
 
 AGL_EXPORT int AGL_Simotion_LoadSTISymbols(const char *file, void **root, int flatArrays)
 {
+    (void)flatArrays;
     return AGL_Symbolic_LoadAGLinkSymbolsFromFile(file, root);
 }
 
@@ -713,6 +716,7 @@ static void write_node(FILE *fp, Node *n, const char *filter)
 
 AGL_EXPORT int AGL_Symbolic_SaveAGLinkSymbolsToFileWithFilter(void *root, const char *file, const char *filter, unsigned flags, int *errorLine, int *errorPos)
 {
+    (void)flags;
     Node *n = as_node(root);
     if (!n || !file) return E_PARAM;
     FILE *fp = fopen(file, "w");
@@ -845,6 +849,7 @@ AGL_EXPORT int AGL_Symbolic_GetCommentCulture(void *h, int index, int *lcid)
 
 AGL_EXPORT int AGL_Symbolic_GetComment(void *h, int lcid, unsigned char *buf, int max, int *used)
 {
+    (void)lcid;
     Node *n = as_node(h);
     if (!n) return E_HANDLE;
     int need = (int)strlen(n->comment);
@@ -1197,17 +1202,20 @@ static int alarm_string(void *h, unsigned nr, int which, int index, unsigned cha
 
 AGL_EXPORT int AGL_Symbolic_GetAlarmText(void *h, unsigned nr, int language, unsigned char *buf, int len, int *needed)
 {
+    (void)language;
     return alarm_string(h, nr, 0, 0, buf, len, needed);
 }
 
 AGL_EXPORT int AGL_Symbolic_GetAlarmInfo(void *h, unsigned nr, int language, unsigned char *buf, int len, int *needed)
 {
+    (void)language;
     return alarm_string(h, nr, 1, 0, buf, len, needed);
 }
 
 /* additional text 1 is the alarm's name */
 AGL_EXPORT int AGL_Symbolic_GetAlarmAddText(void *h, unsigned nr, int index, int language, unsigned char *buf, int len, int *needed)
 {
+    (void)language;
     return alarm_string(h, nr, 2, index, buf, len, needed);
 }
 
@@ -1983,6 +1991,7 @@ AGL_EXPORT int AGLSym_SetAlarmTextDefaultLanguage(void *h, int language)
 
 AGL_EXPORT int AGLSym_GetAlarmText(void *h, int nr, int signal, int language, char *buf, int len)
 {
+    (void)language;
     int err;
     Alarm *a = open_alarm(h, nr, &err);
     if (!a) return err;
@@ -1992,6 +2001,7 @@ AGL_EXPORT int AGLSym_GetAlarmText(void *h, int nr, int signal, int language, ch
 
 AGL_EXPORT int AGLSym_GetAlarmInfo(void *h, int nr, int signal, int language, char *buf, int len)
 {
+    (void)language;
     int err;
     Alarm *a = open_alarm(h, nr, &err);
     if (!a) return err;
@@ -2003,6 +2013,7 @@ AGL_EXPORT int AGLSym_GetAlarmInfo(void *h, int nr, int signal, int language, ch
 /* additional text 1 is the alarm's name */
 AGL_EXPORT int AGLSym_GetAlarmAddText(void *h, int nr, int signal, int index, int language, char *buf, int len)
 {
+    (void)language;
     int err;
     Alarm *a = open_alarm(h, nr, &err);
     if (!a) return err;
