@@ -47,7 +47,7 @@ namespace Melrelio.AGLink
     }
 
     /// <summary>
-    /// The source must be a NativeDataDeclaration array. The loop runs over the source's length, so
+    /// The source must be a DATA_DECLARATION array. The loop runs over the source's length, so
     /// target must hold at least that many entries, or indexing throws.
     /// </summary>
     public static void ToDataDeclarations( object source
