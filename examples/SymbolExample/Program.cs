@@ -4,7 +4,7 @@ using Melrelio.AGLink;
 namespace SymbolExample
 {
     /// <summary>
-    /// Loads a symbol tree (the stand-in's text format, plant.txt by default), prints it and reads
+    /// Loads a symbol tree (the stand-in's text format, plant.txt beside the program by default), prints it and reads
     /// PLC_1.Line.Speed from PLC 2 on device 0 through an access handle, after writing it.
     /// </summary>
     internal static class Program
@@ -13,7 +13,7 @@ namespace SymbolExample
 
         private static int Main(string[] args)
         {
-            string file = args.Length > 0 ? args[0] : "plant.txt";
+            string file = args.Length > 0 ? args[0] : System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plant.txt");
             IntPtr root = IntPtr.Zero;
             int result = AGL4.Symbolic_LoadAGLinkSymbolsFromFile(file, ref root);
             if (result != 0)
