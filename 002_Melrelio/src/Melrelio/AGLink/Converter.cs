@@ -882,10 +882,12 @@ namespace Melrelio.AGLink
             {
                 // Two bytes per word element. For example, OpAnz 8 gives 16 bytes.
                 unmanagedRK.Buff = NativeMemoryFunctions.AllocHGlobal((int)managedrk.OpAnz * 2);
+                Marshal.Copy(Array.ConvertAll(managedrk.W, w => (Int16)w), 0, unmanagedRK.Buff, (Int32)managedrk.OpAnz);
             }
             else if (managedrk.B != null)
             {
                 unmanagedRK.Buff = NativeMemoryFunctions.AllocHGlobal((int)managedrk.OpAnz);
+                Marshal.Copy(managedrk.B, 0, unmanagedRK.Buff, (Int32)managedrk.OpAnz);
             }
 
 
@@ -942,9 +944,9 @@ namespace Melrelio.AGLink
                 Int16[] temp = new Int16[unmanagedrk.OpAnz];
 
                 Marshal.Copy(unmanagedrk.Buff, temp, 0, (Int32)unmanagedrk.OpAnz);
-                // Array.CopyTo between Int16[] and UInt16[] reinterprets each value's bits, so -1
+                // Buffer.BlockCopy between Int16[] and UInt16[] reinterprets each value's bits, so -1
                 // becomes 65535.
-                temp.CopyTo(managedrk.W, 0);
+                Buffer.BlockCopy(temp, 0, managedrk.W, 0, temp.Length * 2);
             }
 
             managedrk.CPUNr = unmanagedrk.CPUNr;
