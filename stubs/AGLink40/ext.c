@@ -350,7 +350,7 @@ static int drive_job(int ConnNr, uint8_t *e, int Num, int Timeout, void *UserVal
     for (int i = 0; i < Num; i++, e += 24) {
         uint16_t type, anz;
         memcpy(&type, e, 2); memcpy(&anz, e + 2, 2);
-        int n = ex ? anz : 1, es = type <= 1 ? 1 : type == 3 ? 4 : 2;
+        int n = ex ? anz : 1, es = type <= 3 ? 1 : type <= 5 ? 2 : 4;   /* DTYP_BIT..INT8, WORD/INT16, DWORD/INT32/REAL */
         uint8_t key[16] = { 'D' }, *buf = e + 16;
         memcpy(key + 1, e + 4, 6);               /* Dev, ParamNum, ParaInd */
         if (ex) memcpy(&buf, e + 16, sizeof buf);

@@ -1,0 +1,43 @@
+using Melrelio.AGLink;
+using Xunit;
+
+namespace Melrelio.Tests
+{
+    public class Agl4NckDriveTests
+    {
+        const int W = Agl4TestPlc.Wait;
+
+        static AGL4.NckDataRW Var(byte[] buff) => new AGL4.NckDataRW
+        {
+            Area = AGL4.NCK_Area.eNCK_AreaChannel, Unit = 1, Block = AGL4.NCK_Block.eNCK_BlockY, Column = 3, Row = 1, RowCount = 1,
+            Buff = buff, BuffLen = buff.Length
+        };
+
+#pragma warning disable CS0618
+        [Fact]
+        public void NckVariablesAreStoredLikePlcData()
+        {
+            int conn = Agl4TestPlc.Connect(60);
+            var write = new[] { Var(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }) };
+            Assert.Equal(0, AGL4.NCK_WriteMixEx(conn, ref write, W));
+            var read = new[] { Var(new byte[8]) };
+            Assert.Equal(0, AGL4.NCK_ReadMixEx(conn, ref read, W));
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, read[0].Buff);
+            var other = new[] { Var(new byte[8]) };
+            other[0].Column = 4;
+            Assert.Equal(AGL4.AGL40_PARA_DOES_NOT_EXIST, AGL4.NCK_ReadMixEx(conn, ref other, W));
+        }
+#pragma warning restore CS0618
+
+        [Fact]
+        public void DriveParametersReadBackWhatWasWritten()
+        {
+            int conn = Agl4TestPlc.Connect(61);
+            var write = new[] { new AGL4.DATA_RW40_DRIVE { OpType = AGL4.DTYP_WORD, OpAnz = 2, Dev = 1, ParaNum = 1020, ParaInd = 0, W = new ushort[] { 300, 400 } } };
+            Assert.Equal(0, AGL4.Drive_WriteMixEx(conn, write, 1, W));
+            var read = new[] { new AGL4.DATA_RW40_DRIVE { OpType = AGL4.DTYP_WORD, OpAnz = 2, Dev = 1, ParaNum = 1020, ParaInd = 0, W = new ushort[2] } };
+            Assert.Equal(0, AGL4.Drive_ReadMixEx(conn, read, 1, W));
+            Assert.Equal(new ushort[] { 300, 400 }, read[0].W);
+        }
+    }
+}
