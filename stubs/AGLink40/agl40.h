@@ -24,7 +24,7 @@
 #define AGL_AREA_SIZE 65536
 #define AGL_MAX_DB 65536
 
-/* Result codes (AGL4.cs). */
+/* Result codes, computed as AGL4.cs computes them. */
 #define AGL40_SUCCESS 0
 #define AGL40_PENDING 1
 #define ERR_GLOBAL ((int)(0xffff0000u | 0x00f00000u))
