@@ -59,6 +59,13 @@ namespace Melrelio.Tests
             Assert.Equal(AGL4.FINISHED, result.State);
             Assert.Equal(new byte[] { 9, 8 }, buff);
 
+            // The same job method, queued: the out value is not set by the call, it comes with the job.
+            int stateJob = AGL4.ReadOpState(conn, out int state, 0);
+            Assert.True(stateJob > 0);
+            Assert.Equal(0, state);
+            Assert.Equal(0, AGL4.ReadOpState(conn, out state, Agl4TestPlc.Wait));
+            Assert.Equal(AGL4.OPSTATE_RUN, state);
+
             // Optimized job: prepared once, read again.
             IntPtr opt = IntPtr.Zero;
             var items = new[] { Word(7, 0, 0) };
