@@ -274,22 +274,23 @@ AGL_EXPORT int AGL_GetPLCType(int DevNr, int PlcNr)
 
 /* ---------------------------------------------------------------- error texts */
 
-/* The library's error classes all come out as 0xffff0000 (AGL4.cs ORs 0xffff0000 with the class
- * bits 0x00f?0000, which it already holds), so codes of different classes with the same number are
- * one value: such a code gets the texts of both. */
 typedef struct { int code; const char *name, *text; } agl_err;
 static const agl_err g_errs[] = {
     { AGL40_SUCCESS, "AGL40_SUCCESS", "No error" },
     { AGL40_PENDING, "AGL40_PENDING", "Job is still running" },
     { AGL40_FUNC_NOT_IMPLEMENTED, "AGL40_FUNC_NOT_IMPLEMENTED", "Function not implemented" },
     { AGL40_PARAMETER_ERROR, "AGL40_PARAMETER_ERROR", "Parameter error" },
-    { AGL40_INVALID_DEV_NUMBER, "AGL40_INVALID_DEV_NUMBER", "Invalid device number / Not connected" },
+    { AGL40_INVALID_DEV_NUMBER, "AGL40_INVALID_DEV_NUMBER", "Invalid device number" },
+    { AGL40_NOT_CONNECTED, "AGL40_NOT_CONNECTED", "Not connected" },
     { AGL40_INVALID_PLC_NUMBER, "AGL40_INVALID_PLC_NUMBER", "Invalid PLC number" },
-    { AGL40_INVALID_PARA_TYPE, "AGL40_INVALID_PARA_TYPE", "Invalid parameter type / Timeout" },
+    { AGL40_INVALID_PARA_TYPE, "AGL40_INVALID_PARA_TYPE", "Invalid parameter type" },
+    { AGL40_TIMEOUT, "AGL40_TIMEOUT", "Timeout" },
     { AGL40_OUT_OF_MEMORY, "AGL40_OUT_OF_MEMORY", "Out of memory" },
-    { AGL40_DEVICE_NOT_OPEN, "AGL40_DEVICE_NOT_OPEN", "Device is not open / Wrong operating state" },
+    { AGL40_DEVICE_NOT_OPEN, "AGL40_DEVICE_NOT_OPEN", "Device is not open" },
+    { AGL40_WRONG_OP_STATE, "AGL40_WRONG_OP_STATE", "Wrong operating state" },
     { AGL40_INVALID_JOB, "AGL40_INVALID_JOB", "Invalid job number" },
-    { AGL40_FUNC_NOT_SUPPORTED, "AGL40_FUNC_NOT_SUPPORTED", "Function not supported / No data available" },
+    { AGL40_FUNC_NOT_SUPPORTED, "AGL40_FUNC_NOT_SUPPORTED", "Function not supported" },
+    { AGL40_NO_DATA_ERROR, "AGL40_NO_DATA_ERROR", "No data available" },
     { AGL40_ADAPTER_NOT_INIT, "AGL40_ADAPTER_NOT_INIT", "Adapter not initialised" },
     { AGL40_OUT_OF_CONNECTIONS, "AGL40_OUT_OF_CONNECTIONS", "No free connection" },
     { AGL40_PARA_READ_ERROR, "AGL40_PARA_READ_ERROR", "Parameters could not be read" },
@@ -300,11 +301,14 @@ static const agl_err g_errs[] = {
     { AGL40_FILE_NOT_FOUND, "AGL40_FILE_NOT_FOUND", "File not found" },
     { AGL40_FILE_NOT_CREATED, "AGL40_FILE_NOT_CREATED", "File could not be created" },
     { AGL40_WLD_READ_ERROR, "AGL40_WLD_READ_ERROR", "Error reading the block file" },
-    { AGL40_INVALID_HANDLE, "AGL40_INVALID_HANDLE", "Invalid handle / No password required" },
+    { AGL40_INVALID_HANDLE, "AGL40_INVALID_HANDLE", "Invalid handle" },
+    { AGL40_PASSWORD_NOT_REQUIRED, "AGL40_PASSWORD_NOT_REQUIRED", "No password required" },
     { AGL40_WRONG_ADDRESS, "AGL40_WRONG_ADDRESS", "Address out of range" },
     { AGL40_INVALID_BLOCK_NUMBER, "AGL40_INVALID_BLOCK_NUMBER", "Block does not exist" },
     { AGL40_UNKNOWN_SZL_ID, "AGL40_UNKNOWN_SZL_ID", "Unknown SZL ID" },
     { AGL40_WRONG_PASSWORD, "AGL40_WRONG_PASSWORD", "Wrong password" },
+    { AGL40_CYCL_INVALID_JOB_STATE, "AGL40_CYCL_INVALID_JOB_STATE", "Cyclic job in wrong state" },
+    { AGL40_NO_H_PLC_FOUND, "AGL40_NO_H_PLC_FOUND", "No redundant (H) PLC found" },
     { AGL40_CYCL_JOB_DOES_NOT_EXIST, "AGL40_CYCL_JOB_DOES_NOT_EXIST", "Cyclic job does not exist" },
     { AGL40_PARA_DOES_NOT_EXIST, "AGL40_PARA_DOES_NOT_EXIST", "Variable does not exist" },
 };

@@ -27,8 +27,8 @@
 /* Result codes, computed as AGL4.cs computes them. */
 #define AGL40_SUCCESS 0
 #define AGL40_PENDING 1
-#define ERR_GLOBAL ((int)(0xffff0000u | 0x00f00000u))
-#define ERR_L5 ((int)(0xffff0000u | 0x00f50000u))
+#define ERR_GLOBAL ((int)(0xff000000u | 0x00f00000u))
+#define ERR_L5 ((int)(0xff000000u | 0x00f50000u))
 #define AGL40_FUNC_NOT_IMPLEMENTED (ERR_GLOBAL + 0)
 #define AGL40_PARAMETER_ERROR (ERR_GLOBAL + 1)
 #define AGL40_INVALID_DEV_NUMBER (ERR_GLOBAL + 2)

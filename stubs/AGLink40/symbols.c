@@ -18,7 +18,7 @@
 #include <ctype.h>
 #include "agl40.h"
 
-/* error classes computed as AGL4.cs computes them (0xffff0000 | class), like agl40.h */
+/* error classes computed as AGL4.cs computes them (0xff000000 | class), like agl40.h */
 #define EGLOBAL ERR_GLOBAL
 #define E_PARAM (EGLOBAL + 1)
 #define E_MEMORY (EGLOBAL + 5)
@@ -26,7 +26,7 @@
 #define E_FILE_NOT_FOUND (EGLOBAL + 20)
 #define E_FILE_NOT_CREATED (EGLOBAL + 23)
 #define E_HANDLE (EGLOBAL + 34)
-#define ESYMBOLIC ((int)(0xffff0000u | 0x00fa0000u))
+#define ESYMBOLIC ((int)(0xff000000u | 0x00fa0000u))
 #define E_NOT_APPLICABLE (ESYMBOLIC + 0)
 #define E_INVALID_ELEMENT (ESYMBOLIC + 1)
 #define E_BUFFER_TOO_SMALL (ESYMBOLIC + 2)

@@ -120,19 +120,19 @@ namespace Melrelio.AGLink
     /// The value does not fit a positive int, so without unchecked the cast to int would be a
     /// compile-time error; unchecked keeps the bit pattern instead.
     /// </summary>
-    public const int ERROR_CLASS_GLOBAL = unchecked((int)(0xffff0000 | 0x00f00000));  // -1048576
-    public const int ERROR_CLASS_L1 = unchecked((int)(0xffff0000 | 0x00f10000));  // -983040
-    public const int ERROR_CLASS_L2 = unchecked((int)(0xffff0000 | 0x00f20000));  // -917504
-    public const int ERROR_CLASS_L3 = unchecked((int)(0xffff0000 | 0x00f30000));  // -851968
-    public const int ERROR_CLASS_L4 = unchecked((int)(0xffff0000 | 0x00f40000));  // -786432
-    public const int ERROR_CLASS_L5 = unchecked((int)(0xffff0000 | 0x00f50000));  // -720896
-    public const int ERROR_CLASS_L6 = unchecked((int)(0xffff0000 | 0x00f60000));  // -655360
-    public const int ERROR_CLASS_L7 = unchecked((int)(0xffff0000 | 0x00f70000));  // -589824
-    public const int ERROR_CLASS_SYM = unchecked((int)(0xffff0000 | 0x00f80000));  // -524288
-    public const int ERROR_CLASS_TIA = unchecked((int)(0xffff0000 | 0x00f90000));  // -458752
-    public const int ERROR_CLASS_SYMBOLIC = unchecked((int)(0xffff0000 | 0x00fa0000));  // -393216
-    public const int ERROR_CLASS_SYMBOLIC_INTERNAL = unchecked((int)(0xffff0000 | 0x00fb0000));  //-327680
-    public const int ERROR_CLASS_INTERNAL = unchecked((int)(0xffff0000 | 0x00ff0000));  // -65536
+    public const int ERROR_CLASS_GLOBAL = unchecked((int)(0xff000000 | 0x00f00000));  // -1048576
+    public const int ERROR_CLASS_L1 = unchecked((int)(0xff000000 | 0x00f10000));  // -983040
+    public const int ERROR_CLASS_L2 = unchecked((int)(0xff000000 | 0x00f20000));  // -917504
+    public const int ERROR_CLASS_L3 = unchecked((int)(0xff000000 | 0x00f30000));  // -851968
+    public const int ERROR_CLASS_L4 = unchecked((int)(0xff000000 | 0x00f40000));  // -786432
+    public const int ERROR_CLASS_L5 = unchecked((int)(0xff000000 | 0x00f50000));  // -720896
+    public const int ERROR_CLASS_L6 = unchecked((int)(0xff000000 | 0x00f60000));  // -655360
+    public const int ERROR_CLASS_L7 = unchecked((int)(0xff000000 | 0x00f70000));  // -589824
+    public const int ERROR_CLASS_SYM = unchecked((int)(0xff000000 | 0x00f80000));  // -524288
+    public const int ERROR_CLASS_TIA = unchecked((int)(0xff000000 | 0x00f90000));  // -458752
+    public const int ERROR_CLASS_SYMBOLIC = unchecked((int)(0xff000000 | 0x00fa0000));  // -393216
+    public const int ERROR_CLASS_SYMBOLIC_INTERNAL = unchecked((int)(0xff000000 | 0x00fb0000));  //-327680
+    public const int ERROR_CLASS_INTERNAL = unchecked((int)(0xff000000 | 0x00ff0000));  // -65536
 
     /// <summary>
     /// This value equals ERROR_CLASS_SUCCESS, so a zero result has both its class half and its
