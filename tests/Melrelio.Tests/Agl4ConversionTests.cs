@@ -57,5 +57,16 @@ namespace Melrelio.Tests
             AGL4.GetErrorMsg(err, out msg);
             Assert.Equal("Datenbaustein fehlt", msg);
         }
+    
+        [Fact]
+        public void ErrorClassesKeepTheirCodesApart()
+        {
+            int err = AGL4.ReadDataBytes(999, 10, 0, 2, new byte[2], Agl4TestPlc.Wait);
+            Assert.Equal(AGL4.AGL40_NOT_CONNECTED, err);
+            Assert.NotEqual(AGL4.AGL40_INVALID_DEV_NUMBER, err);
+            Assert.Equal(-1048576, AGL4.ERROR_CLASS_GLOBAL);
+            AGL4.GetErrorMsg(err, out string msg);
+            Assert.Equal("Not connected", msg);
+        }
     }
 }
