@@ -77,6 +77,7 @@ namespace BradeVel.Drivers.SIE_TIAE
             m_TitleTbl[string.Format("[node],{0}", SIE_TIAE_NODE_PROP_NODELANGUAGE)] = this.cbStrLanguage.Text;
 
             _SelectTagControl.NewClicked += new EventHandler(this.NewClicked);
+            _SelectTagControl.CanEditTagData += new Func<bool>(this.CanEditTagData);
 
             _DrvProp = DrvProp;
             _MyPlcCode = MyPlcCode;

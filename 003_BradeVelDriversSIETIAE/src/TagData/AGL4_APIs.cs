@@ -140,7 +140,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 				int pnCount = 0;
 				int tagCount = 0;
 				retval = Melrelio.AGLink.AGL4.Symbolic_SaveAGLinkSymbolsToFileWithFilter
-					(ProjHandle, Project, strNodeName, Melrelio.AGLink.AGL4.AglFilterFlags.GETNODEINFOCACHE, ref pnCount, ref tagCount);
+					(ProjHandle, Project, strNodeName, Melrelio.AGLink.AGL4.AglFilterFlags.NONE, ref pnCount, ref tagCount);
 
 				CheckError(retval);
 			}

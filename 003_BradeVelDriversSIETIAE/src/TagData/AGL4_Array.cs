@@ -11,7 +11,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
     {
 	    protected IntPtr nodeType = System.IntPtr.Zero;	// ForSWInfo
 	    protected AGL4_Branch node;				// BaseDataType
-	    protected SystemType baseType = SystemType.S7_Invalid;	// BaseDataType
+	    protected SystemType baseType = SystemType.UNDEFINED;	// BaseDataType
 	    public ArrayList DimensionCounts = new ArrayList();
 	    protected string baseDataTypeStructureName;			// BaseDataTypeStructure
 	    public int DimensionDepth;				// DimensionDepth
@@ -79,7 +79,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 			    }
 
 			    // Warning
-			    if(baseType == SystemType.S7_InstFBOrSRTL)
+			    if(baseType == SystemType.S7_FB_Instance)
 			    {
 				    // Instance elements take the array's own name as their structure name.
 				    baseDataTypeStructureName = Name;
@@ -245,8 +245,8 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 
 	    protected override AGL4_DataType Create_AGL4_DataType()
 	    {
-		    SystemType baseType = SystemType.S7_Invalid;
-		    HierarchyType baseH = HierarchyType.Max;
+		    SystemType baseType = SystemType.UNDEFINED;
+		    HierarchyType baseH = HierarchyType.UNDEFINED;
 
 		    IntPtr baseIntPtr = System.IntPtr.Zero;
 		    // Picks the element node class from the element type: BCD and plain symbols become
@@ -257,16 +257,13 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 
 		    switch(baseType)
 		    {
-		    case SystemType.S7_EXT_BCD:
-			    node = new AGL4_Leaf(baseIntPtr, this, root, baseType);
-			    break;
 
 		    case SystemType.S7_UDT:
 			    node = new AGL4_UDT_Instance(baseIntPtr, this, root, baseType);
 			    break;
 
 		    default:
-			    if(baseH == HierarchyType.Group)
+			    if(baseH == HierarchyType.STRUCTURE)
 			    {
 				    node = new AGL4_Predefined_Type(baseIntPtr, this, root, baseType);
 			    }

@@ -34,10 +34,10 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
         protected string nodeName = string.Empty;
 
         protected IntPtr    nodeHandle;
-        protected AGL4      .SystemType     agl4_SystemType = AGL4.SystemType.S7_ANY;
-        protected AGL4      .PermissionType agl_PermissionType = AGL4.PermissionType.Unknown;
-        protected AGL4      .SystemTypeState agl_SystemTypeState = AGL4.SystemTypeState.Unknown;
-        protected AGL4      .TypeState      agl_TypeState = AGL4.TypeState.Unknown;
+        protected AGL4      .SystemType     agl4_SystemType = AGL4.SystemType.S7_Any;
+        protected AGL4      .PermissionType agl_PermissionType = AGL4.PermissionType.UNDEFINED;
+        protected AGL4      .SystemTypeState agl_SystemTypeState = AGL4.SystemTypeState.UNDEFINED;
+        protected AGL4      .TypeState      agl_TypeState = AGL4.TypeState.UNDEFINED;
         protected bool      IsChangedToWord = false;
         protected bool      IsChangedToByte = false;
         protected bool      IsImportedAsStructure = false;
@@ -156,11 +156,11 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
         {
             AGL4.SystemTypeState systemTypeState = CheckNodeSystemTypeState();
             AGL4.TypeState typeState = CheckNodeTypeState();
-            if (typeState == AGL4.TypeState.Invalid)
+            if (typeState == AGL4.TypeState.INVALID)
             {
                 return (int)BradeVel.Drivers.SIE_TIAE.TagData.S7_TagFile.AGL_ERROR.AGL_ERROR_INVALIDATED_NODE;
             }
-            else if (typeState == AGL4.TypeState.Preview)
+            else if (typeState == AGL4.TypeState.NOT_SUPPORTED)
             {
                 return (int)BradeVel.Drivers.SIE_TIAE.TagData.S7_TagFile.AGL_ERROR.AGL_ERROR_PREVIEW_NODE;
             }
@@ -169,19 +169,19 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
                 // The three error-like system type states all map to the same
                 // AGL_ERROR_ERROR_TYPE_NODE code. Any other state, including Unknown, counts as a
                 // normal node.
-                if (systemTypeState == AGL4.SystemTypeState.Invalid)
+                if (systemTypeState == AGL4.SystemTypeState.INVALID)
                 {
                     return (int)BradeVel.Drivers.SIE_TIAE.TagData.S7_TagFile.AGL_ERROR.AGL_ERROR_INVALIDATED_NODE;
                 }
-                else if (systemTypeState == AGL4.SystemTypeState.Error)
+                else if (systemTypeState == AGL4.SystemTypeState.S7_INVALID_TYPE)
                 {
                     return (int)BradeVel.Drivers.SIE_TIAE.TagData.S7_TagFile.AGL_ERROR.AGL_ERROR_ERROR_TYPE_NODE;
                 }
-                else if (systemTypeState == AGL4.SystemTypeState.NotSupportedNode)
+                else if (systemTypeState == AGL4.SystemTypeState.S7_NOT_SUPPORTED_TYPE)
                 {
                     return (int)BradeVel.Drivers.SIE_TIAE.TagData.S7_TagFile.AGL_ERROR.AGL_ERROR_ERROR_TYPE_NODE;
                 }
-                else if (systemTypeState == AGL4.SystemTypeState.NotSupportedSubNode)
+                else if (systemTypeState == AGL4.SystemTypeState.S7_NOT_SUPPORTED_TYPE)
                 {
                     return (int)BradeVel.Drivers.SIE_TIAE.TagData.S7_TagFile.AGL_ERROR.AGL_ERROR_ERROR_TYPE_NODE;
                 }
@@ -229,27 +229,22 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
         {
             switch (this.agl4_SystemType)
             {
-                case AGL4.SystemType.S7_STRING:
+                case AGL4.SystemType.S7_String:
                     return new AGL4_DataType_String(this, this.agl4_SystemType);
-                case AGL4.SystemType.S7_WSTRING:
+                case AGL4.SystemType.S7_WString:
                     return new AGL4_DataType_WString(this, this.agl4_SystemType);
-                case AGL4.SystemType.S7_ARRAY:
+                case AGL4.SystemType.S7_Array:
                     return new AGL4_DataType_Array(this, this.agl4_SystemType);
                 case AGL4.SystemType.S7_UDT:
-                case AGL4.SystemType.S7_SYSTEM_UDT:
                     return new AGL4_DataType_Struct(this, this.agl4_SystemType);
-                case AGL4.SystemType.S7_STRUCT:
+                case AGL4.SystemType.S7_Struct:
                     return new AGL4_DataType_GenericStruct(this, this.agl4_SystemType);
                 case AGL4.SystemType.S7_LDT:
-                case AGL4.SystemType.S7_LTIME:
-                case AGL4.SystemType.S7_LTIMEOFDAY:
+                case AGL4.SystemType.S7_LTime:
+                case AGL4.SystemType.S7_LTOD:
                     return new AGL4_DataType_ExtBase(this, this.agl4_SystemType);
-                case AGL4.SystemType.S7_TT_DP: 
-                case AGL4.SystemType.S7_TT_IO: 
-                case AGL4.SystemType.S7_TT_PN:
-                    return new AGL4_DataType_PLCTag(this, this.agl4_SystemType);
-                case AGL4.SystemType.S7_COUNTER:
-                case AGL4.SystemType.S7_TIMER:
+                case AGL4.SystemType.S7_Counter:
+                case AGL4.SystemType.S7_Timer:
                     return new AGL4_DataType(this, this.agl4_SystemType);
                 default:
                     return new AGL4_DataType(this, this.agl4_SystemType);
@@ -283,11 +278,11 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
         /// </summary>
         protected virtual AGL4.TypeState CheckNodeTypeState()
         {
-            AGL4.TypeState res = AGL4.TypeState.Unknown;
+            AGL4.TypeState res = AGL4.TypeState.UNDEFINED;
             foreach (AGL4_Branch item in this)
             {
                 res = item.CheckNodeTypeState();
-                if (res != AGL4.TypeState.Defined)
+                if (res != AGL4.TypeState.VALID)
                     return res;
             }
 
@@ -301,11 +296,11 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
         /// </summary>
         protected virtual AGL4.SystemTypeState CheckNodeSystemTypeState()
         {
-            AGL4.SystemTypeState res = AGL4.SystemTypeState.Unknown;
+            AGL4.SystemTypeState res = AGL4.SystemTypeState.UNDEFINED;
             foreach (AGL4_Branch item in this)
             {
                 res = item.CheckNodeSystemTypeState();
-                if (res != AGL4.SystemTypeState.Valid && res == AGL4.SystemTypeState.Invalid)
+                if (res != AGL4.SystemTypeState.VALID && res == AGL4.SystemTypeState.INVALID)
                     return res;
             }
 
@@ -617,19 +612,16 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
         {
             switch (this.agl4_SystemType)
             {
-                case AGL4.SystemType.S7_CREF:
-                case AGL4.SystemType.S7_ERROR_STRUCT:
-                case AGL4.SystemType.S7_IEC_COUNTER:
-                case AGL4.SystemType.S7_IEC_DCOUNTER:
-                case AGL4.SystemType.S7_IEC_SCOUNTER:
-                case AGL4.SystemType.S7_IEC_TIMER:
-                case AGL4.SystemType.S7_IEC_UCOUNTER:
-                case AGL4.SystemType.S7_IEC_UDCOUNTER:
-                case AGL4.SystemType.S7_NREF:
-                case AGL4.SystemType.S7_STRUCT:
-                case AGL4.SystemType.S7_TT_DP:
-                case AGL4.SystemType.S7_TT_IO: 
-                case AGL4.SystemType.S7_TT_PN:
+                case AGL4.SystemType.S7_CRef:
+                case AGL4.SystemType.S7_ErrorStruct:
+                case AGL4.SystemType.S7_IEC_Counter:
+                case AGL4.SystemType.S7_IEC_DCounter:
+                case AGL4.SystemType.S7_IEC_SCounter:
+                case AGL4.SystemType.S7_IEC_Timer:
+                case AGL4.SystemType.S7_IEC_UCounter:
+                case AGL4.SystemType.S7_IEC_UDCounter:
+                case AGL4.SystemType.S7_NRef:
+                case AGL4.SystemType.S7_Struct:
                     return true;
             }
 
@@ -650,8 +642,6 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
             switch (agl_ValueType)
             {
                 case AGL4.ValueType.UNDEFINED:
-                    break;
-                case AGL4.ValueType.BOOL:
                     break;
                 case AGL4.ValueType.UINT8:
                     tagTypeID = TagDataType.TypeID.SDB_UINT8;
@@ -677,27 +667,15 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
                 case AGL4.ValueType.INT64:
                     tagTypeID = TagDataType.TypeID.SDB_INT64;
                     break;
-                case AGL4.ValueType.BYTE:
-                    tagTypeID = TagDataType.TypeID.SDB_BIN8;
-                    break;
-                case AGL4.ValueType.WORD:
-                    tagTypeID = TagDataType.TypeID.SDB_BIN16;
-                    break;
-                case AGL4.ValueType.DWORD:
-                    tagTypeID = TagDataType.TypeID.SDB_BIN32;
-                    break;
-                case AGL4.ValueType.ASCIISTRING:
+                case AGL4.ValueType.STRING8:
                     tagTypeID = TagDataType.TypeID.SDB_STRING;
                     break;
-                case AGL4.ValueType.BYTEARRAY:
-                    tagTypeID = TagDataType.TypeID.SDB_STRING;
+                case AGL4.ValueType.STRING16:
                     break;
-                case AGL4.ValueType.UNICODESTRING:
-                    break;
-                case AGL4.ValueType.FLOAT:
+                case AGL4.ValueType.FLOAT32:
                     tagTypeID = TagDataType.TypeID.SDB_REAL;
                     break;
-                case AGL4.ValueType.DOUBLE:
+                case AGL4.ValueType.FLOAT64:
                     tagTypeID = TagDataType.TypeID.SDB_DOUBLE;
                     break;
 
@@ -717,133 +695,124 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
             TagDataType.TypeID res = TagDataType.TypeID.UNKNOWN;
             switch (agl4_SystemType)
             {
-                case AGL4.SystemType.S7_ARRAY:
+                case AGL4.SystemType.S7_Array:
                     res = TagDataType.TypeID.SDB_ARRAY;
                     break;
-                case AGL4.SystemType.S7_BOOL:
+                case AGL4.SystemType.S7_Bool:
                     res = TagDataType.TypeID.SDB_BIT;
                     break;
-                case AGL4.SystemType.S7_BYTE:
+                case AGL4.SystemType.S7_Byte:
                     res = TagDataType.TypeID.SDB_BIN8;
                     break;
-                case AGL4.SystemType.S7_CREF:
+                case AGL4.SystemType.S7_CRef:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_CHAR:
+                case AGL4.SystemType.S7_Char:
                     res = TagDataType.TypeID.SDB_BIN8;
                     break;
-                case AGL4.SystemType.S7_COUNTER:
+                case AGL4.SystemType.S7_Counter:
                     res = TagDataType.TypeID.SDB_BIN16;
                     break;
-                case AGL4.SystemType.S7_DINT:
+                case AGL4.SystemType.S7_DInt:
                     res = TagDataType.TypeID.SDB_INT32;
                     break;
-                case AGL4.SystemType.S7_DWORD:
+                case AGL4.SystemType.S7_DWord:
                     res = TagDataType.TypeID.SDB_BIN32;
                     break;
-                case AGL4.SystemType.S7_MULTI_INSTANCE:
+                case AGL4.SystemType.S7_FB_Instance:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_FB_INSTANCE:
-                    res = TagDataType.TypeID.SDB_STRUCT;
-                    break;
-                case AGL4.SystemType.S7_DATE:
+                case AGL4.SystemType.S7_Date:
                     res = TagDataType.TypeID.SDB_DATE;
                     break;
-                case AGL4.SystemType.S7_DATEANDTIME:
+                case AGL4.SystemType.S7_Date_And_Time:
                     res = TagDataType.TypeID.SDB_DATEANDTIME;
                     break;
-                case AGL4.SystemType.S7_ERROR_STRUCT:
+                case AGL4.SystemType.S7_ErrorStruct:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_SFB_INSTANCE:
+                case AGL4.SystemType.S7_IEC_Counter:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_IEC_COUNTER:
+                case AGL4.SystemType.S7_IEC_DCounter:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_IEC_DCOUNTER:
+                case AGL4.SystemType.S7_IEC_SCounter:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_IEC_SCOUNTER:
+                case AGL4.SystemType.S7_IEC_Timer:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_IEC_TIMER:
+                case AGL4.SystemType.S7_IEC_UCounter:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_IEC_UCOUNTER:
+                case AGL4.SystemType.S7_IEC_UDCounter:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_IEC_UDCOUNTER:
+                case AGL4.SystemType.S7_IEC_USCounter:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_IEC_USCOUNTER:
-                    res = TagDataType.TypeID.SDB_STRUCT;
-                    break;
-                case AGL4.SystemType.S7_INT:
+                case AGL4.SystemType.S7_Int:
                     res = TagDataType.TypeID.SDB_INT16;
                     break;
-                case AGL4.SystemType.S7_LINT:
+                case AGL4.SystemType.S7_LInt:
                     res = TagDataType.TypeID.SDB_INT64;
                     break;
-                case AGL4.SystemType.S7_LREAL:
+                case AGL4.SystemType.S7_LReal:
                     res = TagDataType.TypeID.SDB_LREAL;
                     break;
-                case AGL4.SystemType.S7_LWORD:
+                case AGL4.SystemType.S7_LWord:
                     res = TagDataType.TypeID.SDB_LWORD;
                     break;
-                case AGL4.SystemType.S7_NREF:
+                case AGL4.SystemType.S7_NRef:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_REAL:
+                case AGL4.SystemType.S7_Real:
                     res = TagDataType.TypeID.SDB_REAL;
                     break;
-                case AGL4.SystemType.S7_S5TIME:
+                case AGL4.SystemType.S7_S5Time:
                     res = TagDataType.TypeID.SDB_BIN16;
                     break;
-                case AGL4.SystemType.S7_SINT:
+                case AGL4.SystemType.S7_SInt:
                     res = TagDataType.TypeID.SDB_INT8;
                     break;
-                case AGL4.SystemType.S7_STRING:
+                case AGL4.SystemType.S7_String:
                     res = TagDataType.TypeID.SDB_STRING;
                     break;
-                case AGL4.SystemType.S7_STRUCT:
+                case AGL4.SystemType.S7_Struct:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_TIME:
+                case AGL4.SystemType.S7_Time:
                     res = TagDataType.TypeID.SDB_TIME;
                     break;
-                case AGL4.SystemType.S7_TIMEOFDAY:
+                case AGL4.SystemType.S7_Time_Of_Day:
                     res = TagDataType.TypeID.SDB_TIMEOFDAY;
                     break;
-                case AGL4.SystemType.S7_TIMER:
+                case AGL4.SystemType.S7_Timer:
                     res = TagDataType.TypeID.SDB_BIN16;
                     break;
-                case AGL4.SystemType.S7_UDINT:
+                case AGL4.SystemType.S7_UDInt:
                     res = TagDataType.TypeID.SDB_UINT32;
                     break;
                 case AGL4.SystemType.S7_UDT:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
-                case AGL4.SystemType.S7_SYSTEM_UDT:
-                    res = TagDataType.TypeID.SDB_STRUCT;
-                    break;
-                case AGL4.SystemType.S7_UINT:
+                case AGL4.SystemType.S7_UInt:
                     res = TagDataType.TypeID.SDB_UINT16;
                     break;
-                case AGL4.SystemType.S7_ULINT:
+                case AGL4.SystemType.S7_ULInt:
                     res = TagDataType.TypeID.SDB_UINT64;
                     break;
-                case AGL4.SystemType.S7_USINT:
+                case AGL4.SystemType.S7_USInt:
                     res = TagDataType.TypeID.SDB_UINT8;
                     break;
-                case AGL4.SystemType.S7_WCHAR:
+                case AGL4.SystemType.S7_WChar:
                     res = TagDataType.TypeID.SDB_BIN16;
                     break;
-                case AGL4.SystemType.S7_WSTRING:
+                case AGL4.SystemType.S7_WString:
                     res = TagDataType.TypeID.SDB_STRING;
                     break;
-                case AGL4.SystemType.S7_WORD:
+                case AGL4.SystemType.S7_Word:
                     res = TagDataType.TypeID.SDB_BIN16;
                     break;
             }

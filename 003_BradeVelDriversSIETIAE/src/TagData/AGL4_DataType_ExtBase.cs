@@ -34,9 +34,9 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    {
                 switch(systemType)
                 {
-                    case SystemType.VSE_LDT: return "LDT";
-                    case SystemType.VSE_LTOD: return "LTOD";
-                    case SystemType.VSE_LTIME: return "LTIME";
+                    case SystemType.S7_LDT: return "LDT";
+                    case SystemType.S7_LTOD: return "LTOD";
+                    case SystemType.S7_LTime: return "LTIME";
 
                     // Any other system type gives an empty name.
                     default: return string.Empty;

@@ -44,7 +44,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 				    // "WSTRING" used for S7_EXT_WSTRING.
 				    if(S7_TagDataType.GetTypeName(TagDataTypeID) != null)
 				    {
-					    string typeName = systemType == SystemType.S7_EXT_WSTRING ?
+					    string typeName = systemType == SystemType.S7_WString ?
 													    "WSTRING" :
 													    S7_TagDataType.GetTypeName(TagDataTypeID);
 					    return string.Format("{0}_{1}", typeName, this.length);

@@ -23,19 +23,19 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 
 		    switch(agl4_SystemType)
 		    {
-		    case SystemType.S7_BOOL:
+		    case SystemType.S7_Bool:
 			    break;
 
 		    // BYTE, and the 16-bit kinds below, are flagged for byte or word handling; other types
 		    // leave both flags clear.
-		    case SystemType.S7_BYTE:
+		    case SystemType.S7_Byte:
 			    IsChangedToByte = true;
 			    break;
 
-		    case SystemType.S7_INT:
-		    case SystemType.S7_WORD:
-		    case SystemType.S7_DATE:
-		    case SystemType.S7_TIME_OF_DAY:
+		    case SystemType.S7_Int:
+		    case SystemType.S7_Word:
+		    case SystemType.S7_Date:
+		    case SystemType.S7_Time_Of_Day:
 			    IsChangedToWord = true;
 			    break;
 		    }

@@ -65,8 +65,8 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    AGL4_Branch parent,
 		    out int errorCode)
 	    {
-		    HierarchyType hierarchyType = HierarchyType.Max;
-		    SystemType systemType = SystemType.Max;
+		    HierarchyType hierarchyType = HierarchyType.UNDEFINED;
+		    SystemType systemType = SystemType.UNDEFINED;
 
 		    Symbolic_GetSystemType(nodeHandle, ref systemType);
 		    // Only the hierarchy type's result is checked; a failed system type read leaves
@@ -79,55 +79,53 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    }
 
 		    AGL4_Branch agl4_Branch = null;
-		    // A null node can still come back with errorCode 0, for example for HierarchyType.Max,
+		    // A null node can still come back with errorCode 0, for example for HierarchyType.UNDEFINED,
 		    // so callers must handle that.
 		    switch(hierarchyType)
 		    {
-		    case HierarchyType.Max: break;	// No support
-		    case HierarchyType.Symbol:
+		    case HierarchyType.UNDEFINED: break;	// No support
+		    case HierarchyType.ITEM:
 			    agl4_Branch = new AGL4_Leaf(
 				    nodeHandle, parent, this, systemType);
 			    break;
 
-		    case HierarchyType.Group:
+		    case HierarchyType.STRUCTURE:
 			    switch(systemType)
 			    {
-			    case SystemType.S7_AUTOMATION_SYSTEM: // support-class "S7_AUTOMATION_SYSTEM"
+			    case SystemType.S7_PLC: // support-class "S7_AUTOMATION_SYSTEM"
 				    agl4_Branch = new AGL4_S7_PLC(
 					    nodeHandle, parent, this, systemType);
 				    break;
 
 			    // FC Block InOut
-			    case SystemType.S7_InstFBOrSRTL:
+			    case SystemType.S7_FB_Instance:
 				    agl4_Branch = new AGL4_UDT_Instance(
 					    nodeHandle, parent, this, systemType);
 				    break;
 
 
 			    // Peculier for a PLC Project
-			    case SystemType.S7_TagTable:          // DefaultTagTableFolder
-			    case SystemType.S7_AppTagTable:      // SysDefinedTagTableFolder
+			    case SystemType.S7_Tag_Table:          // DefaultTagTableFolder
+			    case SystemType.S7_Tag_Group:      // SysDefinedTagTableFolder
 				    agl4_Branch = new AGL4_Branch(
 					    nodeHandle, parent, this, systemType);
 				    break;
 
 			    // Folders of a PLC Project
-			    case SystemType.S7_Folder:
+			    case SystemType.S7_UDT_Group:
 				    agl4_Branch = new AGL4_UDT_Group(
 					    nodeHandle, parent, this, systemType);
 				    break;
 
 			    // We cannot create tag-object for these type.
-			    case SystemType.S7_FBANY:
 			    // These scope kinds become AGL4_ScopeEnd nodes, where generic structure names stop
 			    // climbing.
-			    case SystemType.S7_ScopeBegin:
-			    case SystemType.S7_ConGlblScope:
+			    case SystemType.S7_Datablock:
 								    agl4_Branch = new AGL4_ScopeEnd(
 					    nodeHandle, parent, this, systemType);
 				    break;
 
-			    case SystemType.S7_Invalid:
+			    case SystemType.UNDEFINED:
 			    // Any group not listed, including invalid ones, is treated as a structure
 			    // instance.
 			    default:
@@ -151,7 +149,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 			    break;
 
 		    // Array nodes read their bounds and element type while being built.
-		    case HierarchyType.ArrayComponent:
+		    case HierarchyType.ARRAY:
 			    agl4_Branch = new AGL4_Array(
 				    nodeHandle, parent, this, systemType);
 			    break;

@@ -21,7 +21,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 	    {
 		    // The library may leave plc unset, in which case it stays S7_Invalid and counts as
 		    // unsupported.
-		    S7PlcFamily plc = S7PlcFamily.S7_Invalid;
+		    S7PlcFamily plc = S7PlcFamily.UNDEFINED;
 		    string plcName = string.Empty;
 
 		    Symbolic_GetS7PlcFamily(nodeHandle, ref plc);
@@ -30,8 +30,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    {
 		    // Unsupported controller families are logged and counted as errors, and the flag is
 		    // cleared; the node itself is still built.
-		    case S7PlcFamily.S7_Invalid: // tv_S7_Invalid
-		    case S7PlcFamily.S7_AUTOMATION_SYSTEM: // tv_Z_AUTOMATION_SYSTEM
+		    case S7PlcFamily.UNDEFINED: // tv_S7_Invalid
 			    Log.AddLog(ImportLog.DataKind.Etc, LogList.LogKind.Error, plcName, S7Def.GetString("MSG_ERROR_UNSUPPORTED_SERIES"));
 			    Log[ImportLog.DataKind.Etc].ErrorCount++;
 			    this.isSupportedPLCSeries = false;

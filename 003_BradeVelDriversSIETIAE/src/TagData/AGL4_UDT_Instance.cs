@@ -67,15 +67,15 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    // name, block kinds use the type of the type's name.
 		    switch(systemType)
 		    {
-		    case SystemType.S7_InstFBOrSRTL:
+		    case SystemType.S7_FB_Instance:
 			    return new AGL4_DataType_GenericStruct(this, agl4_SystemType);
 
-		    case SystemType.S7_SDB:
-		    case SystemType.S7_DBANY:
+		    case SystemType.S7_Block_SDB:
+		    case SystemType.S7_DB_ANY:
 		    case SystemType.S7_FB:
 			    return new AGL4_DataType_PLCTagStruct(this, agl4_SystemType);
 
-		    case SystemType.S7_InstFunBlock:
+		    case SystemType.S7_INSTANCE:
 			    return new AGL4_DataType_GenericStruct(this, agl4_SystemType);
 
 		    default:

@@ -13,6 +13,14 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 
 		public static readonly string[] AdditionalUserDefinedDataTypes_byCnS = new string[1] { "WSTRING" };
 
+		/// <summary>
+		/// Positions in AdditionalUserDefinedDataTypes_byCnS.
+		/// </summary>
+		public enum UserDefinedType
+		{
+			WSTRING
+		}
+
 		public S7_TagDataType(bool UseUnicode)
 			: base(UseUnicode)
 		{

@@ -853,7 +853,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		/// <param name="AddrInfoList"></param>
 		/// <param name="OverWrite"></param>
 		/// <returns></returns>
-		public ImportLog ImportViaTagImportDlg(ImportKind importKind, Form guiOwner, ArrayList DataTypeList, ArrayList TagList, ArrayList ScopeList,ArrayList AddrInfoList, OverWriteMode OverWrite)
+		public ImportLog ImportViaTagImportDlg(ImportKind importKind, System.Windows.Forms.Form guiOwner, ArrayList DataTypeList, ArrayList TagList, ArrayList ScopeList,ArrayList AddrInfoList, OverWriteMode OverWrite)
 		{
 			ImportLog Log			= new S7_ImportLog();
 			try {
@@ -1171,6 +1171,19 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 				return string.Compare(dt.Name,dataType);
 			}
 		}
+		#endregion
+		#region AGL_ERROR
+
+		/// <summary>
+		/// The state of the analysed symbol nodes (AGL4_Branch.CheckNodeState), in the return codes of the analysis.
+		/// </summary>
+		public enum AGL_ERROR : int
+		{
+			NORMAL_NODE = RETURN_CODE.SUCCESS,
+			AGL_ERROR_INVALIDATED_NODE = RETURN_CODE.NOT_COMPILED,
+			AGL_ERROR_PREVIEW_NODE = RETURN_CODE.PROJECT_INVALID,
+			AGL_ERROR_ERROR_TYPE_NODE = RETURN_CODE.PROJECT_UNSUPPORTED
+		};
 		#endregion
 		#region ImportKind
 

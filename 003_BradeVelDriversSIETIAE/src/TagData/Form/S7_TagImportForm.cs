@@ -79,7 +79,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Form
         /// </summary>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            if (this.DialogResult == DialogResult.OK)
+            if (this.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 S7_TagImpotControl c = (S7_TagImpotControl)this._tagImportControl;
 
