@@ -1,10 +1,8 @@
-using Melrelio.AGLink.Extensions;
 using System;
 
 namespace Melrelio.Symbolik
 {
-    using Melrelio.AGLink.AGL4;
-    using Melrelio.AGLink_UnManaged;
+    using static Melrelio.AGLink.AGL4;
     using System.CodeDom;
 
     /// <summary>
