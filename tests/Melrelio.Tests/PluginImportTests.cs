@@ -1,0 +1,82 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using BradeVel.BaseClasses.EditDriver.TagData;
+using BradeVel.Drivers.SIE_TIAE;
+using BradeVel.Drivers.SIE_TIAE.TagData;
+using BradeVel.Drivers.SIE_TIAE.TagData.Controls;
+using Xunit;
+
+namespace Melrelio.Tests
+{
+    /// <summary>
+    /// Job 22: the TIA tag import. TIAProject.Open refuses without a licence (the driver stand-in has none);
+    /// behind that check, TIAProgram analyses a symbol tree of the stand-in into data types, tags and scopes,
+    /// which the size check and the import bring into the tag file.
+    /// </summary>
+    [Collection("Plugin")]
+    public class PluginImportTests
+    {
+        private const string Tree =
+            "NODE;PLC1;PLC;1500\n" +
+            "NODE;PLC1.DB1;DB;DB1\n" +
+            "NODE;PLC1.DB1.Speed;Int;DB1.DBW0\n" +
+            "NODE;PLC1.DB1.Name;String[10];DB1.DBB2\n" +
+            "NODE;PLC1.DB1.Values;Array[0..3] of Int;DB1.DBW14\n" +
+            "NODE;PLC1.DB1.Nothing;String[0];DB1.DBB30\n";
+
+        private static string WriteTree(string text)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "plugin-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        [Fact]
+        public void OpeningAProjectIsRefusedWithoutALicence()
+        {
+            S7_TagFile file = (S7_TagFile)new DriverProperty().NewTagFileHelper();
+            TIAProject project = new TIAProject(null, file, new ImportLog(), true, "", new string[16]);
+            Assert.Equal(-1, project.Open(WriteTree(Tree)));
+        }
+
+        [Fact]
+        public void TheAnalysisOfASymbolTreeIsSizedAndImportedIntoTheTagFile()
+        {
+            S7_TagFile file = (S7_TagFile)new DriverProperty().NewTagFileHelper();
+            ImportLog log = new ImportLog();
+            TIAProject project = new TIAProject(null, file, log, true, "", new string[16]);
+            long handle = 0;
+            Assert.Equal(0, AGL4_APIs.Instance.OpenProject(WriteTree(Tree), ref handle));
+            ArrayList programs = new ArrayList();
+            Assert.Equal(0, AGL4_APIs.Instance.FindPrograms(new AGL4_Root(new IntPtr(handle), project), programs));
+            AGL4_Branch plc = Assert.IsType<AGL4_S7_PLC>(Assert.Single(programs));
+            TIAProgram program = new TIAProgram(plc, file, log);
+            Assert.Equal(0, program.Analyze());
+            program.AnalyzeList.GetAnalyzeData(out ArrayList types, out ArrayList tags, out ArrayList scopes);
+            AGL4_APIs.Instance.CloseProject(handle);
+
+            Assert.Equal("PLC1$DB1", ((ScopeInfo)Assert.Single(scopes)).Name);
+            Assert.Equal(new[] { "Speed:INT", "Name:STRING_10", "Values:ARRAY［0．．3］OF INT" },
+                tags.ToArray().Select(t => ((TagInfo)t).Name + ":" + ((TagInfo)t).TypeName));
+            Assert.All(tags.ToArray(), t => Assert.Equal("PLC1$DB1", ((TagInfo)t).ScopeName));
+            Assert.Equal(1, log[ImportLog.DataKind.UDT].ErrorCount);   // the string of length 0
+
+            types.Sort(new S7_TagImpotControl.DataTypeSort());
+            byte[] buffer = null;
+            file.Save(ref buffer);
+            S7_TagFile sized = file.Duplicate();
+            sized.ImportViaTagImportDlg(S7_TagFile.ImportKind.Calculate, null, types, tags, scopes, new ArrayList(), TagFile.OverWriteMode.Question);
+            Assert.True(sized.Size > file.Size);
+            Assert.Empty(file.AllTags());
+
+            ImportLog imported = file.ImportViaTagImportDlg(S7_TagFile.ImportKind.Import, null, types, tags, scopes, new ArrayList(), TagFile.OverWriteMode.Question);
+            Assert.Equal(3, imported[ImportLog.DataKind.PLC_TAG].SuccessCount);
+            Assert.Equal(0u, file.SearchTag("PLC1$DB1.Speed").Info1);
+            Assert.Equal(16u * 4, file.GetDataType("ARRAY［0．．3］OF INT").DataSize);
+            Assert.Equal(80u, file.GetDataType("STRING_10").DataSize);
+            Assert.Equal(0u, ((TagInfo)tags[0]).Info1);
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System.Collections;
+using System.Reflection;
+using System.Windows.Forms;
+using BradeVel.BaseClasses.EditDriver.TagData;
+using BradeVel.BaseClasses.EditDriver.TagData.Control;
+using BradeVel.Drivers.SIE_TIAE;
+using BradeVel.Drivers.SIE_TIAE.TagData;
+using BradeVel.Drivers.SIE_TIAE.TagData.Controls;
+using BradeVel.Drivers.SIE_TIAE.TagData.Form;
+using Xunit;
+
+namespace Melrelio.Tests
+{
+    /// <summary>Job 21: the tag editor deletes tags (with the data types only they used) and switches the program name.</summary>
+    [Collection("Plugin")]
+    public class PluginTagEditorTests
+    {
+        private static S7_TagMainInfoControl OpenEditor(out S7_TagFile file)
+        {
+            DriverProperty dp = new DriverProperty();
+            S7_DriverTagData data = (S7_DriverTagData)dp.NewDriverTagDataHelper();
+            data.SelectedProgramName = "PLC1";
+            file = (S7_TagFile)data.AddTagFile(1, "PLC1");
+            S7_TagDataType text = new S7_TagDataType(true) { Name = "STRING_10", Type = CommonDefs.DataType.SDB_STRING, DataSize = 80 };
+            S7_TIA_ScopeInfo scope = new S7_TIA_ScopeInfo(true) { Name = "PLC1$DB1" };
+            ArrayList tags = new ArrayList();
+            foreach (string[] t in new[] { new[] { "Name", "STRING_10" }, new[] { "Label", "STRING_10" }, new[] { "Speed", "INT" } })
+                tags.Add(new S7_TagInfo(true) { Name = t[0], TypeName = t[1], ScopeName = "PLC1$DB1" });
+            file.Import(new ArrayList { text }, tags, new ArrayList { scope }, new ArrayList(), TagFile.OverWriteMode.OverWrite);
+            S7_TagMainInfoForm form = new S7_TagMainInfoForm(S7Series.Instance, false);
+            form.Initialize(dp, data, file, null);
+            return (S7_TagMainInfoControl)form.MainInfoControl;
+        }
+
+        private static bool Delete(S7_TagMainInfoControl editor, string tagName)
+        {
+            foreach (ListViewItem item in editor.TagListView.ListView.Items) item.Selected = ((TagInfo)item.Tag).Name == tagName;
+            return (bool)typeof(TagMainInfoControl).GetMethod("DeleteTag", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, null);
+        }
+
+        [Fact]
+        public void DeletingTagsDropsADataTypeOnlyWithItsLastTag()
+        {
+            S7_TagMainInfoControl editor = OpenEditor(out S7_TagFile file);
+            Assert.Equal(3, file.AllTags().Count);
+            Assert.False(Delete(editor, "nothing selected"));
+            Assert.True(Delete(editor, "Name"));
+            Assert.Null(file.SearchTag("PLC1$DB1.Name"));
+            Assert.True(file.ContainsDataType("STRING_10"));
+            Assert.True(Delete(editor, "Label"));
+            Assert.False(file.ContainsDataType("STRING_10"));
+            Assert.Single(file.AllTags());
+        }
+
+        [Fact]
+        public void TheProgramNameSwitchStripsAndRestoresTheScopePrefix()
+        {
+            S7_TagMainInfoControl editor = OpenEditor(out S7_TagFile file);
+            CheckBox useProgramName = (CheckBox)editor.Controls["chkUseProgramName"];
+            useProgramName.Checked = true;
+            Assert.Equal("DB1", ((ScopeInfo)file.ScopeInfos[0]).Name);
+            Assert.Equal(1u, ((ScopeInfo)file.ScopeInfos[0]).Info);
+            Assert.NotNull(file.SearchTag("DB1.Speed"));
+            Assert.Equal("PLC1", file.Name);
+            useProgramName.Checked = false;
+            Assert.Equal("PLC1$DB1", ((ScopeInfo)file.ScopeInfos[0]).Name);
+            Assert.Equal(0u, ((ScopeInfo)file.ScopeInfos[0]).Info);
+            Assert.NotNull(file.SearchTag("PLC1$DB1.Speed"));
+        }
+    }
+}
