@@ -20,9 +20,10 @@ namespace BradeVel.Drivers.SIE_TIAE
 
         /// <summary>
         /// Read once when the type is first used, so the version checks reflect the executable
-        /// hosting this assembly.
+        /// hosting this assembly: its entry assembly (under Mono the process's main module is the runtime),
+        /// else, hosted without one, the process's main module.
         /// </summary>
-        protected static System.Diagnostics.FileVersionInfo pProc = FileVersionInfo.GetVersionInfo(Process.GetCurrentProcess().MainModule.FileName);
+        protected static System.Diagnostics.FileVersionInfo pProc = FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly()?.Location ?? Process.GetCurrentProcess().MainModule.FileName);
         /// <summary>
         /// Upper bound for the timeout spinner on the LAN port page.
         /// </summary>

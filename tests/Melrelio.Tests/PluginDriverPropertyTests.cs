@@ -28,7 +28,8 @@ namespace Melrelio.Tests
             api["[node],model"] = "001";
             api["[node],NodeIpAddress"] = "127.0.0.1";
             api["[node],NodeStrLang"] = "3";
-            MachineLANControl page = Assert.IsAssignableFrom<MachineLANControl>(dp.NewGUI(1, "guimachinelan"));
+            // NewGUI picks the node page by the version of the host program, which a test runner lacks.
+            MachineLANControl page = new MachineLANControl(dp, dp.MyPlcCode) { DriverAPIs = api, TagManager = dp.TagManager };
             Assert.Equal(0u, page.DoDataExchange(false));
             Assert.Equal("127.0.0.1", page.Controls["_ipNodeIPAddress"].Text);
             page.Controls["_ipNodeIPAddress"].Text = "127.0.0.2";
@@ -37,7 +38,7 @@ namespace Melrelio.Tests
             Assert.Equal("3", api["[node],NodeStrLang"]);
             Assert.Equal("001", api["[node],model"]);
             Assert.Equal("4194304", api["[node],tagcapacitymaximum"]);
-            Assert.Contains("127.0.0.2", (string)dp.GetPropertySummary(1, "[node,summary]"));
+            Assert.Contains("IP address: 127.0.0.2", (string)page.GetSummary());
         }
 
         [Fact]
