@@ -452,8 +452,8 @@ static int load_tree(const char *file, Tree **out)
     char line[1024], *f[10];
     if (!fp) return E_FILE_NOT_FOUND;
     Tree *t = calloc(1, sizeof *t);
-    const char *base = strrchr(file, '/');
-    t->root = new_node(t, NULL, base ? base + 1 : file);
+    /* the root (the project) has no name: paths start below it (the TIA import's CreateFullPath stops there) */
+    t->root = new_node(t, NULL, "");
     int cap = 0, ok = 1;
     while (ok && fgets(line, sizeof line, fp)) {
         line[strcspn(line, "\r\n")] = 0;

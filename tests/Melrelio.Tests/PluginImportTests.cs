@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using BradeVel.BaseClasses.EditDriver.TagData;
 using BradeVel.Drivers.SIE_TIAE;
 using BradeVel.Drivers.SIE_TIAE.TagData;
@@ -47,21 +49,21 @@ namespace Melrelio.Tests
             S7_TagFile file = (S7_TagFile)new DriverProperty().NewTagFileHelper();
             ImportLog log = new ImportLog();
             TIAProject project = new TIAProject(null, file, log, true, "", new string[16]);
+            // Behind Open's licence check: the project handle Open would take from the library.
             long handle = 0;
             Assert.Equal(0, AGL4_APIs.Instance.OpenProject(WriteTree(Tree), ref handle));
-            ArrayList programs = new ArrayList();
-            Assert.Equal(0, AGL4_APIs.Instance.FindPrograms(new AGL4_Root(new IntPtr(handle), project), programs));
-            AGL4_Branch plc = Assert.IsType<AGL4_S7_PLC>(Assert.Single(programs));
-            TIAProgram program = new TIAProgram(plc, file, log);
-            Assert.Equal(0, program.Analyze());
-            program.AnalyzeList.GetAnalyzeData(out ArrayList types, out ArrayList tags, out ArrayList scopes);
-            AGL4_APIs.Instance.CloseProject(handle);
+            typeof(TIAProject).GetField("_ProjHandle", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(project, handle);
+            Assert.Equal(0, project.Analyze());
+            Assert.Equal("PLC1", project.GetSelectedProgramName());
+            Assert.StartsWith("# symbols saved", Encoding.ASCII.GetString(project.ExtraTagData));
+            project.AnalyzeList.GetAnalyzeData(out ArrayList types, out ArrayList tags, out ArrayList scopes);
+            Assert.Equal(0, project.Close());
 
             Assert.Equal("PLC1$DB1", ((ScopeInfo)Assert.Single(scopes)).Name);
-            Assert.Equal(new[] { "Speed:INT", "Name:STRING_10", "Values:ARRAY［0．．3］OF INT" },
+            Assert.Equal(new[] { "Speed:INT", "Name:STRING_10", "Values:ARRAY［0．．3］OF INT", "Nothing:STRING_0" },
                 tags.ToArray().Select(t => ((TagInfo)t).Name + ":" + ((TagInfo)t).TypeName));
             Assert.All(tags.ToArray(), t => Assert.Equal("PLC1$DB1", ((TagInfo)t).ScopeName));
-            Assert.Equal(1, log[ImportLog.DataKind.UDT].ErrorCount);   // the string of length 0
+            Assert.Contains(log.Entries.Cast<LogList.Entry>(), e => e.Object == "STRING_0" && e.Level == LogList.LogKind.ERR);
 
             types.Sort(new S7_TagImpotControl.DataTypeSort());
             byte[] buffer = null;
@@ -73,6 +75,7 @@ namespace Melrelio.Tests
 
             ImportLog imported = file.ImportViaTagImportDlg(S7_TagFile.ImportKind.Import, null, types, tags, scopes, new ArrayList(), TagFile.OverWriteMode.Question);
             Assert.Equal(3, imported[ImportLog.DataKind.PLC_TAG].SuccessCount);
+            Assert.Equal(1, imported[ImportLog.DataKind.PLC_TAG].ErrorCount);
             Assert.Equal(0u, file.SearchTag("PLC1$DB1.Speed").Info1);
             Assert.Equal(16u * 4, file.GetDataType("ARRAY［0．．3］OF INT").DataSize);
             Assert.Equal(80u, file.GetDataType("STRING_10").DataSize);

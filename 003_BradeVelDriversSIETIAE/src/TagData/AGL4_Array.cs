@@ -65,7 +65,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 			    for(int i = 0 ; i < cnt ; ++i)
 			    {
 				    Boundary boundary = new Boundary();
-				    Symbolic_GetArrayDimension(nodeHandle, i, ref boundary.lower, ref boundary.upper);
+				    Symbolic_GetArrayDimension(nodeHandle, i + 1, ref boundary.lower, ref boundary.upper);
 				    DimensionCounts.Add(boundary);
 			    }
 
