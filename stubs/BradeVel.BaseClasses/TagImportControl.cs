@@ -32,7 +32,7 @@ namespace BradeVel.BaseClasses.EditDriver.TagData.Control
 		protected CheckBox _UseLogFile = new CheckBox { Text = "Log file", Location = new Point(190, 8), Width = 80 };
 		protected TextBox _SelectLogFilePath = new TextBox { Location = new Point(270, 6), Width = 220 };
 		protected Button _SelectLogFilePathButton = new Button { Text = "...", Location = new Point(492, 5), Width = 40 };
-		protected Panel _AnalyzeTagListViewPanel = new Panel { Dock = DockStyle.Fill };
+		protected Panel _AnalyzeTagListViewPanel = new Panel { Location = new Point(0, 68), Size = new Size(640, 336), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
 		protected Button _SelectAllButton = new Button { Text = "Check all", Location = new Point(6, 410) };
 		protected Button _SelectButton = new Button { Text = "Check", Location = new Point(90, 410) };
 		protected Button _UnselectButton = new Button { Text = "Uncheck", Location = new Point(174, 410) };
