@@ -52,5 +52,37 @@ namespace Melrelio.Tests
             Assert.Null(dp.NewGUI(1, "guimachinelan"));
             Assert.Null(dp.GetPropertySummary(1, "[node,summary]"));
         }
+
+        [Fact]
+        public void SavingTheNodePageWithoutTagDataIsRefused()
+        {
+            DriverProperty dp = new DriverProperty();
+            MachineLANControl page = new MachineLANControl(dp, dp.MyPlcCode) { DriverAPIs = dp.DriverAPIs(1), TagManager = dp.TagManager };
+            using (Form host = new Form { Text = "Node" })
+            {
+                host.Controls.Add(page);
+                host.Show();
+                page.DoDataExchange(false);
+                string caption = null;
+                // The refusal is told in a message box, which this timer answers.
+                Timer answer = new Timer { Interval = 50 };
+                answer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form.Modal)
+                        {
+                            caption = form.Text;
+                            form.Close();
+                            break;
+                        }
+                    }
+                };
+                answer.Start();
+                Assert.Equal(0xFFFFFFFFu, page.DoDataExchange(true));
+                answer.Dispose();
+                Assert.Equal("Node", caption);
+            }
+        }
     }
 }

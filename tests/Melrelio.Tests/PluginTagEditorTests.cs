@@ -53,6 +53,32 @@ namespace Melrelio.Tests
         }
 
         [Fact]
+        public void ImportOpensTheDriversTagImportOnTheTagFile()
+        {
+            S7_TagMainInfoControl editor = OpenEditor(out S7_TagFile file);
+            editor.FindForm().Show();
+            string filter = null;
+            Timer answer = new Timer { Interval = 50 };
+            answer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is S7_TagImportForm import && import.Visible)
+                    {
+                        filter = ((OpenFileDialog)typeof(TagImportControl).GetField("_SelectImportFilePathDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(import.ImportControl)).Filter;
+                        import.Close();
+                        break;
+                    }
+                }
+            };
+            answer.Start();
+            typeof(S7_TagMainInfoControl).GetMethod("ImportClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { null, null });
+            answer.Dispose();
+            Assert.Contains("TIA Portal V17 project (*.ap17)|*.ap17", filter);
+            editor.FindForm().Close();
+        }
+
+        [Fact]
         public void TheProgramNameSwitchStripsAndRestoresTheScopePrefix()
         {
             S7_TagMainInfoControl editor = OpenEditor(out S7_TagFile file);

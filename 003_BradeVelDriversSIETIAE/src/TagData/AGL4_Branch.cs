@@ -632,8 +632,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
         }
 
         /// <summary>
-        /// UNDEFINED, BOOL and UNICODESTRING are left as UNKNOWN. Byte arrays map to SDB_STRING
-        /// like ASCII strings do.
+        /// UNDEFINED, UNICODESTRING (STRING16) and the value types without a case are left as UNKNOWN.
         /// </summary>
         public static TagDataType.TypeID GetTagTypeFromValueType(AGL4.ValueType agl_ValueType)
         {
