@@ -29,8 +29,6 @@ namespace BradeVel.BaseClasses.EditDriver
 			get { return _Values[key]; }
 			set { _Values[key] = value; }
 		}
-
-		public bool Contains(string key) { return _Values.ContainsKey(key); }
 	}
 
 	public interface IDriverProperty

@@ -95,8 +95,6 @@ namespace BradeVel.BaseClasses.EditDriver.TagData
 			return t;
 		}
 
-		public TAGINFO GetTypeInfo(uint Type, uint Offset) { return GetTypeInfoHelper(Type, Offset); }
-
 		protected virtual TAGINFO GetTypeInfoHelper(uint Type, uint Offset)
 		{
 			if (IsBaseDataType(Type)) return TagDataType.GetBaseDataTypeInfo((TagDataType.TypeID)Type);

@@ -55,12 +55,6 @@ namespace BradeVel.BaseClasses.EditDriver.TagData.Control
 			_UnselectAllButton.Click += delegate { _AnalyzeListView.SetChecked(true, false); UpdateButtonEnabled(); };
 		}
 
-		public ArrayList DataTypeList { get { return _DataTypeList; } }
-		public ArrayList TagList { get { return _TagList; } }
-		public ArrayList ScopeList { get { return _ScopeList; } }
-		public ImportLog AnalyzeLog { get { return _AnalyzeLog; } }
-		public TagListViewControl AnalyzeListView { get { return _AnalyzeListView; } }
-
 		public virtual void Initialize(IDriverProperty dp, IDriverAPIs DrvAPIs, TagFile File, uint MyPlcCode)
 		{
 			_DrvProp = dp;

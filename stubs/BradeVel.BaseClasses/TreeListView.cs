@@ -90,10 +90,6 @@ namespace BradeVel.BaseClasses.EditDriver.TagData.Control.VirtualMode
 			RetrieveVirtualItem += delegate(object s, RetrieveVirtualItemEventArgs e) { e.Item = GetRow(e.ItemIndex); };
 		}
 
-		public void SetComparers(IComparer<TreeListViewItem>[] comparers) { _Comparers = comparers; }
-		public void SetFilters(ITreeListViewItemFilter[] filters) { _Filters = filters; }
-		public List<TreeListViewItem> ViewData { get { return _ViewData; } }
-
 		/// <summary>Rebuilds the rows from Nodes; a subclass decides how.</summary>
 		public virtual void UpdateView()
 		{
