@@ -75,7 +75,7 @@ namespace Melrelio.Tests
             AGL4.Symbolic_GetSystemType(type, ref elementType);
             Assert.Equal(AGL4.SystemType.S7_Int, elementType);
 
-            int conn = Connect(40);
+            int conn = Connect(90);
             IntPtr access = IntPtr.Zero;
             int errorPos = 0, size = 0;
             Assert.Equal(0, AGL4.Symbolic_CreateAccessByPath(root, "PLC_1.Data.Values[2]", ref access, ref errorPos));
@@ -129,7 +129,7 @@ namespace Melrelio.Tests
             Assert.Equal(0, AGL4.Simotion_GetName(motion, ref name));
             Assert.Equal("Motion", name);
 
-            int conn = Connect(41);
+            int conn = Connect(91);
             int errorPos = 0, size = 0;
             Assert.Equal(0, AGL4.Simotion_CreateAccessByPath(root, "Motion.Axis1.Position", ref access, ref errorPos));
             AGL4.Symbolic_GetAccessBufferSize(access, ref size);
@@ -158,7 +158,7 @@ namespace Melrelio.Tests
             string file = WriteFile(Step7Project);
             int prj = 0;
             Assert.Equal(0, AGL4Sym.OpenProject(file, ref prj));
-            int conn = Connect(42);
+            int conn = Connect(92);
 
             string absOpd = "", symbolName = "", comment = "";
             int format = 0;
