@@ -34,7 +34,6 @@ namespace Melrelio.AGLink
         /// Retries per job number for results that came in before their job was listed.
         /// </summary>
         internal Dictionary<int, int> _JobRetries = new Dictionary<int, int>();
-        private Dictionary<int, FunctionType> _JobFunctions = new Dictionary<int, FunctionType>();
 
         #region IConnection
         public string Name { get { return _Name; } set { _Name = value; } }
@@ -55,23 +54,14 @@ namespace Melrelio.AGLink
         #endregion
 
         /// <summary>
-        /// Number of posted jobs of the given function whose result is still awaited; -1 while the
-        /// connection is not open.
+        /// Number of posted jobs of the given function whose result is still awaited (on all
+        /// connections); -1 while this connection is not open.
         /// </summary>
         public int GetActiveJobCount(FunctionType function)
         {
             if (!Connected)
                 return -1;
-            int count = 0;
-            lock (_JobFunctions)
-            {
-                foreach (KeyValuePair<int, FunctionType> job in _JobFunctions)
-                {
-                    if (job.Value == function && (MemoryManager.ContainsJob(job.Key, _Jobs) || MemoryManager.ContainsJob(job.Key, _CyclicJobs)))
-                        count++;
-                }
-            }
-            return count;
+            return MemoryManager.CountFunctionEntries(function);
         }
 
         /// <summary>
@@ -101,14 +91,7 @@ namespace Melrelio.AGLink
             }
             else if (timeout <= 0)
             {
-                lock (_JobFunctions)
-                {
-                    lock (jobs)
-                    {
-                        jobs.Add(errordetails.ErrorNumber);
-                    }
-                    _JobFunctions[errordetails.ErrorNumber] = errordetails.Functiontype;
-                }
+                MemoryManager.AddToList(errordetails.ErrorNumber, jobs);
             }
         }
 
