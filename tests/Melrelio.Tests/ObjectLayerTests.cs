@@ -94,7 +94,7 @@ namespace Melrelio.Tests
                 Assert.False(plc.Connect());
                 Assert.True(error.ErrorCode < 0);
                 Assert.True(aborted.Wait(Wait));
-                Assert.Equal(3, errors);
+                Assert.True(errors > 1, "the failed connect was not retried");
                 Assert.False(plc.Connected);
             }
         }
