@@ -105,6 +105,9 @@ namespace Melrelio.Tests
             using (IAGLink4 plc = Create(3))
             {
                 Assert.True(plc.Connect());
+                var written = new[] { new AGL4.NckDataRW { Buff = new byte[] { 9, 8, 7, 6 }, BuffLen = 4 } };
+                Assert.Equal(0, plc.NCK_WriteMixEx(ref written));
+
                 plc.Timeout = -1;
                 var reader = AGLinkFactory.CreateNCKCyclicReader(plc);
                 reader.Intervall = 50;
@@ -113,14 +116,14 @@ namespace Melrelio.Tests
                 var done = new ManualResetEventSlim();
                 reader.OnDataReceived += e =>
                 {
-                    if (e.Result != 0)
+                    if (e.Result != 0 || BitConverter.ToString(e.EventData.DataRW[0].Buff) != "09-08-07-06")
                         Interlocked.Increment(ref failed);
                     if (Interlocked.Increment(ref cycles) == 3)
                         done.Set();
                 };
                 reader.ErrorOccurred += (s, e) => { Interlocked.Increment(ref failed); done.Set(); };
 
-                reader.Start(new[] { new AGL4.NckDataRW() }, false);
+                reader.Start(new[] { new AGL4.NckDataRW { Buff = new byte[4], BuffLen = 4 } }, false);
                 Assert.True(done.Wait(Wait));
                 Assert.Equal(0, failed);
                 Assert.Equal(3, cycles);
