@@ -127,6 +127,9 @@ namespace Melrelio.Tests
                 Assert.True(done.Wait(Wait));
                 Assert.Equal(0, failed);
                 Assert.Equal(3, cycles);
+                // After its last cycle the reader stops itself (on the thread of the event); the
+                // connection is closed only then.
+                SpinWait.SpinUntil(() => !reader.IsActive, Wait);
                 plc.Timeout = 3000;
                 plc.Disconnect();
             }
