@@ -134,5 +134,31 @@ namespace Melrelio.Tests
                 plc.Disconnect();
             }
         }
+    
+        [Fact]
+        public void Rfc1006_SentDataComesBackAsReceiveCompleted_WithConnectionEvents()
+        {
+            using (IRfc1006 link = AGLinkFactory.CreateRfc1006())
+            {
+                link.DevNr = 5;
+                link.PlcNr = 1;
+                link.Timeout = 3000;
+                var connected = new ManualResetEventSlim();
+                var received = new ManualResetEventSlim();
+                byte[] data = null;
+                link.OnConnected += s => connected.Set();
+                link.OnReceiveCompleted += e => { data = e.EventData; received.Set(); };
+
+                Assert.True(link.Connect());
+                Assert.True(connected.Wait(Wait));
+                Assert.True(link.Send(new byte[] { 7, 8, 9 }) >= 0);
+                byte[] buff = new byte[16];
+                int len = 0;
+                Assert.True(link.Receive(ref buff, ref len, 0) >= 0);
+                Assert.True(received.Wait(Wait));
+                Assert.Equal(new byte[] { 7, 8, 9 }, data);
+                Assert.True(link.Disconnect());
+            }
+        }
     }
 }
