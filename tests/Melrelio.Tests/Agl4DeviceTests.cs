@@ -22,7 +22,7 @@ namespace Melrelio.Tests
 
             string file = Path.Combine(Path.GetTempPath(), "agl4-paras-" + System.Guid.NewGuid() + ".txt");
             Assert.Equal(0, AGL4.WriteParasToFile(dev, file));
-            tcp.Conn[0].Address = "10.0.0.9";
+            tcp.Conn[0].Address = "127.0.0.9";
             AGL4.SetParas(dev, AGL4.TYPE_S7_TCPIP, tcp);
             Assert.Equal(0, AGL4.ReadParasFromFile(dev, file));
             File.Delete(file);
