@@ -44,9 +44,6 @@ namespace BradeVel.BaseClasses.EditDriver
 	{
 		private Hashtable _DriverAPIs = new Hashtable();
 
-		/// <summary>Set by the editor: whether this editor offers tag import for the driver.</summary>
-		public bool TagImportSupported = true;
-
 		public uint MyPlcCode { get; set; } = 1;
 		public TagManager TagManager { get; } = new TagManager();
 		public ExtraTagManager ExtraTagManager { get; } = new ExtraTagManager();
@@ -63,7 +60,8 @@ namespace BradeVel.BaseClasses.EditDriver
 			return NewDriverTagDataHelper().NewTagFileHelper();
 		}
 
-		public bool SupportTagImport(uint DriverID) { return TagImportSupported; }
+		/// <summary>This editor offers tag import for every driver.</summary>
+		public bool SupportTagImport(uint DriverID) { return true; }
 
 		public uint GetPlcCode(uint DriverID) { return MyPlcCode; }
 

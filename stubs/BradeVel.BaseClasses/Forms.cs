@@ -149,8 +149,6 @@ namespace BradeVel.BaseClasses.EditDriver.TagData.Form
 
 		protected virtual TagImportControl NewTagImportControl() { return new TagImportControl(); }
 
-		public TagImportControl ImportControl { get { return _tagImportControl; } }
-
 		public void Initialize(IDriverProperty dp, IDriverAPIs DrvAPIs, TagFile File, uint MyPlcCode)
 		{
 			if (_tagImportControl == null)

@@ -141,7 +141,6 @@ namespace BradeVel.BaseClasses.EditDriver.TagData.Control
 		}
 
 		public CHANGE_TAG_STATUS ChangeTagStatus { get { return _ChangeTagStatus; } }
-		public TagListViewControl TagListView { get { return _TagListView; } }
 
 		public virtual void Initialize(IDriverProperty dp, DriverTagData DrvTagData, TagFile File, UsingTagInfomation usingTagInfo)
 		{

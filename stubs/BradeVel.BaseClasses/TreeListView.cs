@@ -21,11 +21,10 @@ namespace BradeVel.BaseClasses.EditDriver.TagData.Control.VirtualMode
 	{
 	}
 
-	/// <summary>A node: its texts (SubItems), children, expansion, and members that load on first expansion.</summary>
+	/// <summary>A node: its texts (SubItems), children and expansion. The plug-in's items have no members that load on
+	/// first expansion, so none can be expanded that way.</summary>
 	public class TreeListViewItem
 	{
-		private Func<IEnumerable<TreeListViewItem>> _LoadMembers;
-
 		public object[] SubItems;
 		public TreeListViewItem Parent;
 		public TreeListViewItemCollection Nodes = new TreeListViewItemCollection();
@@ -37,7 +36,7 @@ namespace BradeVel.BaseClasses.EditDriver.TagData.Control.VirtualMode
 		}
 
 		public int NodeCount { get { return Nodes.Count; } }
-		public bool CanExpandMember { get { return _LoadMembers != null; } }
+		public bool CanExpandMember { get { return false; } }
 
 		public void Add(TreeListViewItem child)
 		{
@@ -45,16 +44,11 @@ namespace BradeVel.BaseClasses.EditDriver.TagData.Control.VirtualMode
 			Nodes.Add(child);
 		}
 
-		public void SetMemberLoader(Func<IEnumerable<TreeListViewItem>> load) { _LoadMembers = load; }
-
 		public void ExpandMember()
 		{
-			if (_LoadMembers == null) return;
-			foreach (TreeListViewItem child in _LoadMembers()) Add(child);
-			_LoadMembers = null;
 		}
 
-		/// <summary>Expands this node (and, with all, its descendants), loading members as needed.</summary>
+		/// <summary>Expands this node (and, with all, its descendants).</summary>
 		public void Expand(bool all, bool loadMembers)
 		{
 			if (loadMembers) ExpandMember();

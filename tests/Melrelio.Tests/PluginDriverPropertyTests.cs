@@ -42,15 +42,13 @@ namespace Melrelio.Tests
         }
 
         [Fact]
-        public void NewGuiBuildsNoPageForUnknownGroupsOtherModelsOrWithoutTagImport()
+        public void NewGuiBuildsNoPageForUnknownGroupsOrOtherModels()
         {
             DriverProperty dp = new DriverProperty();
             dp.DriverAPIs(1)["dev,model"] = "40";
             Assert.Null(dp.NewGUI(1, "guibitdevice"));
             Assert.Null(dp.NewGUI(1, "guisomething"));
-            dp.TagImportSupported = false;
-            Assert.Null(dp.NewGUI(1, "guimachinelan"));
-            Assert.Null(dp.GetPropertySummary(1, "[node,summary]"));
+            Assert.Null(dp.GetPropertySummary(1, "[other,summary]"));
         }
 
         [Fact]

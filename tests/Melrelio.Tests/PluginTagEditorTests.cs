@@ -32,9 +32,18 @@ namespace Melrelio.Tests
             return (S7_TagMainInfoControl)form.MainInfoControl;
         }
 
+        /// <summary>The first control of type T in c and its children, as the host finds a page's controls.</summary>
+        private static T Find<T>(Control c) where T : Control
+        {
+            if (c is T found) return found;
+            foreach (Control child in c.Controls)
+                if ((found = Find<T>(child)) != null) return found;
+            return null;
+        }
+
         private static bool Delete(S7_TagMainInfoControl editor, string tagName)
         {
-            foreach (ListViewItem item in editor.TagListView.ListView.Items) item.Selected = ((TagInfo)item.Tag).Name == tagName;
+            foreach (ListViewItem item in Find<TagListViewControl>(editor).ListView.Items) item.Selected = ((TagInfo)item.Tag).Name == tagName;
             return (bool)typeof(TagMainInfoControl).GetMethod("DeleteTag", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, null);
         }
 
@@ -65,7 +74,7 @@ namespace Melrelio.Tests
                 {
                     if (form is S7_TagImportForm import && import.Visible)
                     {
-                        filter = ((OpenFileDialog)typeof(TagImportControl).GetField("_SelectImportFilePathDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(import.ImportControl)).Filter;
+                        filter = ((OpenFileDialog)typeof(TagImportControl).GetField("_SelectImportFilePathDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Find<TagImportControl>(import))).Filter;
                         import.Close();
                         break;
                     }

@@ -24,8 +24,8 @@ namespace Melrelio.AGLink
         protected abstract void InitializeTransport();
 
         /// <summary>
-        /// InitializeTransport runs before anything else. It is expected to set up the component
-        /// handed to NetworkConnection below.
+        /// InitializeTransport runs before anything else. It is expected to set up the data receiver
+        /// handed to Rfc1006Connection below.
         /// </summary>
         protected Rfc1006ConnectionBase()
         {
@@ -35,9 +35,6 @@ namespace Melrelio.AGLink
             _Connection.OnJobsInvalidated += HandleConnectionOk;
             ConnectionManager.Instance().Attach(_Connection);
             _Connection.OnConnAborted += HandleConnectAborted;
-            // The transmit indication is routed to the error handler and the receive indication to
-            // the connected handler. Renaming these on either side changes which event listeners
-            // get.
             _Connection.OnConnError += HandleConnectionError;
             _Connection.OnConnected += HandleConnected;
             _Connection.OnDisconnected += HandleDisconnected;
@@ -55,7 +52,7 @@ namespace Melrelio.AGLink
 
         private void HandleConnectAborted(ManageableConnection sender, ConnectionEventArguments args)
         {
-            // The last message and IP address are kept for later queries, before the event is
+            // The last message and error code are kept for later queries, before the event is
             // raised.
             _ErrMessage = args.Errordetails.ErrorMessage;
             _ErrorCode = args.Errordetails.ErrorNumber;
@@ -68,7 +65,7 @@ namespace Melrelio.AGLink
         private void HandleDisconnected(ManageableConnection sender, ConnectionEventArguments args)
         {
             // On disconnect, outstanding requests and retry counts are discarded first, the same
-            // way as for ConnectionOk, before listeners are told.
+            // way as when the connection's jobs are invalidated, before listeners are told.
             HandleConnectionOk(sender, args);
             _ErrMessage = args.Errordetails.ErrorMessage;
             _ErrorCode = args.Errordetails.ErrorNumber;
@@ -247,7 +244,7 @@ namespace Melrelio.AGLink
         }
 
         /// <summary>
-        /// Re-runs HandleResult for a result that arrived before its request was known. When not
+        /// Re-runs PLCMessageReceived for a result that arrived before its request was known. When not
         /// connected it returns at once and neither counts nor releases.
         /// </summary>
         private void RetryResult(object state)
@@ -306,10 +303,10 @@ namespace Melrelio.AGLink
             return _Connection.Disconnect();
         }
 
-        /// <summary>Disconnects from the remote site and resets the connection state.</summary>
+        /// <summary>Stops reconnecting and resets the connection state.</summary>
         public void ResetConnectionState()
         {
-            // Marks the component as disconnected before forcing the disconnect. Any code that
+            // Marks the data receiver as disconnected before reconnecting is stopped. Any code that
             // checks Connected during the teardown then already sees false.
             _AGL_DataReceiver.Connected = false;
             _Connection.StopReconnection();
@@ -325,7 +322,7 @@ namespace Melrelio.AGLink
         /// <summary>Receives a message from the remote site</summary>
         public int Receive(ref byte[] receivedData, ref int dataLength, int timeOutInMilliseconds)
         {
-            // The receive is synchronous. The returned code is passed to TrackOperation together
+            // The receive is synchronous. The returned code is passed to CheckFunctionResult together
             // with the timeout, and returned unchanged to the caller.
             int returnValue = AGL4.RFC1006_Receive(_Connection.ConnNr, ref receivedData, ref dataLength, timeOutInMilliseconds);
             CheckFunctionResult(new ErrorDO(returnValue, FunctionType.RFC1006_Receive, true), timeOutInMilliseconds);

@@ -90,8 +90,8 @@ namespace Melrelio.AGLink {
             }
         }
         /// <summary>
-        /// The session is initialized before the link is created, and the link is registered before
-        /// the connection event handlers are attached.
+        /// The data receiver is created before the connection, and the connection is attached to the
+        /// ConnectionManager before its event handlers are attached.
         /// </summary>
         protected AGLink4Simotion() {
             CreateDataReceiver();
@@ -131,7 +131,7 @@ namespace Melrelio.AGLink {
             m.SErrorNumber = e.SError;
             _ErrMessage = m.ErrorMessage;
             _ErrorCode = m.ErrorNumber;
-            // A negative error code marks the connection as _ErrorOcurred, and the fault is reported
+            // A negative error code marks the connection as faulted, and the fault is reported
             // after the job is handled, so the completion event still fires first.
             if (e.ErrCode < 0) {
                 _ErrorOcurred = true;
@@ -149,9 +149,9 @@ namespace Melrelio.AGLink {
         }
         private void HandleJobResult(Melrelio.AGLink.AGL4.RESULT40 e, ref ErrorDO l, int m) {
             MemoryObject ah = MemoryManager.GetJob(e.UserVal);
-            // A result whose job is not registered yet, or was not sent through this connection's
-            // keys, is requeued instead of handled, since the native layer can report completion
-            // before RegisterJob runs after the call returns.
+            // A result whose job is not registered yet, or is not in this connection's job lists,
+            // is requeued instead of handled, since the native layer can report completion
+            // before CheckFunctionResult lists the job after the call returns.
             if (ah == null || (!MemoryManager.ContainsJob(ah.JobNr, _Jobs) && !MemoryManager.ContainsJob(ah.JobNr, _CyclicJobs))) {
                 CallbackState ac = new CallbackState();
                 ac.owner = this;
@@ -168,8 +168,8 @@ namespace Melrelio.AGLink {
                 System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(ac.RunCallback));
                 return;
             }
-            // Marking the job under both keys before raising the event ties it to this connection;
-            // the retry counter for it is dropped because the job has now been found.
+            // The job is taken out of this connection's job lists before the event is raised; the
+            // retry counter for it is dropped because the job has now been found.
             MemoryManager.RemoveJobFromList(ah.JobNr, _Jobs);
             MemoryManager.RemoveJobFromList(ah.JobNr, _CyclicJobs);
             if (_JobRetries.ContainsKey(ah.JobNr)) {
@@ -182,8 +182,7 @@ namespace Melrelio.AGLink {
                 // its registry entry and data do not outlive the result.
                 if (readMlfbCompletedHandler != null && Connected) {
                     // For module order number reads the job data is a pointer to a native
-                    // structure filled by the native call, decoded with the system default code
-                    // page.
+                    // structure filled by the native call, decoded as ASCII.
                     System.IntPtr p = (System.IntPtr)ah.Data;
                     Melrelio.AGLink.AGL4.MLFB q = (Melrelio.AGLink.AGL4.MLFB)System.Runtime.InteropServices.Marshal.PtrToStructure(p, typeof(Melrelio.AGLink.AGL4.MLFB));
                     string r = Melrelio.AGLink.Converter.ToString(q.sMLFB, System.Text.Encoding.ASCII);
@@ -244,7 +243,7 @@ namespace Melrelio.AGLink {
             bool l = false;
             Melrelio.AGLink.AGL4.RESULT40 m;
             int n;
-            // The count update and the limit check happen under one lock, while DispatchResult
+            // The count update and the limit check happen under one lock, while PLCMessageReceived
             // runs outside it so a requeued result cannot hold the lock during handler calls.
             lock (_JobRetries) {
                 m = (Melrelio.AGLink.AGL4.RESULT40)((object[])e)[0];
@@ -388,8 +387,8 @@ namespace Melrelio.AGLink {
             public object state;
             public AGLink4Simotion owner;
             public void RunCallback(object o) {
-                // The short pause gives RegisterJob time to record the job before the result is
-                // tried again.
+                // The short pause gives CheckFunctionResult time to list the job before the result
+                // is tried again.
                 System.Threading.Thread.Sleep(10);
                 if (syncContext != null) {
                     syncContext.Post(new System.Threading.SendOrPostCallback(owner.RetryResult), state);

@@ -249,8 +249,8 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    HierarchyType baseH = HierarchyType.UNDEFINED;
 
 		    IntPtr baseIntPtr = System.IntPtr.Zero;
-		    // Picks the element node class from the element type: BCD and plain symbols become
-		    // leaves, UDTs become instances, other groups become predefined types.
+		    // Picks the element node class from the element type: UDTs become instances, other
+		    // structures become predefined types, items become leaves.
 		    Symbolic_GetType(nodeHandle, ref baseIntPtr);
 		    Symbolic_GetSystemType(baseIntPtr, ref baseType);
 		    Symbolic_GetHierarchyType(baseIntPtr, ref baseH);

@@ -41,7 +41,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 			    else
 			    {
 				    // Names carry the maximum size; a string of size 20 becomes "<type>_20", with
-				    // "WSTRING" used for S7_EXT_WSTRING.
+				    // "WSTRING" used for S7_WString.
 				    if(S7_TagDataType.GetTypeName(TagDataTypeID) != null)
 				    {
 					    string typeName = systemType == SystemType.S7_WString ?

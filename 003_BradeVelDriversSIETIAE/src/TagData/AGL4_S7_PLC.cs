@@ -19,7 +19,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    Melrelio.AGLink.AGL4.SystemType systemType)
 		    : base(nodeHandle, parent, root, systemType)
 	    {
-		    // The library may leave plc unset, in which case it stays S7_Invalid and counts as
+		    // The library may leave plc unset, in which case it stays UNDEFINED and counts as
 		    // unsupported.
 		    S7PlcFamily plc = S7PlcFamily.UNDEFINED;
 		    string plcName = string.Empty;
