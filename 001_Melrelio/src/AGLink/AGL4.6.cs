@@ -827,7 +827,7 @@ namespace Melrelio.AGLink
             // A pending receive hands its HGlobal block to the job. Until the job completes, USR
             // keeps its input value.
             if (Timeout <= 0 && result >= 0)
-                MemoryManager.AddJob(jobKey, FunctionType.USend, result, ConnNr, intPtr);
+                MemoryManager.AddJob(jobKey, FunctionType.UReceive, result, ConnNr, intPtr);
             else
             {
                 // The block is copied back into USR before it is freed, so the received data
