@@ -611,11 +611,11 @@ namespace Melrelio.AGLink
 							case FunctionType.RKSend:
 								if(_RKSend != null)
 								{
-									// arr[0] holds the native-layout array itself, not a handle,
+									// arr[0] holds the handle of the native-layout array,
 									// and arr[1] holds TypeCodes that run parallel to it. tc needs
 									// at least as many entries as rk_.
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])arr[0];
+									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])((GCHandle)arr[0]).Target;
 									DATA_RW40_RK[] rk = new DATA_RW40_RK[rk_.Length];
 									TypeCode[] tc = (TypeCode[])arr[1];
 									for(int i = 0; i < rk_.Length; ++i)
@@ -630,7 +630,7 @@ namespace Melrelio.AGLink
 								if(_RKSendEx != null)
 								{
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])arr[0];
+									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])((GCHandle)arr[0]).Target;
 									DATA_RW40_RK[] rk = new DATA_RW40_RK[rk_.Length];
 									TypeCode[] tc = (TypeCode[])arr[1];
 									for(int i = 0; i < rk_.Length; ++i)
@@ -645,7 +645,7 @@ namespace Melrelio.AGLink
 								if(_RKFetch != null)
 								{
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])arr[0];
+									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])((GCHandle)arr[0]).Target;
 									DATA_RW40_RK[] rk = new DATA_RW40_RK[rk_.Length];
 									TypeCode[] tc = (TypeCode[])arr[1];
 									for(int i = 0; i < rk_.Length; ++i)
@@ -660,7 +660,7 @@ namespace Melrelio.AGLink
 								if(_RKFetchEx != null)
 								{
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])arr[0];
+									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])((GCHandle)arr[0]).Target;
 									DATA_RW40_RK[] rk = new DATA_RW40_RK[rk_.Length];
 									TypeCode[] tc = (TypeCode[])arr[1];
 									for(int i = 0; i < rk_.Length; ++i)
@@ -675,7 +675,7 @@ namespace Melrelio.AGLink
 								if(_Send_RKFetch != null)
 								{
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])arr[0];
+									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])((GCHandle)arr[0]).Target;
 									DATA_RW40_RK[] rk = new DATA_RW40_RK[rk_.Length];
 									TypeCode[] tc = (TypeCode[])arr[1];
 									for(int i = 0; i < rk_.Length; ++i)
@@ -690,7 +690,7 @@ namespace Melrelio.AGLink
 								if(_Recv_RKSend != null)
 								{
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])arr[0];
+									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])((GCHandle)arr[0]).Target;
 									DATA_RW40_RK[] rk = new DATA_RW40_RK[rk_.Length];
 									TypeCode[] tc = (TypeCode[])arr[1];
 									for(int i = 0; i < rk_.Length; ++i)
@@ -705,7 +705,7 @@ namespace Melrelio.AGLink
 								if(_Recv_RKFetch != null)
 								{
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])arr[0];
+									DATA_RW40_RK_[] rk_ = (DATA_RW40_RK_[])((GCHandle)arr[0]).Target;
 									DATA_RW40_RK[] rk = new DATA_RW40_RK[rk_.Length];
 									TypeCode[] tc = (TypeCode[])arr[1];
 									for(int i = 0; i < rk_.Length; ++i)
@@ -719,9 +719,8 @@ namespace Melrelio.AGLink
 							case FunctionType.Send_3964:
 								if(_Send_3964 != null)
 								{
-									// The buffer sits in arr[0] directly, not behind a GCHandle.
 									object[] arr = (object[])mo.Data;
-									byte[] buffer = (byte[])arr[0];
+									byte[] buffer = (byte[])((GCHandle)arr[0]).Target;
 									_Send_3964(new AGLinkDynamicEventArgs<byte[]>(buffer,this,result.ErrCode,mo.JobNr,errordetails.SErrorNumber,errordetails.ErrorMessage,exectime));
 								}
 								MemoryManager.FreeMemory(result.UserVal);
@@ -730,7 +729,7 @@ namespace Melrelio.AGLink
 								if(_Recv_3964 != null)
 								{
 									object[] arr = (object[])mo.Data;
-									byte[] buffer = (byte[])arr[0];
+									byte[] buffer = (byte[])((GCHandle)arr[0]).Target;
 									_Recv_3964(new AGLinkDynamicEventArgs<byte[]>(buffer,this,result.ErrCode,mo.JobNr,errordetails.SErrorNumber,errordetails.ErrorMessage,exectime));
 								}
 								MemoryManager.FreeMemory(result.UserVal);
