@@ -1823,16 +1823,7 @@ namespace Melrelio.AGLink
 									DATA_RW40_DRIVE_[] managedBuffer = (DATA_RW40_DRIVE_[])gh.Target;
 									int length = (int)arr[1];
 									DATA_RW40_DRIVE[] managedDataRW = new DATA_RW40_DRIVE[length];
-									// Unlike ReadMix, every drive variant frees the per-field
-									// buffers, and the non-Ex variants also pass false to the
-									// converter.
 									Converter.ToManagedDataRWDriveField(managedDataRW, managedBuffer,false,length, (TypeCode[])arr[2]);
-									// The loop runs over the stored length, so each of the first
-									// length entries must hold a buffer that can be freed.
-									for (int k = 0; k < length; k++)
-									{
-										NativeMemoryFunctions.FreeHGlobal(managedBuffer[k].Buff);
-									}
 									_Drive_ReadMix(new AGLinkDynamicEventArgs<DATA_RW40_DRIVE[]>(managedDataRW,this,result.ErrCode,mo.JobNr,errordetails.SErrorNumber,errordetails.ErrorMessage,exectime));
 								}
 								MemoryManager.FreeMemory(result.UserVal);
@@ -1863,10 +1854,6 @@ namespace Melrelio.AGLink
 									int length = (int)arr[1];
 									DATA_RW40_DRIVE[] managedDataRW = new DATA_RW40_DRIVE[length];
 									Converter.ToManagedDataRWDriveField(managedDataRW, managedBuffer,false,length, (TypeCode[])arr[2]);
-									for (int k = 0; k < length; k++)
-									{
-										NativeMemoryFunctions.FreeHGlobal(managedBuffer[k].Buff);
-									}
 									_Drive_WriteMix(new AGLinkDynamicEventArgs<DATA_RW40_DRIVE[]>(managedDataRW,this,result.ErrCode,mo.JobNr,errordetails.SErrorNumber,errordetails.ErrorMessage,exectime));
 								}
 								MemoryManager.FreeMemory(result.UserVal);
