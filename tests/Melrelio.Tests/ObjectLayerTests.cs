@@ -57,6 +57,39 @@ namespace Melrelio.Tests
         }
 
         [Fact]
+        public void AGLink4_AsynchronousUReceiveRKFetchAndDriveReadMix_RaiseTheirOwnEventsWithTheData()
+        {
+            using (IAGLink4 plc = Create(4))
+            {
+                Assert.True(plc.Connect());
+                var usr = new AGL4.S7_USEND_URCV { R_ID = 5, AnzValues = 1 };
+                usr.Val[0].DataLen = 2;
+                usr.Val[0].Data[0] = 0x42;
+                Assert.Equal(0, plc.USend(usr));
+                Assert.Equal(0, plc.WriteDataBytes(4, 4, 2, new byte[] { 0x22, 0x33 }));
+                Assert.Equal(0, plc.Drive_WriteMix(new[] { new AGL4.DATA_RW40_DRIVE { OpType = AGL4.DTYP_WORD, OpAnz = 1, Dev = 1, ParaNum = 1020, W = new ushort[] { 300 } } }, 1));
+
+                var done = new CountdownEvent(3);
+                AGL4.S7_USEND_URCV received = null;
+                AGL4.DATA_RW40_RK[] fetched = null;
+                AGL4.DATA_RW40_DRIVE[] drive = null;
+                plc.OnUReceiveCompleted += e => { received = e.EventData; done.Signal(); };
+                plc.OnRKFetchCompleted += e => { fetched = e.EventData; done.Signal(); };
+                plc.OnDriveReadMixCompleted += e => { drive = e.EventData; done.Signal(); };
+
+                var got = new AGL4.S7_USEND_URCV { R_ID = 5 };
+                Assert.True(plc.UReceive(ref got, -1) >= 0);
+                Assert.True(plc.RKFetch(new[] { new AGL4.DATA_RW40_RK { OpArea = AGL4.AREA_RK_DATA, OpAnz = 1, DBNr = 4, Offset = 2, W = new ushort[1] } }, -1) >= 0);
+                Assert.True(plc.Drive_ReadMix(new[] { new AGL4.DATA_RW40_DRIVE { OpType = AGL4.DTYP_WORD, OpAnz = 1, Dev = 1, ParaNum = 1020, W = new ushort[1] } }, 1, -1) >= 0);
+                Assert.True(done.Wait(Wait));
+                Assert.Equal(0x42, received.Val[0].Data[0]);
+                Assert.Equal(0x2233, fetched[0].W[0]);
+                Assert.Equal(300, drive[0].W[0]);
+                plc.Disconnect();
+            }
+        }
+
+        [Fact]
         public void AGLink4_FailingAsynchronousJob_RaisesItsEventWithTheError()
         {
             using (IAGLink4 plc = Create(2))
