@@ -1220,14 +1220,13 @@ namespace Melrelio.AGLink
             // Write results need no type conversion, so the type array is not used here.
             System.TypeCode[] lReferencedType = (System.TypeCode[])lObj[1];//not used for write
             DATA_RW40_[] lManagedToUnmanaged = (DATA_RW40_[])h.Target;
+            if (Buff.Length != lManagedToUnmanaged.Length)
+                return AGL40_PARAMETER_ERROR;
 
             IntPtr lNative_Key;
             lNative_Key = MemoryManager.NextKey();
 
-            // The native write is issued before the length check below.
             lRes = _Native.IAGL_WriteOptWriteMix(ConnNr, Opt, Timeout, lNative_Key);
-            if (Buff.Length != lManagedToUnmanaged.Length)
-                return AGL40_PARAMETER_ERROR;
 
             if (Timeout <= 0 && lRes >= 0)
             {
