@@ -82,6 +82,20 @@ namespace Melrelio.Tests
             Assert.Equal(0x0101, cyc[0].W[0]);
         }
 
+        [Fact]
+        public void RefusedOptimizedWriteLeavesThePlcUnwritten()
+        {
+            int conn = Agl4TestPlc.Connect(34);
+            AGL4.WriteMix(conn, new[] { Word(11, 0, 1) }, 1, Agl4TestPlc.Wait);
+            IntPtr opt = IntPtr.Zero;
+            Assert.Equal(0, AGL4.InitOptWriteMix(conn, new[] { Word(11, 0, 2) }, ref opt));
+            Assert.Equal(AGL4.AGL40_PARAMETER_ERROR, AGL4.WriteOptWriteMix(conn, opt, new[] { Word(11, 0, 2), Word(11, 2, 3) }, Agl4TestPlc.Wait));
+            var r = new[] { Word(11, 0, 0) };
+            Assert.Equal(0, AGL4.ReadMix(conn, r, 1, Agl4TestPlc.Wait));
+            Assert.Equal(1, r[0].W[0]);
+            AGL4.EndOptWriteMix(opt);
+        }
+
         /// <summary>The callback registered in NOTIFICATION.CB reaches the consumer, which copies the mixed read back.</summary>
         class Consumer : IDataConsumer
         {
