@@ -284,9 +284,9 @@ namespace Melrelio.Symbolik
       erg = AGL4Sym.FindFirstDbSymbolEx(PrjHandle, DBNr, ref tmpDBSym,  "");
       // If error occurs don't add the symbol to DBSymbols
       if(erg==0) {
-        // The first symbol is added without its extended comment, unlike every later one, so its
-        // ExComment is always empty.
-        DBSymbole.Add(new DBSymbol(tmpDBSym, PrjHandle));
+        string firstExc="";
+        AGL4Sym.GetDbSymbolExComment(PrjHandle, ref firstExc);
+        DBSymbole.Add(new DBSymbol(tmpDBSym, firstExc, PrjHandle));
         // Get all other symbols.
         while((erg=AGL4Sym.FindNextDbSymbolEx(PrjHandle, ref tmpDBSym))>=0) {
           // Reset per iteration so a failed lookup leaves an empty comment instead of the previous
