@@ -332,7 +332,7 @@ namespace Melrelio.Symbolik
           DBSymbole.Add(new DBSymbol(tmpDBSym, PrjHandle));
         }
         // Close, if last symbol wasn't found previously.
-        if(erg!=-524280) AGL4Sym.FindCloseDbSymbol(PrjHandle);
+        if(erg!=-524280) erg = AGL4Sym.FindCloseDbSymbol(PrjHandle);
       }
       // With a filter, DBSymbolCount becomes the number of matches, not the number of symbols in
       // the block.
