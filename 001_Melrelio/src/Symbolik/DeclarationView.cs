@@ -211,14 +211,7 @@ namespace Melrelio.Symbolik
         }
         public int LoadDBDeclarations(bool loadInitialValue, string filter)
         {
-            // Once a list has entries, nothing is loaded and 0 is returned. This includes entries
-            // added only by Prepare, so their declarations are never loaded here.
-            if (DbDeclarationItems.Count == 0)
-            {
-                return FullDeclerationLoad(DbDeclarationItems, AGL4Sym.BlockType.DB, loadInitialValue, filter);
-            }
-
-            return 0;
+            return FullDeclerationLoad(DbDeclarationItems, AGL4Sym.BlockType.DB, loadInitialValue, filter);
         }
 
         public int LoadFBDeclarations(bool loadInitialValue)
@@ -227,12 +220,7 @@ namespace Melrelio.Symbolik
         }
         public int LoadFBDeclarations(bool loadInitialValue, string filter)
         {
-            if (FbDeclarationItems.Count == 0)
-            {
-                return FullDeclerationLoad(FbDeclarationItems, AGL4Sym.BlockType.FB, loadInitialValue, filter);
-            }
-
-            return 0;
+            return FullDeclerationLoad(FbDeclarationItems, AGL4Sym.BlockType.FB, loadInitialValue, filter);
         }
 
         public int LoadFCDeclarations(bool loadInitialValue)
@@ -241,12 +229,7 @@ namespace Melrelio.Symbolik
         }
         public int LoadFCDeclarations(bool loadInitialValue, string filter)
         {
-            if (FcDeclarationItems.Count == 0)
-            {
-                return FullDeclerationLoad(FcDeclarationItems, AGL4Sym.BlockType.FC, loadInitialValue, filter);
-            }
-
-            return 0;
+            return FullDeclerationLoad(FcDeclarationItems, AGL4Sym.BlockType.FC, loadInitialValue, filter);
         }
 
         public int LoadOBDeclarations(bool loadInitialValue)
@@ -255,12 +238,7 @@ namespace Melrelio.Symbolik
         }
         public int LoadOBDeclarations(bool loadInitialValue, string filter)
         {
-            if (ObDeclarationItems.Count == 0)
-            {
-                return FullDeclerationLoad(ObDeclarationItems, AGL4Sym.BlockType.OB, loadInitialValue, filter);
-            }
-
-            return 0;
+            return FullDeclerationLoad(ObDeclarationItems, AGL4Sym.BlockType.OB, loadInitialValue, filter);
         }
 
         public int LoadUDTDeclarations(bool loadInitialValue)
@@ -269,12 +247,7 @@ namespace Melrelio.Symbolik
         }
         public int LoadUDTDeclarations(bool loadInitialValue, string filter)
         {
-            if (UdtDeclarationItems.Count == 0)
-            {
-                return FullDeclerationLoad(UdtDeclarationItems, AGL4Sym.BlockType.UDT, loadInitialValue, filter);
-            }
-
-            return 0;
+            return FullDeclerationLoad(UdtDeclarationItems, AGL4Sym.BlockType.UDT, loadInitialValue, filter);
         }
 
         public int LoadSFBDeclarations(bool loadInitialValue)
@@ -283,12 +256,7 @@ namespace Melrelio.Symbolik
         }
         public int LoadSFBDeclarations(bool loadInitialValue, string filter)
         {
-            if (SfbDeclarationItems.Count == 0)
-            {
-                return FullDeclerationLoad(SfbDeclarationItems, AGL4Sym.BlockType.SFB, loadInitialValue, filter);
-            }
-
-            return 0;
+            return FullDeclerationLoad(SfbDeclarationItems, AGL4Sym.BlockType.SFB, loadInitialValue, filter);
         }
 
         public int LoadSFCDeclarations(bool loadInitialValue)
@@ -297,12 +265,7 @@ namespace Melrelio.Symbolik
         }
         public int LoadSFCDeclarations(bool loadInitialValue, string filter)
         {
-            if (SfcDeclarationItems.Count == 0)
-            {
-                return FullDeclerationLoad(SfcDeclarationItems, AGL4Sym.BlockType.SFC, loadInitialValue, filter);
-            }
-
-            return 0;
+            return FullDeclerationLoad(SfcDeclarationItems, AGL4Sym.BlockType.SFC, loadInitialValue, filter);
         }
 
 
@@ -352,7 +315,6 @@ namespace Melrelio.Symbolik
 
         private int FullDeclerationLoad(List<DeclarationViewItem> declarationList, AGL4Sym.BlockType blockType, bool loadInitialValue, string filter)
         {
-            // Always true when called from the Load methods, which already check Count.
             if (declarationList.Count == 0)
             {
                 int funcResult = PrepareDeclarationViewItemList(declarationList, blockType, filter);
