@@ -175,12 +175,14 @@ namespace Melrelio.Tests
             Assert.Equal(2, db.DBSymbolCount);
             db.loadDBSymbols();
             Assert.Equal(new[] { "Count", "Ready" }, db.DBSymbole.Select(s => s.Symbolname));
-            Assert.Equal("set when done", db["Ready"].ExComment);
+            Assert.Equal(new[] { "counted pieces", "set when done" }, db.DBSymbole.Select(s => s.ExComment));
             Assert.Equal(1, db["Ready"].BitNr);
             read[0] = db["Count"].DataRW;
             Assert.Equal(0, AGL4.WriteDataBytes(conn, 12, 4, 2, new byte[] { 0x00, 0x2A }, Timeout));
             Assert.Equal(0, AGL4.ReadMix(conn, read, 1, Timeout));
             Assert.Equal(42, read[0].W[0]);
+            Assert.Equal(0, db.loadFilteredDBSymbols("Re*"));
+            Assert.Equal("Ready", db.DBSymbole.Single().Symbolname);
 
             int alarmNr = 0;
             string text = "";
@@ -204,7 +206,8 @@ namespace Melrelio.Tests
             Assert.Equal(0, AGL4Sym.OpenProject(file, ref prj));
             DeclarationView view = new DeclarationView(prj);
 
-            Assert.Equal(0, view.LoadFBDeclarations(true));
+            Assert.Equal(0, view.PrepareAllDelcartionItems());
+            Assert.Equal(0, view.LoadAllDeclarations(true));
 
             DeclarationViewItem fb = Assert.Single(view.FbDeclarationItems);
             Assert.Equal(1, fb.BlockNr);
