@@ -284,9 +284,9 @@ namespace Melrelio.Symbolik
       erg = AGL4Sym.FindFirstDbSymbolEx(PrjHandle, DBNr, ref tmpDBSym,  "");
       // If error occurs don't add the symbol to DBSymbols
       if(erg==0) {
-        // The first symbol is added without its extended comment, unlike every later one, so its
-        // ExComment is always empty.
-        DBSymbole.Add(new DBSymbol(tmpDBSym, PrjHandle));
+        string firstExc="";
+        AGL4Sym.GetDbSymbolExComment(PrjHandle, ref firstExc);
+        DBSymbole.Add(new DBSymbol(tmpDBSym, firstExc, PrjHandle));
         // Get all other symbols.
         while((erg=AGL4Sym.FindNextDbSymbolEx(PrjHandle, ref tmpDBSym))>=0) {
           // Reset per iteration so a failed lookup leaves an empty comment instead of the previous
@@ -332,7 +332,7 @@ namespace Melrelio.Symbolik
           DBSymbole.Add(new DBSymbol(tmpDBSym, PrjHandle));
         }
         // Close, if last symbol wasn't found previously.
-        if(erg!=-524280) AGL4Sym.FindCloseDbSymbol(PrjHandle);
+        if(erg!=-524280) erg = AGL4Sym.FindCloseDbSymbol(PrjHandle);
       }
       // With a filter, DBSymbolCount becomes the number of matches, not the number of symbols in
       // the block.
