@@ -74,7 +74,7 @@ namespace BradeVel.Drivers.SIE_TIAE
             m_TitleTbl[string.Format("[node],{0}", SIE_TIAE_NODE_PROP_NODEIPADDR)] = _lblNodeIPAddress.Text;
             // The summary titles are taken from the designer-initialised texts, so
             // InitializeComponent must run first.
-            m_TitleTbl[string.Format("[node],{0}", SIE_TIAE_NODE_PROP_NODELANGUAGE)] = this.cbStrLanguage.Text;
+            m_TitleTbl[string.Format("[node],{0}", SIE_TIAE_NODE_PROP_NODELANGUAGE)] = this.grpStrLanguage.Text;
 
             _SelectTagControl.NewClicked += new EventHandler(this.NewClicked);
             _SelectTagControl.CanEditTagData += new Func<bool>(this.CanEditTagData);

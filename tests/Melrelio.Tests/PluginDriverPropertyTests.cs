@@ -38,7 +38,9 @@ namespace Melrelio.Tests
             Assert.Equal("3", api["[node],NodeStrLang"]);
             Assert.Equal("001", api["[node],model"]);
             Assert.Equal("4194304", api["[node],tagcapacitymaximum"]);
-            Assert.Contains("IP address: 127.0.0.2", (string)page.GetSummary());
+            string summary = (string)page.GetSummary();
+            Assert.Contains("IP address: 127.0.0.2", summary);
+            Assert.Contains("String language: Traditional Chinese (Big5)", summary);
         }
 
         [Fact]
