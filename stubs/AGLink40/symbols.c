@@ -1,4 +1,4 @@
-/* Stand-in symbol file: one record per line, fields split by ';', '#' starts a comment line. NODE;path;type[;address][;comment] (path dotted, type PLC[;family]|Group|Tags|DB;DBn|Struct|UDT:name|Bool..LReal|String[n]|WString[n]|Array[lo..hi,..] of T, address DBn.DBXo.b|DBn.DBBo|DBn.DBWo|DBn.DBDo|Mo.b|MBo|MWo|MDo|Io.b|IBo..|Qo.b|QBo..); ALARM;nr;name;type;msgclass;priority;text[|text of signal 2..];info; PROGRAM;name; SYMBOL;absopd;symbol;datatype;comment; DBSYM;absopd;symbol;datatype;comment[;extended comment]; DB;nr;blocktype;blocknr; DECL;block;depth;memclass;name;type;address;initial;comment
+/* Stand-in symbol file: one record per line, fields split by ';', '#' starts a comment line. NODE;path;type[;address][;comment] (path dotted, type PLC[;family]|Group|Tags|DB;DBn|Struct|UDT:name|UDT (a PLC data type; its members take no address)|Bool..LReal|String[n]|WString[n]|Array[lo..hi,..] of T, address DBn.DBXo.b|DBn.DBBo|DBn.DBWo|DBn.DBDo|Mo.b|MBo|MWo|MDo|Io.b|IBo..|Qo.b|QBo..); ALARM;nr;name;type;msgclass;priority;text[|text of signal 2..];info; PROGRAM;name; SYMBOL;absopd;symbol;datatype;comment; DBSYM;absopd;symbol;datatype;comment[;extended comment]; DB;nr;blocktype;blocknr; DECL;block;depth;memclass;name;type;address;initial;comment
  *
  * symbols.c -- stands in for the symbol part of the native AGLink40 driver library: the
  * AGL_Symbolic_* (TIA), AGL_Simotion_* and AGLSym_* (STEP 7 project) entry points that
@@ -376,7 +376,7 @@ static Node *child_at(Node *n, int i)
     return n->hier == H_ARRAY ? array_element(n, i) : n->child[i];
 }
 
-/* "Int", "String[20]", "Array[0..3,1..2] of Real", "UDT:Motor", "Struct", "DB", "PLC" */
+/* "Int", "String[20]", "Array[0..3,1..2] of Real", "UDT:Motor", "UDT" (a PLC data type itself), "Struct", "DB", "PLC" */
 static int set_type(Node *n, const char *type, const char *extra)
 {
     char buf[128];
@@ -422,6 +422,7 @@ static int set_type(Node *n, const char *type, const char *extra)
     else if (strcasecmp(buf, "Tags") == 0) n->sys = ST_TAGTABLE;
     else if (strcasecmp(buf, "DB") == 0) n->sys = ST_DATABLOCK;
     else if (strcasecmp(buf, "Struct") == 0) n->sys = ST_STRUCT;
+    else if (strcasecmp(buf, "UDT") == 0) { n->sys = ST_UDT; copy_text(n->typeName, sizeof n->typeName, n->name); }
     else if (strncasecmp(buf, "UDT:", 4) == 0) {
         n->sys = ST_UDT_INSTANCE;
         copy_text(n->typeName, sizeof n->typeName, buf + 4);
@@ -441,7 +442,7 @@ static int add_node(Tree *t, char **f)
     if (n == t->root) return 0;
     if (!set_type(n, f[2], f[3])) return 0;
     if (n->sys != ST_PLC && *f[3] && !parse_operand(f[3], &n->addr)) return 0;
-    if (n->type && n->addr.type < 0) return 0;
+    if (n->type && n->addr.type < 0 && n->parent->sys != ST_UDT) return 0;
     copy_text(n->comment, sizeof n->comment, f[4]);
     return 1;
 }
@@ -704,7 +705,7 @@ static void write_node(FILE *fp, Node *n, const char *filter)
         snprintf(type, sizeof type, "%s[%d]", n->type->name, n->strLen);
     } else {
         snprintf(type, sizeof type, "%s", n->type ? n->type->name : n->sys == ST_PLC ? "PLC" : n->sys == ST_DATABLOCK ? "DB"
-                 : n->sys == ST_STRUCT ? "Struct" : n->sys == ST_TAGTABLE ? "Tags" : "Group");
+                 : n->sys == ST_STRUCT ? "Struct" : n->sys == ST_TAGTABLE ? "Tags" : n->sys == ST_UDT ? "UDT" : "Group");
     }
     if (n->addr.type >= 0) format_operand(addr, sizeof addr, &n->addr);
     else if (n->addr.area == AREA_DATA && n->addr.db) snprintf(addr, sizeof addr, "DB%d", n->addr.db);
@@ -956,7 +957,7 @@ AGL_EXPORT int AGL_Simotion_GetNodeByPath(void *h, const char *path, void **foun
 static int make_access(Node *n, int first, int count, void **out)
 {
     if (!out) return E_PARAM;
-    if (n->hier == H_STRUCTURE || !n->type) return E_NOT_APPLICABLE;
+    if (n->hier == H_STRUCTURE || !n->type || n->addr.type < 0) return E_NOT_APPLICABLE;
     int total = n->hier == H_ARRAY ? element_count(n) : 1;
     if (first < 0 || count < 1 || first + count > total) return E_ARRAY_RANGE_INVALID;
     Access *a = calloc(1, sizeof *a);
