@@ -26,7 +26,17 @@ namespace Melrelio.Tests
             "NODE;PLC1.DB1.Speed;Int;DB1.DBW0\n" +
             "NODE;PLC1.DB1.Name;String[10];DB1.DBB2\n" +
             "NODE;PLC1.DB1.Values;Array[0..3] of Int;DB1.DBW14\n" +
-            "NODE;PLC1.DB1.Nothing;String[0];DB1.DBB30\n";
+            "NODE;PLC1.DB1.Nothing;String[0];DB1.DBB30\n" +
+            "NODE;PLC1.DB1.Axis;Struct\n" +
+            "NODE;PLC1.DB1.Axis.Pos;Real;DB1.DBD40\n" +
+            "NODE;PLC1.Types.Motor;UDT\n" +
+            "NODE;PLC1.Types.Motor.Rpm;Int\n" +
+            "NODE;PLC1.Blocks.DB2;DB;DB2\n" +
+            "NODE;PLC1.Blocks.DB2.M1;UDT:Motor\n" +
+            "NODE;PLC1.Blocks.DB2.M1.Rpm;Int;DB2.DBW0\n" +
+            "NODE;PLC1.Flags;Tags\n" +
+            "NODE;PLC1.Flags.Start;Bool;M0.0\n" +
+            "NODE;PLC1.Flags.Level;Int;IW2\n";
 
         private static string WriteTree(string text)
         {
@@ -59,10 +69,11 @@ namespace Melrelio.Tests
             project.AnalyzeList.GetAnalyzeData(out ArrayList types, out ArrayList tags, out ArrayList scopes);
             Assert.Equal(0, project.Close());
 
-            Assert.Equal("PLC1$DB1", ((ScopeInfo)Assert.Single(scopes)).Name);
-            Assert.Equal(new[] { "Speed:INT", "Name:STRING_10", "Values:ARRAY［0．．3］OF INT", "Nothing:STRING_0" },
-                tags.ToArray().Select(t => ((TagInfo)t).Name + ":" + ((TagInfo)t).TypeName));
-            Assert.All(tags.ToArray(), t => Assert.Equal("PLC1$DB1", ((TagInfo)t).ScopeName));
+            // A DB, a DB in a folder and a tag table each end their tags' scope; a PLC data type makes no tags.
+            Assert.Equal(new[] { "PLC1$Blocks$DB2", "PLC1$DB1", "PLC1$Flags" }, scopes.ToArray().Select(c => ((ScopeInfo)c).Name));
+            Assert.Equal(new[] { "PLC1$DB1.Speed:INT", "PLC1$DB1.Name:STRING_10", "PLC1$DB1.Values:ARRAY［0．．3］OF INT",
+                "PLC1$DB1.Nothing:STRING_0", "PLC1$DB1.Axis:Struct", "PLC1$Blocks$DB2.M1:Motor", "PLC1$Flags.Start:BOOL", "PLC1$Flags.Level:INT" },
+                tags.ToArray().Select(t => ((TagInfo)t).ScopeName + "." + ((TagInfo)t).Name + ":" + ((TagInfo)t).TypeName));
             Assert.Contains(log.Entries.Cast<LogList.Entry>(), e => e.Object == "STRING_0" && e.Level == LogList.LogKind.ERR);
 
             types.Sort(new S7_TagImpotControl.DataTypeSort());
@@ -74,11 +85,13 @@ namespace Melrelio.Tests
             Assert.Empty(file.AllTags());
 
             ImportLog imported = file.ImportViaTagImportDlg(S7_TagFile.ImportKind.Import, null, types, tags, scopes, new ArrayList(), TagFile.OverWriteMode.Question);
-            Assert.Equal(3, imported[ImportLog.DataKind.PLC_TAG].SuccessCount);
+            Assert.Equal(7, imported[ImportLog.DataKind.PLC_TAG].SuccessCount);
             Assert.Equal(1, imported[ImportLog.DataKind.PLC_TAG].ErrorCount);
             Assert.Equal(0u, file.SearchTag("PLC1$DB1.Speed").Info1);
             Assert.Equal(16u * 4, file.GetDataType("ARRAY［0．．3］OF INT").DataSize);
             Assert.Equal(80u, file.GetDataType("STRING_10").DataSize);
+            Assert.Equal("Rpm", ((TagInfo)Assert.Single(file.GetDataType("Motor").MemberList)).Name);
+            Assert.Equal("Pos", ((TagInfo)Assert.Single(file.GetDataType("Struct").MemberList)).Name);
             Assert.Equal(0u, ((TagInfo)tags[0]).Info1);
         }
     }

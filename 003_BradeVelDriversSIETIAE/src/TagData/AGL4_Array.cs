@@ -70,7 +70,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 			    }
 
 			    // SWInfo
-			    if(baseType == SystemType.S7_UDT)
+			    if(baseType == SystemType.S7_UDT_Instance)
 			    {
 				    IntPtr tp = System.IntPtr.Zero;
 				    Symbolic_GetType(nodeType, ref tp);
@@ -258,7 +258,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    switch(baseType)
 		    {
 
-		    case SystemType.S7_UDT:
+		    case SystemType.S7_UDT_Instance:
 			    node = new AGL4_UDT_Instance(baseIntPtr, this, root, baseType);
 			    break;
 

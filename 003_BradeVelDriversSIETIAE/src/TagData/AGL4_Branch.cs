@@ -235,7 +235,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
                     return new AGL4_DataType_WString(this, this.agl4_SystemType);
                 case AGL4.SystemType.S7_Array:
                     return new AGL4_DataType_Array(this, this.agl4_SystemType);
-                case AGL4.SystemType.S7_UDT:
+                case AGL4.SystemType.S7_UDT_Instance:
                     return new AGL4_DataType_Struct(this, this.agl4_SystemType);
                 case AGL4.SystemType.S7_Struct:
                     return new AGL4_DataType_GenericStruct(this, this.agl4_SystemType);
@@ -793,7 +793,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
                 case AGL4.SystemType.S7_UDInt:
                     res = TagDataType.TypeID.SDB_UINT32;
                     break;
-                case AGL4.SystemType.S7_UDT:
+                case AGL4.SystemType.S7_UDT_Instance:
                     res = TagDataType.TypeID.SDB_STRUCT;
                     break;
                 case AGL4.SystemType.S7_UInt:

@@ -105,13 +105,14 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 
 
 			    // Peculier for a PLC Project
-			    case SystemType.S7_Tag_Table:          // DefaultTagTableFolder
-			    case SystemType.S7_Tag_Group:      // SysDefinedTagTableFolder
+			    case SystemType.S7_Tag_Group:          // DefaultTagTableFolder, SysDefinedTagTableFolder
 				    agl4_Branch = new AGL4_Branch(
 					    nodeHandle, parent, this, systemType);
 				    break;
 
 			    // Folders of a PLC Project
+			    case SystemType.Group:
+			    case SystemType.S7_Datablock_Group:
 			    case SystemType.S7_UDT_Group:
 				    agl4_Branch = new AGL4_UDT_Group(
 					    nodeHandle, parent, this, systemType);
@@ -121,6 +122,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 			    // These scope kinds become AGL4_ScopeEnd nodes, where generic structure names stop
 			    // climbing.
 			    case SystemType.S7_Datablock:
+			    case SystemType.S7_Tag_Table:
 								    agl4_Branch = new AGL4_ScopeEnd(
 					    nodeHandle, parent, this, systemType);
 				    break;
@@ -134,13 +136,13 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 				    break;
 
 			    // UDT
-			    case SystemType.S7_UDT:
+			    case SystemType.S7_UDT_Instance:
 				    agl4_Branch = new AGL4_UDT_Instance(
 					    nodeHandle, parent, this, systemType);
 				    break;
 
 			    // "PLC data types"
-			    case SystemType.S7_Struct: 
+			    case SystemType.S7_UDT: 
 				    agl4_Branch = new AGL4_UDT(
 					    nodeHandle, parent, this, systemType);
 				    break;
