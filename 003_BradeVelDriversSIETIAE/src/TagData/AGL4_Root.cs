@@ -70,7 +70,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 
 		    Symbolic_GetSystemType(nodeHandle, ref systemType);
 		    // Only the hierarchy type's result is checked; a failed system type read leaves
-		    // systemType at Max and falls to the default branch.
+		    // systemType at UNDEFINED and falls to the default branch.
 		    errorCode = Symbolic_GetHierarchyType(nodeHandle, ref hierarchyType);
 
 		    if(errorCode != 0)
@@ -92,7 +92,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    case HierarchyType.STRUCTURE:
 			    switch(systemType)
 			    {
-			    case SystemType.S7_PLC: // support-class "S7_AUTOMATION_SYSTEM"
+			    case SystemType.S7_PLC: // support-class "S7_PLC"
 				    agl4_Branch = new AGL4_S7_PLC(
 					    nodeHandle, parent, this, systemType);
 				    break;
@@ -118,9 +118,8 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 					    nodeHandle, parent, this, systemType);
 				    break;
 
-			    // We cannot create tag-object for these type.
-			    // These scope kinds become AGL4_ScopeEnd nodes, where generic structure names stop
-			    // climbing.
+			    // Data blocks and tag tables end their tags' scope: they become AGL4_ScopeEnd nodes,
+			    // where generic structure names stop climbing.
 			    case SystemType.S7_Datablock:
 			    case SystemType.S7_Tag_Table:
 								    agl4_Branch = new AGL4_ScopeEnd(
