@@ -16,7 +16,9 @@ namespace LibraryExample
 
         static int Check(string what, int result)
         {
-            AGL4.GetErrorMsg(result, out string text);
+            // 0: the driver has no text for the code.
+            if (AGL4.GetErrorMsg(result, out string text) == 0)
+                text = string.Format("code {0:X8}", result);
             Console.WriteLine("{0,-28} {1,9}  {2}", what, result, text);
             return result;
         }

@@ -311,6 +311,32 @@ static const agl_err g_errs[] = {
     { AGL40_NO_H_PLC_FOUND, "AGL40_NO_H_PLC_FOUND", "No redundant (H) PLC found" },
     { AGL40_CYCL_JOB_DOES_NOT_EXIST, "AGL40_CYCL_JOB_DOES_NOT_EXIST", "Cyclic job does not exist" },
     { AGL40_PARA_DOES_NOT_EXIST, "AGL40_PARA_DOES_NOT_EXIST", "Variable does not exist" },
+    /* the codes symbols.c returns, named as AGL4 and AGL4Sym name them */
+    { ERR_SYMBOLIC + 0, "AGL40_SYMBOLIC_NOT_APPLICABLE", "Not applicable to this symbol" },
+    { ERR_SYMBOLIC + 1, "AGL40_SYMBOLIC_ACCESS_INVALID_ELEMENT", "Invalid element in the access" },
+    { ERR_SYMBOLIC + 2, "AGL40_SYMBOLIC_ACCESS_BUFFER_TOO_SMALL", "Access buffer too small" },
+    { ERR_SYMBOLIC + 7, "AGL40_SYMBOLIC_PATH_INVALID", "Invalid symbol path" },
+    { ERR_SYMBOLIC + 9, "AGL40_SYMBOLIC_PATH_UNKNOWN_FIELD", "Unknown field in the symbol path" },
+    { ERR_SYMBOLIC + 10, "AGL40_SYMBOLIC_UNKNOWN_CHILD", "Unknown child" },
+    { ERR_SYMBOLIC + 13, "AGL40_SYMBOLIC_ARRAY_INDEX_INVALID", "Invalid array index" },
+    { ERR_SYMBOLIC + 16, "AGL40_SYMBOLIC_ARRAY_RANGE_INVALID", "Invalid array range" },
+    { ERR_SYM + 1, "AGLSYM_INVALID_HANDLE", "Invalid handle" },
+    { ERR_SYM + 2, "AGLSYM_OPEN_FAILURE_PRJ", "Project could not be opened" },
+    { ERR_SYM + 6, "AGLSYM_PROGRAM_NOTFOUND", "Program not found" },
+    { ERR_SYM + 7, "AGLSYM_PARA_ERR", "Parameter is invalid" },
+    { ERR_SYM + 13, "AGLSYM_NO_SYMBOL", "No symbol found" },
+    { ERR_SYM + 15, "AGLSYM_SYMBOL_NOT_FOUND", "Symbol not found in the symbol table" },
+    { ERR_SYM + 18, "AGLSYM_OPERAND_INVALID", "Invalid operand" },
+    { ERR_SYM + 20, "AGLSYM_NO_DB", "No data block found" },
+    { ERR_SYM + 25, "AGLSYM_NO_DBSYMBOL", "No data block symbol found" },
+    { ERR_SYM + 36, "AGLSYM_NO_ALM_DATA", "No alarms found" },
+    { ERR_SYM + 37, "AGLSYM_NO_LANGUAGE", "No language" },
+    { ERR_SYM + 39, "AGLSYM_INVALID_SIGNAL_NO", "Invalid signal number" },
+    { ERR_SYM + 41, "AGLSYM_INVALID_ADDVAL_NO", "Invalid additional value number" },
+    { ERR_SYM + 49, "AGLSYM_INVALID_BLKTYPE", "Invalid block type" },
+    { ERR_SYM + 50, "AGLSYM_INVALID_LIST_HANDLE", "Invalid list handle" },
+    { ERR_SYM + 51, "AGLSYM_NO_BLK", "Block not found" },
+    { ERR_SYM + 54, "AGLSYM_NO_DECLARATION", "No declaration found in the block" },
 };
 
 /* Texts loaded with AGL_LoadErrorFile ("<code> <text>" per line) override the built-in ones. */
@@ -324,9 +350,11 @@ static const agl_err *find_err(int code)
     return NULL;
 }
 
+/* As the callers read it: non-zero (the text's length) when a text is found, otherwise 0 and an
+ * empty text. */
 AGL_EXPORT int AGL_GetErrorMsg(int ErrNr, char *Msg, int MaxLen)
 {
-    if (!Msg || MaxLen <= 0) return AGL40_PARAMETER_ERROR;
+    if (!Msg || MaxLen <= 0) return 0;
     char tmp[300];
     const char *text = NULL;
     agl_lock();
@@ -335,9 +363,8 @@ AGL_EXPORT int AGL_GetErrorMsg(int ErrNr, char *Msg, int MaxLen)
     agl_unlock();
     const agl_err *e = find_err(ErrNr);
     if (!text && e) text = e->text;
-    if (!text) { snprintf(tmp, sizeof tmp, "Unknown error code 0x%08X", (unsigned)ErrNr); text = tmp; }
-    snprintf(Msg, MaxLen, "%s", text);
-    return AGL40_SUCCESS;
+    snprintf(Msg, MaxLen, "%s", text ? text : "");
+    return (int)strlen(Msg);
 }
 
 AGL_EXPORT int AGL_GetErrorCodeName(int ErrNr, const char **Name)

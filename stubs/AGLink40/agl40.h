@@ -29,6 +29,8 @@
 #define AGL40_PENDING 1
 #define ERR_GLOBAL ((int)(0xff000000u | 0x00f00000u))
 #define ERR_L5 ((int)(0xff000000u | 0x00f50000u))
+#define ERR_SYM ((int)(0xff000000u | 0x00f80000u))        /* AGLSym_* (STEP 7 project symbols) */
+#define ERR_SYMBOLIC ((int)(0xff000000u | 0x00fa0000u))   /* AGL_Symbolic_* / AGL_Simotion_* */
 #define AGL40_FUNC_NOT_IMPLEMENTED (ERR_GLOBAL + 0)
 #define AGL40_PARAMETER_ERROR (ERR_GLOBAL + 1)
 #define AGL40_INVALID_DEV_NUMBER (ERR_GLOBAL + 2)

@@ -42,7 +42,7 @@ namespace Melrelio.Tests
             int conn = Agl4TestPlc.Connect(70);
             int err = AGL4.ReadDataBytes(conn, 77, 0, 2, new byte[2], Agl4TestPlc.Wait);
             Assert.Equal(AGL4.AGL40_INVALID_BLOCK_NUMBER, err);
-            Assert.Equal(0, AGL4.GetErrorMsg(err, out string msg));
+            Assert.NotEqual(0, AGL4.GetErrorMsg(err, out string msg));
             Assert.Equal("Block does not exist", msg);
             Assert.Equal(0, AGL4.GetErrorCodeName(err, out string name));
             Assert.Equal("AGL40_INVALID_BLOCK_NUMBER", name);
