@@ -553,17 +553,20 @@ AGL_EXPORT int AGL_SetParaPath(const char *DirName)
     return AGL40_SUCCESS;
 }
 
+/* AktPath may be NULL (AGL4's two-argument SetAndGetParaPath): the path is set, not returned. */
 AGL_EXPORT int AGL_SetAndGetParaPath(const char *Company, const char *Product, char *AktPath, int MaxLen)
 {
-    if (!Company || !Product || !AktPath) return AGL40_PARAMETER_ERROR;
+    if (!Company || !Product) return AGL40_PARAMETER_ERROR;
     const char *home = getenv("HOME");
     char p[1024];
-    snprintf(p, sizeof p, "%s/.config/%s", home ? home : "/tmp", Company);
+    snprintf(p, sizeof p, "%s/.config", home ? home : "/tmp");
+    mkdir(p, 0755);
+    snprintf(p + strlen(p), sizeof p - strlen(p), "/%s", Company);
     mkdir(p, 0755);
     snprintf(p + strlen(p), sizeof p - strlen(p), "/%s", Product);
     mkdir(p, 0755);
     int r = AGL_SetParaPath(p);
-    if (r != AGL40_SUCCESS) return r;
+    if (r != AGL40_SUCCESS || !AktPath) return r;
     return AGL_GetParaPath(AktPath, MaxLen);
 }
 
