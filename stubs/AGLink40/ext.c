@@ -64,9 +64,9 @@ static void nck_key(const uint8_t *e, uint8_t key[16])
     memcpy(key + 4, e + 4, 4);      /* Column, Row */
 }
 
+/* Every entry carries its own Result; a job that ran returns 0. */
 static int nck_mix(agl_plc *p, uint8_t *e, int num, int what)
 {
-    int first = 0;
     for (int i = 0; i < num; i++, e += NCK_SIZE) {
         uint8_t key[16], *buf;
         int32_t len, r = 0;
@@ -80,9 +80,8 @@ static int nck_mix(agl_plc *p, uint8_t *e, int num, int what)
         else r = agl_var_read(p, key, buf, len);
         agl_unlock();
         memcpy(e + 8, &r, 4);
-        if (r && !first) first = r;
     }
-    return first;
+    return AGL40_SUCCESS;
 }
 
 static int nck_job(int ConnNr, void *Buff, int Num, int Timeout, void *UserVal, int what)
@@ -340,13 +339,13 @@ AGL_EXPORT int AGL_NCK_ExtractNckAlarm(void *b, int n, void *a) { (void)b; (void
 
 /* ---------------------------------------------------------------- drives */
 
-/* DATA_RW40_DRIVE_: OpType, OpAnz, Dev, ParamNum, ParaInd, AlignWord, Result@12, value@16. */
+/* DATA_RW40_DRIVE_: OpType, OpAnz, Dev, ParamNum, ParaInd, AlignWord, Result@12, value@16.
+ * Every entry carries its own Result; a job that ran returns 0. */
 static int drive_job(int ConnNr, uint8_t *e, int Num, int Timeout, void *UserVal, int ex, int write)
 {
     agl_plc *p = agl_conn_plc(ConnNr);
     if (!p) return AGL40_NOT_CONNECTED;
     if (!e || Num <= 0) return AGL40_PARAMETER_ERROR;
-    int first = 0;
     for (int i = 0; i < Num; i++, e += 24) {
         uint16_t type, anz;
         memcpy(&type, e, 2); memcpy(&anz, e + 2, 2);
@@ -359,9 +358,8 @@ static int drive_job(int ConnNr, uint8_t *e, int Num, int Timeout, void *UserVal
         else if (write) agl_var_write(p, key, buf, n * es);
         else { if (!ex) memset(e + 16, 0, 4); r = agl_var_read(p, key, buf, n * es); }
         memcpy(e + 12, &r, 4);
-        if (r && !first) first = r;
     }
-    return agl_finish(-1, ConnNr, Timeout, UserVal, first);
+    return agl_finish(-1, ConnNr, Timeout, UserVal, AGL40_SUCCESS);
 }
 
 AGL_EXPORT int AGL_Drive_ReadMix(int c, void *b, int n, int t, void *u) { return drive_job(c, b, n, t, u, 0, 0); }

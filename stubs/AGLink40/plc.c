@@ -254,15 +254,12 @@ AGL_EXPORT int AGL_WriteCounterWords(int ConnNr, int Start, int Num, uint16_t *B
 
 /* ---------------------------------------------------------------- mixed jobs */
 
-/* The job fails with the first entry's error; every entry carries its own Result. */
+/* Every entry carries its own Result (a good entry gets its data); a job that ran returns 0. */
 static int mix(agl_plc *p, AGL_DATA_RW40 *rw, int Num, int ex, int write)
 {
-    int first = AGL40_SUCCESS;
-    for (int i = 0; i < Num; i++) {
-        int r = write ? agl_rw_write(p, &rw[i], ex) : agl_rw_read(p, &rw[i], ex);
-        if (r && !first) first = r;
-    }
-    return first;
+    for (int i = 0; i < Num; i++)
+        if (write) agl_rw_write(p, &rw[i], ex); else agl_rw_read(p, &rw[i], ex);
+    return AGL40_SUCCESS;
 }
 
 static int mix_job(int ConnNr, void *Buff, int Num, int Timeout, void *UserVal, int ex, int write)

@@ -129,14 +129,15 @@ namespace Melrelio.Tests
         }
 
         [Fact]
-        public void MixedReadCopiesBackOnlyWhenItSucceeds()
+        public void MixedReadGivesEachEntryItsOwnResult()
         {
             int conn = Agl4TestPlc.Connect(33);
             AGL4.WriteMix(conn, new[] { Word(9, 0, 7) }, 1, Agl4TestPlc.Wait);
             var items = new[] { Word(9, 0, 0), Word(99, 0, 5) };
-            Assert.Equal(AGL4.AGL40_INVALID_BLOCK_NUMBER, AGL4.ReadMix(conn, items, 2, Agl4TestPlc.Wait));
-            Assert.Equal(0, items[0].W[0]);
-            Assert.Equal(5, items[1].W[0]);
+            Assert.Equal(0, AGL4.ReadMix(conn, items, 2, Agl4TestPlc.Wait));
+            Assert.Equal(0, items[0].Result);
+            Assert.Equal(7, items[0].W[0]);
+            Assert.Equal(AGL4.AGL40_INVALID_BLOCK_NUMBER, items[1].Result);
             Assert.Equal(AGL4.AGL40_PARAMETER_ERROR, AGL4.ReadDataBytes(conn, 9, 0, 2, null, Agl4TestPlc.Wait));
             Assert.Equal(AGL4.AGL40_PARAMETER_ERROR, AGL4.ReadMix(conn, null, 1, Agl4TestPlc.Wait));
         }

@@ -25,7 +25,8 @@ namespace Melrelio.Tests
             Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, read[0].Buff);
             var other = new[] { Var(new byte[8]) };
             other[0].Column = 4;
-            Assert.Equal(AGL4.AGL40_PARA_DOES_NOT_EXIST, AGL4.NCK_ReadMixEx(conn, ref other, W));
+            Assert.Equal(0, AGL4.NCK_ReadMixEx(conn, ref other, W));
+            Assert.Equal(AGL4.AGL40_PARA_DOES_NOT_EXIST, other[0].Result);
         }
 #pragma warning restore CS0618
 
