@@ -669,17 +669,16 @@ AGL_EXPORT int AGL_S7String2String(const uint8_t *s7, char *text, int maxChars)
     return n;
 }
 
-/* maxChars is the text's byte count with its terminator, as AGL4.String2S7String passes it; the
- * S7 string gets that many characters of room. */
+/* maxChars is the text's byte count with its terminator, as AGL4.String2S7String passes it. Byte 0
+ * (the S7 string's maximum length, set by the caller) is kept and limits the characters copied. */
 AGL_EXPORT int AGL_String2S7String(uint8_t *s7, const char *text, int maxChars)
 {
     if (!s7 || !text || maxChars <= 0) return AGL40_PARAMETER_ERROR;
     int n = (int)strnlen(text, maxChars);
-    if (n > 254) n = 254;
-    s7[0] = (uint8_t)(maxChars - 1 > 254 ? 254 : maxChars - 1 < n ? n : maxChars - 1);
+    if (n > s7[0]) n = s7[0];
     s7[1] = (uint8_t)n;
     memcpy(s7 + 2, text, n);
-    return n;
+    return AGL40_SUCCESS;
 }
 
 static int bcd_to_int(uint32_t v, int digits, int *out)

@@ -21,8 +21,9 @@ namespace Melrelio.Tests
             Assert.Equal(2500, AGL4.ReadS5Time(ref s5[0]));
 
             var s7 = new byte[12];
-            AGL4.String2S7String(ref s7, "Hallo");
-            Assert.Equal(5, s7[1]);
+            s7[0] = 10;
+            Assert.Equal(0, AGL4.String2S7String(ref s7, "Hallo"));
+            Assert.Equal(new byte[] { 10, 5 }, new[] { s7[0], s7[1] });
             AGL4.S7String2String(s7, out string text, 10);
             Assert.Equal("Hallo", text);
 
