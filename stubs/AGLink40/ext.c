@@ -817,21 +817,28 @@ AGL_EXPORT int AGL_S7Date2YMD(uint16_t date, uint16_t *y, uint16_t *m, uint16_t 
     return AGL40_SUCCESS;
 }
 
-/* Address texts ("DB10.DBW4", "MB3", "E1.2"/"I1.2", "AW0"/"QW0", "T5", "Z3"/"C3", "MD8") and
- * DATA_RW40_. The German mnemonics are written, both are read. */
+static const char *skip_sp(const char *s) { while (*s == ' ' || *s == '\t') s++; return s; }
+
+/* Address texts and DATA_RW40_: compact ("DB10.DBW4", "MB3", "E1.2"/"I1.2", "AW0"/"QW0", "T5",
+ * "Z3"/"C3", "MD8") or spaced as in AGL4.Text2DataRW's comment ("DB 1007 DBB 0"), each optionally
+ * followed by a count ("DB 1007 DBB 0 3": three bytes) and, after a byte count, "STR": an S7 string
+ * of that maximum length with its two length bytes ("DB 7 DBB 4 240 STR": 242 bytes). The German
+ * mnemonics are written, both are read. */
 AGL_EXPORT int AGL_Text2DataRW(const char *text, AGL_DATA_RW40 *rw)
 {
     if (!text || !rw) return AGL40_PARAMETER_ERROR;
-    const char *s = text;
+    const char *s = skip_sp(text);
     memset(rw, 0, sizeof *rw);
     rw->OpAnz = 1;
     char c = (char)toupper((unsigned char)*s);
     if (c == 'D' && toupper((unsigned char)s[1]) == 'B') {
         char *end;
         long db = strtol(s + 2, &end, 10);
-        if (end == s + 2 || *end != '.' || toupper((unsigned char)end[1]) != 'D' || toupper((unsigned char)end[2]) != 'B') return AGL40_WRONG_CHAR_ERROR;
+        if (end == s + 2) return AGL40_WRONG_CHAR_ERROR;
+        s = skip_sp(*end == '.' ? end + 1 : end);
+        if (toupper((unsigned char)s[0]) != 'D' || toupper((unsigned char)s[1]) != 'B') return AGL40_WRONG_CHAR_ERROR;
         rw->OpArea = AREA_DATA; rw->DBNr = (uint16_t)db;
-        s = end + 3;
+        s += 2;
         c = (char)toupper((unsigned char)*s);
     } else if (c == 'E' || c == 'I') rw->OpArea = AREA_IN;
     else if (c == 'A' || c == 'Q') rw->OpArea = AREA_OUT;
@@ -849,13 +856,24 @@ AGL_EXPORT int AGL_Text2DataRW(const char *text, AGL_DATA_RW40 *rw)
         else if (t == 'D') { rw->OpType = 3; s++; }
         else rw->OpType = 0;
     }
+    s = skip_sp(s);
     if (!isdigit((unsigned char)*s)) return AGL40_WRONG_CHAR_ERROR;
     char *end;
     rw->Offset = (uint16_t)strtol(s, &end, 10);
     if (rw->OpType == 0 && rw->OpArea != AREA_TIMER && rw->OpArea != AREA_COUNTER) {
         if (*end != '.' || end[1] < '0' || end[1] > '7') return AGL40_WRONG_CHAR_ERROR;
         rw->BitNr = (uint16_t)(end[1] - '0');
+        end += 2;
     }
+    s = skip_sp(end);
+    if (!isdigit((unsigned char)*s)) return AGL40_SUCCESS;
+    long n = strtol(s, &end, 10);
+    if (n <= 0 || n > 65535) return AGL40_WRONG_CHAR_ERROR;
+    rw->OpAnz = (uint16_t)n;
+    s = skip_sp(end);
+    if (strncasecmp(s, "STR", 3)) return AGL40_SUCCESS;
+    if (rw->OpType != 1 || n > 254) return AGL40_WRONG_CHAR_ERROR;
+    rw->OpAnz += 2;
     return AGL40_SUCCESS;
 }
 
