@@ -155,7 +155,8 @@ static int rw_access(agl_plc *p, AGL_DATA_RW40 *rw, int ex, int write)
             int bit = rw->BitNr + i, off = rw->Offset + bit / 8;
             uint8_t b;
             err = agl_mem_read(p, rw->OpArea, rw->DBNr, off, 1, &b);
-            if (err == AGL40_INVALID_BLOCK_NUMBER && write) { b = 0; err = AGL40_SUCCESS; }
+            /* a write treats a DB alike for bits and bytes: a missing DB or byte is created */
+            if (write && rw->OpArea == AREA_DATA && (err == AGL40_INVALID_BLOCK_NUMBER || err == AGL40_WRONG_ADDRESS)) { b = 0; err = AGL40_SUCCESS; }
             if (err) break;
             if (write) {
                 b = dst[i] ? (b | 1 << (bit % 8)) : (b & ~(1 << (bit % 8)));
