@@ -114,10 +114,19 @@ typedef struct agl_block {
 
 typedef struct agl_msg {
     uint32_t serial, eventId, state, ackState;
+    uint32_t change;              /* serial of its last change (came, acknowledged), for scans */
     uint8_t stamp[8];
     int open;
     struct agl_msg *next;
 } agl_msg;
+
+/* A message state change (acknowledgement, lock, unlock) and the messages it concerned. */
+typedef struct agl_msgchg {
+    uint32_t serial, reason, anz;
+    uint8_t stamp[8];
+    uint32_t msg[60][3];          /* S7_MSG_STATE_: EventState, EventId, AckState */
+    struct agl_msgchg *next;
+} agl_msgchg;
 
 typedef struct agl_buf {
     int id, len;
@@ -143,6 +152,8 @@ typedef struct agl_plc {
     int password_set;
     char password[16];
     agl_msg *msgs;                /* alarm / diagnostic events, newest last */
+    agl_msgchg *changes;          /* message state changes, newest last */
+    uint32_t scan_serial, chg_serial;
     int diag_count;
     uint8_t diag[100][20];        /* diagnostic buffer, newest first */
     agl_buf *bsend, *usend, *rk;  /* mailboxes: BSEND->BRECEIVE, USEND->URCV, 3964R */
@@ -156,7 +167,7 @@ typedef struct agl_conn {
     AGL_NOTIFICATION notif, nck_notif;
     int has_notif, has_nck_notif;
     int opstate_msg, diag_msg, alarm_msg, scan_msg;
-    uint32_t opstate_seen, msg_seen;
+    uint32_t opstate_seen, msg_seen, scan_seen, chg_seen;
     agl_buf *rfc_queue;           /* RFC1006 data sent, to be received back */
     AGL_RESULT40 last;
 } agl_conn;

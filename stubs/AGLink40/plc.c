@@ -424,7 +424,7 @@ static void plc_event(agl_plc *p, uint16_t id)
     dt_now(p, p->diag[0] + 12);
     if (p->diag_count < 100) p->diag_count++;
     agl_msg *m = calloc(1, sizeof *m), **pp = &p->msgs;
-    m->serial = ++p->msg_serial; m->eventId = id; m->state = 1; m->open = 1;
+    m->serial = ++p->msg_serial; m->change = ++p->scan_serial; m->eventId = id; m->state = 1; m->open = 1;
     memcpy(m->stamp, p->diag[0] + 12, 8);
     while (*pp) pp = &(*pp)->next;
     *pp = m;
@@ -784,6 +784,8 @@ static int msg_enable(int ConnNr, int *pOpState, int Timeout, void *UserVal, int
     int *flag = which == 0 ? &c->opstate_msg : which == 1 ? &c->diag_msg : which == 2 ? &c->alarm_msg : &c->scan_msg;
     *flag = on;
     if (on) { c->opstate_seen = p->opstate; c->msg_seen = p->msg_serial; }
+    if (on && which == 3) c->scan_seen = p->scan_serial;
+    if (on && which >= 2) c->chg_seen = p->chg_serial;
     if (pOpState) *pOpState = p->opstate;
     agl_unlock();
     return agl_finish(-1, ConnNr, Timeout, UserVal, AGL40_SUCCESS);
@@ -844,10 +846,46 @@ static int f_alarmmsg(agl_plc *p, agl_conn *c, void *o, int a)
 }
 AGL_EXPORT int AGL_GetAlarmMsg(int c, void *m, int t, void *u) { return int_job(c, m, 0, t, u, f_alarmmsg); }
 
-static int f_scanmsg(agl_plc *p, agl_conn *c, void *o, int a) { (void)p; (void)o; (void)a; return c->scan_msg ? AGL40_NO_DATA_ERROR : AGL40_WRONG_OP_STATE; }
+/* S7_SCAN_ (Pack 1): Intervall, DT_ Timestamp, Reserved, AnzValues, 80 S7_SCAN_VALUE_ (State,
+ * AckState, EventState, EventId, AnzAddValues, 10 x {DataType, DataLen, Value}). A scan reports the
+ * messages that came or were acknowledged since the connection's last scan, in that order; the
+ * simulated PLC has no scan cycle (Intervall 0). */
+#define SCAN_VALUE_SIZE (20 + 10 * 12)
+static int f_scanmsg(agl_plc *p, agl_conn *c, void *o, int a)
+{
+    (void)a;
+    if (!c->scan_msg) return AGL40_WRONG_OP_STATE;
+    uint8_t *d = o;
+    int32_t n = 0;
+    uint32_t k;
+    memset(d, 0, 20 + 80 * SCAN_VALUE_SIZE);
+    for (k = c->scan_seen + 1; k <= p->scan_serial && n < 80; k++)
+        for (agl_msg *m = p->msgs; m; m = m->next)
+            if (m->change == k) {
+                uint32_t v[4] = { m->state, m->ackState, m->state, m->eventId };
+                memcpy(d + 20 + n++ * SCAN_VALUE_SIZE, v, sizeof v);
+                break;
+            }
+    c->scan_seen = k - 1;
+    if (!n) return AGL40_NO_DATA_ERROR;
+    dt_now(p, d + 4);
+    memcpy(d + 16, &n, 4);
+    return 0;
+}
 AGL_EXPORT int AGL_GetScanMsg(int c, void *m, int t, void *u) { return int_job(c, m, 0, t, u, f_scanmsg); }
 
-static int f_hasack(agl_plc *p, agl_conn *c, void *o, int a) { (void)p; (void)c; (void)a; *(int *)o = 0; return 0; }
+/* Mode 2 (acknowledged at an HMI, i.e. by AckMsg) while an acknowledgement waits for this
+ * connection's GetMsgStateChange, else 0. */
+static int f_hasack(agl_plc *p, agl_conn *c, void *o, int a)
+{
+    (void)a;
+    int mode = 0;
+    if (c->alarm_msg || c->scan_msg)
+        for (agl_msgchg *x = p->changes; x && !mode; x = x->next)
+            if (x->serial > c->chg_seen && x->reason == 1) mode = 2;
+    *(int *)o = mode;
+    return 0;
+}
 AGL_EXPORT int AGL_HasAckTriggeredMsg(int c, int *m, int t, void *u) { return int_job(c, m, 0, t, u, f_hasack); }
 
 /* S7_OPEN_MSG_STATE_ (72 bytes): State, AckState, EventState, EventId, TimestampC, ... */
@@ -878,24 +916,48 @@ AGL_EXPORT int AGL_ReadOpenMsg(int ConnNr, void *State, int *MsgAnz, int MsgType
     return int_job(ConnNr, io, 0, Timeout, UserVal, f_openmsg);
 }
 
-static int f_msgstate(agl_plc *p, agl_conn *c, void *o, int a) { (void)p; (void)c; (void)o; (void)a; return AGL40_NO_DATA_ERROR; }
+/* S7_RCV_MSG_STATE_ (Pack 1): MsgReason, DT_ Timestamp, MsgAnz, 60 S7_MSG_STATE_: the next
+ * acknowledgement, lock or unlock (on any connection) this connection has not received yet. */
+static int f_msgstate(agl_plc *p, agl_conn *c, void *o, int a)
+{
+    (void)a;
+    if (!c->alarm_msg && !c->scan_msg) return AGL40_WRONG_OP_STATE;
+    agl_msgchg *x = p->changes;
+    while (x && x->serial <= c->chg_seen) x = x->next;
+    if (!x) return AGL40_NO_DATA_ERROR;
+    c->chg_seen = x->serial;
+    uint8_t *d = o;
+    memset(d, 0, 16 + 60 * 12);
+    memcpy(d, &x->reason, 4);
+    memcpy(d + 4, x->stamp, 8);
+    memcpy(d + 12, &x->anz, 4);
+    memcpy(d + 16, x->msg, x->anz * 12);
+    return 0;
+}
 AGL_EXPORT int AGL_GetMsgStateChange(int c, void *s, int t, void *u) { return int_job(c, s, 0, t, u, f_msgstate); }
 
-/* S7_CHANGE_MSG_STATE_: EventId, AckState, Result; a = 0 ack, 1 lock, 2 unlock. */
+/* S7_CHANGE_MSG_STATE_: EventId, AckState, Result; a = 0 ack, 1 lock, 2 unlock (MsgReason a + 1). */
 static int f_changemsg(agl_plc *p, agl_conn *c, void *o, int a)
 {
     (void)c;
     void **io = o;
     uint32_t *r = io[0];
     int n = *(int *)io[1], err = 0;
+    agl_msgchg *ch = calloc(1, sizeof *ch), **pp = &p->changes;
     for (int i = 0; i < n; i++, r += 3) {
         agl_msg *m = p->msgs;
         while (m && m->eventId != r[0]) m = m->next;
         if (!m) { r[2] = (uint32_t)AGL40_PARAMETER_ERROR; err = AGL40_PARAMETER_ERROR; continue; }
         for (agl_msg *x = p->msgs; x && a == 0; x = x->next)
-            if (x->eventId == r[0]) { x->ackState = 1; x->open = 0; }
+            if (x->eventId == r[0]) { x->ackState = 1; x->open = 0; x->change = ++p->scan_serial; }
         r[1] = 1; r[2] = 0;
+        if (ch->anz < 60) { uint32_t v[3] = { m->state, m->eventId, m->ackState }; memcpy(ch->msg[ch->anz++], v, sizeof v); }
     }
+    if (!ch->anz) { free(ch); return err; }
+    ch->serial = ++p->chg_serial; ch->reason = (uint32_t)a + 1;
+    dt_now(p, ch->stamp);
+    while (*pp) pp = &(*pp)->next;
+    *pp = ch;
     return err;
 }
 static int change_msg(int ConnNr, void *Msg, int MsgAnz, int Timeout, void *UserVal, int what)
