@@ -64,9 +64,9 @@ static void nck_key(const uint8_t *e, uint8_t key[16])
     memcpy(key + 4, e + 4, 4);      /* Column, Row */
 }
 
+/* Every entry carries its own Result; a job that ran returns 0. */
 static int nck_mix(agl_plc *p, uint8_t *e, int num, int what)
 {
-    int first = 0;
     for (int i = 0; i < num; i++, e += NCK_SIZE) {
         uint8_t key[16], *buf;
         int32_t len, r = 0;
@@ -80,9 +80,8 @@ static int nck_mix(agl_plc *p, uint8_t *e, int num, int what)
         else r = agl_var_read(p, key, buf, len);
         agl_unlock();
         memcpy(e + 8, &r, 4);
-        if (r && !first) first = r;
     }
-    return first;
+    return AGL40_SUCCESS;
 }
 
 static int nck_job(int ConnNr, void *Buff, int Num, int Timeout, void *UserVal, int what)
@@ -340,13 +339,13 @@ AGL_EXPORT int AGL_NCK_ExtractNckAlarm(void *b, int n, void *a) { (void)b; (void
 
 /* ---------------------------------------------------------------- drives */
 
-/* DATA_RW40_DRIVE_: OpType, OpAnz, Dev, ParamNum, ParaInd, AlignWord, Result@12, value@16. */
+/* DATA_RW40_DRIVE_: OpType, OpAnz, Dev, ParamNum, ParaInd, AlignWord, Result@12, value@16.
+ * Every entry carries its own Result; a job that ran returns 0. */
 static int drive_job(int ConnNr, uint8_t *e, int Num, int Timeout, void *UserVal, int ex, int write)
 {
     agl_plc *p = agl_conn_plc(ConnNr);
     if (!p) return AGL40_NOT_CONNECTED;
     if (!e || Num <= 0) return AGL40_PARAMETER_ERROR;
-    int first = 0;
     for (int i = 0; i < Num; i++, e += 24) {
         uint16_t type, anz;
         memcpy(&type, e, 2); memcpy(&anz, e + 2, 2);
@@ -359,9 +358,8 @@ static int drive_job(int ConnNr, uint8_t *e, int Num, int Timeout, void *UserVal
         else if (write) agl_var_write(p, key, buf, n * es);
         else { if (!ex) memset(e + 16, 0, 4); r = agl_var_read(p, key, buf, n * es); }
         memcpy(e + 12, &r, 4);
-        if (r && !first) first = r;
     }
-    return agl_finish(-1, ConnNr, Timeout, UserVal, first);
+    return agl_finish(-1, ConnNr, Timeout, UserVal, AGL40_SUCCESS);
 }
 
 AGL_EXPORT int AGL_Drive_ReadMix(int c, void *b, int n, int t, void *u) { return drive_job(c, b, n, t, u, 0, 0); }
@@ -671,17 +669,16 @@ AGL_EXPORT int AGL_S7String2String(const uint8_t *s7, char *text, int maxChars)
     return n;
 }
 
-/* maxChars is the text's byte count with its terminator, as AGL4.String2S7String passes it; the
- * S7 string gets that many characters of room. */
+/* maxChars is the text's byte count with its terminator, as AGL4.String2S7String passes it. Byte 0
+ * (the S7 string's maximum length, set by the caller) is kept and limits the characters copied. */
 AGL_EXPORT int AGL_String2S7String(uint8_t *s7, const char *text, int maxChars)
 {
     if (!s7 || !text || maxChars <= 0) return AGL40_PARAMETER_ERROR;
     int n = (int)strnlen(text, maxChars);
-    if (n > 254) n = 254;
-    s7[0] = (uint8_t)(maxChars - 1 > 254 ? 254 : maxChars - 1 < n ? n : maxChars - 1);
+    if (n > s7[0]) n = s7[0];
     s7[1] = (uint8_t)n;
     memcpy(s7 + 2, text, n);
-    return n;
+    return AGL40_SUCCESS;
 }
 
 static int bcd_to_int(uint32_t v, int digits, int *out)
@@ -820,21 +817,28 @@ AGL_EXPORT int AGL_S7Date2YMD(uint16_t date, uint16_t *y, uint16_t *m, uint16_t 
     return AGL40_SUCCESS;
 }
 
-/* Address texts ("DB10.DBW4", "MB3", "E1.2"/"I1.2", "AW0"/"QW0", "T5", "Z3"/"C3", "MD8") and
- * DATA_RW40_. The German mnemonics are written, both are read. */
+static const char *skip_sp(const char *s) { while (*s == ' ' || *s == '\t') s++; return s; }
+
+/* Address texts and DATA_RW40_: compact ("DB10.DBW4", "MB3", "E1.2"/"I1.2", "AW0"/"QW0", "T5",
+ * "Z3"/"C3", "MD8") or spaced as in AGL4.Text2DataRW's comment ("DB 1007 DBB 0"), each optionally
+ * followed by a count ("DB 1007 DBB 0 3": three bytes) and, after a byte count, "STR": an S7 string
+ * of that maximum length with its two length bytes ("DB 7 DBB 4 240 STR": 242 bytes). The German
+ * mnemonics are written, both are read. */
 AGL_EXPORT int AGL_Text2DataRW(const char *text, AGL_DATA_RW40 *rw)
 {
     if (!text || !rw) return AGL40_PARAMETER_ERROR;
-    const char *s = text;
+    const char *s = skip_sp(text);
     memset(rw, 0, sizeof *rw);
     rw->OpAnz = 1;
     char c = (char)toupper((unsigned char)*s);
     if (c == 'D' && toupper((unsigned char)s[1]) == 'B') {
         char *end;
         long db = strtol(s + 2, &end, 10);
-        if (end == s + 2 || *end != '.' || toupper((unsigned char)end[1]) != 'D' || toupper((unsigned char)end[2]) != 'B') return AGL40_WRONG_CHAR_ERROR;
+        if (end == s + 2) return AGL40_WRONG_CHAR_ERROR;
+        s = skip_sp(*end == '.' ? end + 1 : end);
+        if (toupper((unsigned char)s[0]) != 'D' || toupper((unsigned char)s[1]) != 'B') return AGL40_WRONG_CHAR_ERROR;
         rw->OpArea = AREA_DATA; rw->DBNr = (uint16_t)db;
-        s = end + 3;
+        s += 2;
         c = (char)toupper((unsigned char)*s);
     } else if (c == 'E' || c == 'I') rw->OpArea = AREA_IN;
     else if (c == 'A' || c == 'Q') rw->OpArea = AREA_OUT;
@@ -852,13 +856,24 @@ AGL_EXPORT int AGL_Text2DataRW(const char *text, AGL_DATA_RW40 *rw)
         else if (t == 'D') { rw->OpType = 3; s++; }
         else rw->OpType = 0;
     }
+    s = skip_sp(s);
     if (!isdigit((unsigned char)*s)) return AGL40_WRONG_CHAR_ERROR;
     char *end;
     rw->Offset = (uint16_t)strtol(s, &end, 10);
     if (rw->OpType == 0 && rw->OpArea != AREA_TIMER && rw->OpArea != AREA_COUNTER) {
         if (*end != '.' || end[1] < '0' || end[1] > '7') return AGL40_WRONG_CHAR_ERROR;
         rw->BitNr = (uint16_t)(end[1] - '0');
+        end += 2;
     }
+    s = skip_sp(end);
+    if (!isdigit((unsigned char)*s)) return AGL40_SUCCESS;
+    long n = strtol(s, &end, 10);
+    if (n <= 0 || n > 65535) return AGL40_WRONG_CHAR_ERROR;
+    rw->OpAnz = (uint16_t)n;
+    s = skip_sp(end);
+    if (strncasecmp(s, "STR", 3)) return AGL40_SUCCESS;
+    if (rw->OpType != 1 || n > 254) return AGL40_WRONG_CHAR_ERROR;
+    rw->OpAnz += 2;
     return AGL40_SUCCESS;
 }
 

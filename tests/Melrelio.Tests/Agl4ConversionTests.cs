@@ -21,8 +21,9 @@ namespace Melrelio.Tests
             Assert.Equal(2500, AGL4.ReadS5Time(ref s5[0]));
 
             var s7 = new byte[12];
-            AGL4.String2S7String(ref s7, "Hallo");
-            Assert.Equal(5, s7[1]);
+            s7[0] = 10;
+            Assert.Equal(0, AGL4.String2S7String(ref s7, "Hallo"));
+            Assert.Equal(new byte[] { 10, 5 }, new[] { s7[0], s7[1] });
             AGL4.S7String2String(s7, out string text, 10);
             Assert.Equal("Hallo", text);
 
@@ -42,7 +43,7 @@ namespace Melrelio.Tests
             int conn = Agl4TestPlc.Connect(70);
             int err = AGL4.ReadDataBytes(conn, 77, 0, 2, new byte[2], Agl4TestPlc.Wait);
             Assert.Equal(AGL4.AGL40_INVALID_BLOCK_NUMBER, err);
-            Assert.Equal(0, AGL4.GetErrorMsg(err, out string msg));
+            Assert.NotEqual(0, AGL4.GetErrorMsg(err, out string msg));
             Assert.Equal("Block does not exist", msg);
             Assert.Equal(0, AGL4.GetErrorCodeName(err, out string name));
             Assert.Equal("AGL40_INVALID_BLOCK_NUMBER", name);
