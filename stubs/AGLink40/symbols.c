@@ -2085,11 +2085,23 @@ static int decl_matches(Project *p, const Decl *d, int type, int nr, const char 
     return d->program == p->selected && d->blkType == type && d->blkNr == nr && filter_match(filter, d->name, NULL);
 }
 
+/* a block of the selected program: a DB of db_list, another block named by a DECL record */
+static int block_known(Project *p, int type, int nr)
+{
+    if (type == 0) {
+        for (int i = 0; i < p->ndbsyms; i++) if (p->dbsyms[i].program == p->selected && p->dbsyms[i].op.db == nr) return 1;
+        for (int i = 0; i < p->ndeps; i++) if (p->deps[i].program == p->selected && p->deps[i].db == nr) return 1;
+    }
+    for (int i = 0; i < p->ndecls; i++) if (decl_matches(p, &p->decls[i], type, nr, "")) return 1;
+    return 0;
+}
+
 AGL_EXPORT int AGLSym_GetDeclarationCountFilter(void *h, int type, int nr, const char *filter, int *count)
 {
     Project *p = as_project(h);
     if (!p || !count) return S_INVALID_HANDLE;
     *count = 0;
+    if (!block_known(p, type, nr)) return S_NO_BLK;
     for (int i = 0; i < p->ndecls; i++)
         if (decl_matches(p, &p->decls[i], type, nr, filter)) (*count)++;
     return 0;
@@ -2123,6 +2135,7 @@ AGL_EXPORT int AGLSym_FindFirstDeclarationFilter(void *h, int type, int nr, cons
 {
     Project *p = as_project(h);
     if (!p || !findHandle || !out) return S_INVALID_HANDLE;
+    if (!block_known(p, type, nr)) return S_NO_BLK;
     for (int i = 0; i < 16; i++) {
         DeclFind *f = &p->finds[i];
         if (f->open) continue;
