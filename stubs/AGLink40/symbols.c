@@ -1148,6 +1148,33 @@ AGL_EXPORT int AGL_Symbolic_SetAccessBufferString8(void *h, unsigned char *buf, 
     return 0;
 }
 
+/* S7 WSTRING: max length word, actual length word, UTF-16 characters (all big endian) */
+AGL_EXPORT int AGL_Symbolic_GetAccessBufferString16(void *h, unsigned char *buf, int len, int element, uint16_t *str, int maxChars, int *charCount)
+{
+    int err;
+    unsigned char *p = element_at(h, buf, len, element, 4, &err);
+    if (!p) return err;
+    int max = (int)get_be(p, 2), n = (int)get_be(p + 2, 2);
+    if (n > max) n = max;
+    if (n > maxChars) n = maxChars;
+    for (int i = 0; i < n; i++) str[i] = (uint16_t)get_be(p + 4 + 2 * i, 2);
+    if (charCount) *charCount = n;
+    return 0;
+}
+
+AGL_EXPORT int AGL_Symbolic_SetAccessBufferString16(void *h, unsigned char *buf, int len, int element, const uint16_t *str, int charCount)
+{
+    int err;
+    unsigned char *p = element_at(h, buf, len, element, 4, &err);
+    if (!p) return err;
+    Access *a = h;
+    if (charCount > a->node->strLen) return E_BUFFER_TOO_SMALL;
+    set_be(p, 2, (uint64_t)a->node->strLen);
+    set_be(p + 2, 2, (uint64_t)charCount);
+    for (int i = 0; i < charCount; i++) set_be(p + 4 + 2 * i, 2, str[i]);
+    return 0;
+}
+
 /* ---------------------------------------------------------------- TIA alarms */
 
 static Tree *plc_tree(void *h)
@@ -1219,6 +1246,36 @@ AGL_EXPORT int AGL_Symbolic_GetAlarmAddText(void *h, unsigned nr, int index, int
     return alarm_string(h, nr, 2, index, buf, len, needed);
 }
 
+#pragma pack(push, 1)
+typedef struct {
+    char Name[256], Type[256], Path[256], ClassDisplayName[256], Text[512], Info[512], AddText[9][512];
+    int32_t MsgClass, Priority, AckGroup;
+    int8_t Acknowledge, InfoReport;
+} DataAlarm40Tia;
+#pragma pack(pop)
+
+/* the alarm's record as the single calls above give it: additional text 1 its name, the path
+ * the PLC node's; the format has no class name, acknowledgement group or info report */
+AGL_EXPORT int AGL_Symbolic_GetAlarmData(void *h, unsigned nr, int language, DataAlarm40Tia *out)
+{
+    (void)language;
+    Node *n = as_node(h);
+    if (!n || !out) return E_HANDLE;
+    Alarm *a = tree_alarm(h, nr);
+    if (!a) return S_NO_ALM_DATA;
+    memset(out, 0, sizeof *out);
+    copy_text(out->Name, sizeof out->Name, a->name);
+    copy_text(out->Type, sizeof out->Type, a->type);
+    path_of(n, out->Path, sizeof out->Path);
+    signal_text(a, 1, out->Text, sizeof out->Text);
+    copy_text(out->Info, sizeof out->Info, a->info);
+    copy_text(out->AddText[0], sizeof out->AddText[0], a->name);
+    out->MsgClass = a->msgclass;
+    out->Priority = a->priority;
+    out->Acknowledge = 1;
+    return 0;
+}
+
 /* ---------------------------------------------------------------- TIA messages of the PLC */
 
 #pragma pack(push, 1)
@@ -1231,6 +1288,16 @@ typedef struct {
     int32_t AnzAddValues;
     struct { int32_t DataTyp, DataLen; uint8_t Data[512]; } AlarmAddVal[17];
 } S7AlarmTia;
+
+/* S7_ALARM_TIAEX: S7_ALARM_TIA followed by producer, class, group, texts and their language */
+typedef struct {
+    S7AlarmTia Alarm;
+    uint8_t Producer;
+    uint16_t MsgClass;
+    uint8_t GroupId;
+    char InfoText[257], AlarmText[257], AdditionalText[9][257];
+    uint16_t UsedTextLCID;
+} S7AlarmTiaEx;
 #pragma pack(pop)
 
 static int from_bcd(uint8_t b) { return (b >> 4) * 10 + (b & 15); }
@@ -1247,30 +1314,48 @@ static uint64_t stamp_ns(const uint8_t *dt)
     return (uint64_t)ms * 1000000u;
 }
 
-/* the open (unacknowledged) messages of the PLC, the CPU alarm id being the message's serial */
-AGL_EXPORT int AGL_Symbolic_ReadOpenMsg(int connNr, S7AlarmTia *out, int count, int *needed, int timeout, void *userVal)
+/* the open (unacknowledged) messages of the PLC, the CPU alarm id being the message's serial;
+ * records of size bytes (ex: S7AlarmTiaEx, whose texts stay empty: the simulated PLC's messages
+ * are its operating state events, produced by the operating state (1), with no texts) */
+static int read_open_msg(int connNr, void *out, int count, int *needed, int timeout, void *userVal, int ex, int lcid)
 {
     agl_plc *p = agl_conn_plc(connNr);
     if (!p) return AGL40_NOT_CONNECTED;
     if (!out || !needed || count <= 0) return E_PARAM;
     int n = 0;
+    size_t size = ex ? sizeof(S7AlarmTiaEx) : sizeof(S7AlarmTia);
     agl_lock();
     for (agl_msg *m = p->msgs; m; m = m->next) {
         if (!m->open) continue;
         if (n < count) {
-            S7AlarmTia *a = &out[n];
-            memset(a, 0, sizeof *a);
+            S7AlarmTia *a = (S7AlarmTia *)((char *)out + n * size);
+            memset(a, 0, size);
             a->MsgType = 1;
             a->State = (uint8_t)m->state;
             a->CPUAlarmId = m->serial;
             a->ClientAlarmId = m->eventId;
             a->Timestamp = stamp_ns(m->stamp);
+            if (ex) {
+                ((S7AlarmTiaEx *)a)->Producer = 1;
+                ((S7AlarmTiaEx *)a)->UsedTextLCID = (uint16_t)lcid;
+            }
         }
         n++;
     }
     agl_unlock();
     *needed = n;
     return agl_finish(-1, connNr, timeout, userVal, 0);
+}
+
+AGL_EXPORT int AGL_Symbolic_ReadOpenMsg(int connNr, S7AlarmTia *out, int count, int *needed, int timeout, void *userVal)
+{
+    return read_open_msg(connNr, out, count, needed, timeout, userVal, 0, 0);
+}
+
+AGL_EXPORT int AGL_Symbolic_ReadOpenMsgEx(int connNr, int lcid, S7AlarmTiaEx *out, int version, int count, int *needed, int timeout, void *userVal)
+{
+    (void)version;
+    return read_open_msg(connNr, out, count, needed, timeout, userVal, 1, lcid);
 }
 
 AGL_EXPORT int AGL_Symbolic_AckMsg(int connNr, uint64_t cpuAlarmId, int timeout, void *userVal)

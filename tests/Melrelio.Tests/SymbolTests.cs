@@ -20,6 +20,7 @@ namespace Melrelio.Tests
             "NODE;PLC_1.Data;DB;DB10\n" +
             "NODE;PLC_1.Data.Speed;Int;DB10.DBW0;motor speed\n" +
             "NODE;PLC_1.Data.Values;Array[0..3] of Int;DB10.DBW2\n" +
+            "NODE;PLC_1.Data.Name;WString[8];DB10.DBB10\n" +
             "ALARM;3;Overheat;ProgramAlarm;1;2;Motor too hot;check the fan\n";
 
         private const string Step7Project =
@@ -76,40 +77,52 @@ namespace Melrelio.Tests
             Assert.Equal(AGL4.SystemType.S7_Int, elementType);
 
             int conn = Connect(90);
-            IntPtr access = IntPtr.Zero;
+            IntPtr access = IntPtr.Zero, nameAccess = IntPtr.Zero;
             int errorPos = 0, size = 0;
             Assert.Equal(0, AGL4.Symbolic_CreateAccessByPath(root, "PLC_1.Data.Values[2]", ref access, ref errorPos));
+            Assert.Equal(0, AGL4.Symbolic_CreateAccessByPath(root, "PLC_1.Data.Name", ref nameAccess, ref errorPos));
             AGL4.Symbolic_GetAccessBufferSize(access, ref size);
-            var rw = new[] { new AGL4.SymbolicRW { AccessHandle = access, Buffer = new byte[size], BufferLen = size } };
+            var rw = new[] { new AGL4.SymbolicRW { AccessHandle = access, Buffer = new byte[size], BufferLen = size },
+                             new AGL4.SymbolicRW { AccessHandle = nameAccess, Buffer = new byte[20], BufferLen = 20 } };
             Assert.Equal(0, AGL4.Symbolic_SetAccessBufferInt16(access, rw[0].Buffer, 0, (short)-1234));
+            Assert.Equal(0, AGL4.Symbolic_SetAccessBufferString16(nameAccess, rw[1].Buffer, 0, "Pumpe €"));
             Assert.Equal(0, AGL4.Symbolic_WriteMixEx(conn, rw, Timeout));
             byte[] plcBytes = new byte[2];
             Assert.Equal(0, AGL4.ReadDataBytes(conn, 10, 6, 2, plcBytes, Timeout));
             Assert.Equal(new byte[] { 0xFB, 0x2E }, plcBytes);
 
             Assert.Equal(0, AGL4.WriteDataBytes(conn, 10, 6, 2, new byte[] { 0x01, 0x02 }, Timeout));
+            rw[1].Buffer = new byte[20];
             Assert.Equal(0, AGL4.Symbolic_ReadMixEx(conn, rw, Timeout));
             short value = 0;
             Assert.Equal(0, AGL4.Symbolic_GetAccessBufferInt16(access, rw[0].Buffer, 0, ref value));
             Assert.Equal(0x0102, value);
+            string pumpName = null;
+            Assert.Equal(0, AGL4.Symbolic_GetAccessBufferString16(nameAccess, rw[1].Buffer, 0, ref pumpName));
+            Assert.Equal("Pumpe €", pumpName);
 
             uint alarmNr = 0;
             string text;
             Assert.Equal(0, AGL4.Symbolic_FindFirstAlarmData(plc, ref alarmNr));
             Assert.Equal(0, AGL4.AGL_Symbolic_GetAlarmText(plc, alarmNr, 1033, 256, out text, out count));
             Assert.Equal("Motor too hot", text);
+            AGL4.DATA_ALARM40_TIA alarm;
+            Assert.Equal(0, AGL4.Symbolic_GetAlarmData(plc, alarmNr, 1033, out alarm));
+            Assert.Equal(new[] { "Overheat", "check the fan" }, new[] { alarm.Name, alarm.Info });
             AGL4.Symbolic_FindCloseAlarmData(plc);
 
             AGL4.PLCStart(conn, Timeout);
             AGL4.PLCStop(conn, Timeout);
             AGL4.S7_ALARM_TIA[] open;
+            AGL4.S7_ALARM_TIAEX[] openEx;
             int before, after;
             Assert.Equal(0, AGL4.Symbolic_ReadOpenMsg(conn, 10, out open, out before, Timeout));
             Assert.Equal(0, AGL4.Symbolic_AckMsg(conn, open[0].CPUAlarmId, Timeout));
-            Assert.Equal(0, AGL4.Symbolic_ReadOpenMsg(conn, 10, out open, out after, Timeout));
+            Assert.Equal(0, AGL4.Symbolic_ReadOpenMsgEx(conn, 1033, 10, out openEx, out after, Timeout));
             Assert.Equal(before - 1, after);
 
             AGL4.Symbolic_FreeHandle(access);
+            AGL4.Symbolic_FreeHandle(nameAccess);
             AGL4.Symbolic_FreeHandle(root);
             AGL4.PLCDisconnect(conn, Timeout);
             File.Delete(file);
