@@ -327,16 +327,8 @@ AGL_EXPORT int AGL_NCK_PI_TMCRTC(int c, int a, void *id, int tn, int dn, int en,
 AGL_EXPORT int AGL_NCK_PI_TMMVTL(int c, int a, int tn, int sp, int sm, int dp, int dm, int t, void *u) { (void)a; (void)tn; (void)sp; (void)sm; (void)dp; (void)dm; return pi(c, t, u); }
 AGL_EXPORT int AGL_NCK_PI_CREATO(int c, int a, int tn, int t, void *u) { (void)a; (void)tn; return pi(c, t, u); }
 
-/* Variable files, NC-DDE item texts and raw alarm buffers are formats the stand-in cannot read. */
-AGL_EXPORT int AGL_NCK_CheckNSKVarLine(void *l, void *rw, void *n, int nl) { (void)l; (void)rw; (void)n; (void)nl; return AGL40_FUNC_NOT_SUPPORTED; }
-AGL_EXPORT int AGL_NCK_CheckCSVVarLine(void *l, void *rw, void *n, int nl) { (void)l; (void)rw; (void)n; (void)nl; return AGL40_FUNC_NOT_SUPPORTED; }
-AGL_EXPORT int AGL_NCK_ReadNSKVarFile(void *f, void **rw, void **n) { (void)f; (void)rw; (void)n; return AGL40_FUNC_NOT_SUPPORTED; }
-AGL_EXPORT int AGL_NCK_ReadCSVVarFile(void *f, void **rw, void **n) { (void)f; (void)rw; (void)n; return AGL40_FUNC_NOT_SUPPORTED; }
-AGL_EXPORT int AGL_NCK_ReadGUDVarFile(void *f, void **rw, void **n) { (void)f; (void)rw; (void)n; return AGL40_FUNC_NOT_SUPPORTED; }
-AGL_EXPORT int AGL_NCK_ReadGUDVarFileEx(void *f, int g, int a, void **rw, void **n) { (void)f; (void)g; (void)a; (void)rw; (void)n; return AGL40_FUNC_NOT_SUPPORTED; }
-AGL_EXPORT int AGL_NCK_FreeVarBuff(void **rw, void **n, int anz) { (void)anz; if (rw) { free(*rw); *rw = NULL; } if (n) { free(*n); *n = NULL; } return AGL40_SUCCESS; }
+/* NC-DDE item texts are a format the stand-in cannot read (variable files, alarm buffers: nckfiles.c). */
 AGL_EXPORT int AGL_NCK_GetNCKDataRWByNCDDEItem(void *i, void *rw, int *pos) { (void)i; (void)rw; if (pos) *pos = 0; return AGL40_FUNC_NOT_SUPPORTED; }
-AGL_EXPORT int AGL_NCK_ExtractNckAlarm(void *b, int n, void *a) { (void)b; (void)n; (void)a; return AGL40_FUNC_NOT_SUPPORTED; }
 
 /* ---------------------------------------------------------------- drives */
 

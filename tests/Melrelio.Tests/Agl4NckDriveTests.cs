@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Melrelio.AGLink;
 using Xunit;
 
@@ -26,6 +28,21 @@ namespace Melrelio.Tests
             var other = new[] { Var(new byte[8]) };
             other[0].Column = 4;
             Assert.Equal(AGL4.AGL40_PARA_DOES_NOT_EXIST, AGL4.NCK_ReadMixEx(conn, ref other, W));
+        }
+
+        [Fact]
+        public void NckVariableFileGivesTheVariablesToRead()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "# name;area;unit;block;column;row;rowcount;type\nR_SPEED;2;1;16;3;1;1;5\n");
+            Assert.Equal(1, AGL4.NCK_ReadNSKVarFile(file, out AGL4.NckDataRW[] vars, out string[] names));
+            Assert.Equal("R_SPEED", names[0]);
+            int conn = Agl4TestPlc.Connect(62);
+            var write = new[] { Var(BitConverter.GetBytes(2.5)) };
+            Assert.Equal(0, AGL4.NCK_WriteMixEx(conn, ref write, W));
+            Assert.Equal(0, AGL4.NCK_ReadMixEx(conn, ref vars, W));
+            Assert.Equal(2.5, BitConverter.ToDouble(vars[0].Buff, 0));
+            File.Delete(file);
         }
 #pragma warning restore CS0618
 
