@@ -167,7 +167,30 @@ namespace Melrelio.Tests
                 plc.Disconnect();
             }
         }
-    
+
+        [Fact]
+        public void AGLink4Tia_AsynchronousOpenMessagesArriveAsTheirEvent()
+        {
+            using (IAGLink4Tia tia = AGLinkFactory.CreateAGLink4Tia())
+            {
+                tia.DevNr = 6;
+                tia.PlcNr = 2;
+                tia.Timeout = 3000;
+                Assert.True(tia.Connect());
+                SpinWait.SpinUntil(() => tia.Connected, Wait);
+                AGL4.PLCStop(tia.ConnNr, 3000);
+                var done = new ManualResetEventSlim();
+                AGLinkTiaDynamicEventArgs<AGL4.S7_ALARM_TIAEX[]> open = null;
+                tia.OnSymbolicReadOpenMsgExCompleted += e => { open = e; done.Set(); };
+                Assert.True(tia.Symbolic_ReadOpenMsgEx(10, 1033, -1) >= 0);
+                Assert.True(done.Wait(Wait));
+                Assert.Equal(0, open.Result);
+                Assert.NotEmpty(open.EventData);
+                AGL4.PLCStart(tia.ConnNr, 3000);
+                Assert.True(tia.Disconnect());
+            }
+        }
+
         [Fact]
         public void Rfc1006_SentDataComesBackAsReceiveCompleted_WithConnectionEvents()
         {

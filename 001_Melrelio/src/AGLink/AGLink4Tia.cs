@@ -335,12 +335,10 @@ namespace Melrelio.AGLink
                 case FunctionType.Symbolic_ReadOpenMsg:
                     if (OnSymbolicReadOpenMsgCompleted != null)
                         OnSymbolicReadOpenMsgCompleted(new AGLinkTiaDynamicEventArgs<AGL4.S7_ALARM_TIA[]>(ReadAlarms<AGL4.S7_ALARM_TIA>(mo.Data), this, result.ErrCode, mo.JobNr, serror, msg, exectime));
-                    Marshal.FreeHGlobal((IntPtr)((object[])mo.Data)[1]);
                     break;
                 case FunctionType.Symbolic_ReadOpenMsgEx:
                     if (OnSymbolicReadOpenMsgExCompleted != null)
                         OnSymbolicReadOpenMsgExCompleted(new AGLinkTiaDynamicEventArgs<AGL4.S7_ALARM_TIAEX[]>(ReadAlarms<AGL4.S7_ALARM_TIAEX>(mo.Data), this, result.ErrCode, mo.JobNr, serror, msg, exectime));
-                    Marshal.FreeHGlobal((IntPtr)((object[])mo.Data)[1]);
                     break;
                 case FunctionType.Symbolic_GetCurrentProtectionLevel:
                     if (OnSymbolicGetCurrentProtectionLevelCompleted != null)
