@@ -186,6 +186,9 @@ agl_conn *agl_conn_get(int connNr);
  * extends it; reading past its end or from a DB never written fails. Return 0 or an error code. */
 int agl_mem_read(agl_plc *p, int area, int dbnr, int start, int len, uint8_t *out);
 int agl_mem_write(agl_plc *p, int area, int dbnr, int start, int len, const uint8_t *in);
+/* One bit (bit address byte * 8 + bit number) read into or written from *val (0/1). A write into a
+ * DB never written or past its end creates or extends it, as a byte write does. */
+int agl_bit_access(agl_plc *p, int area, int dbnr, int bit, uint8_t *val, int write);
 
 /* One DATA_RW40_ entry read or written against the PLC (ex: the data sits in u.Buff for OpAnz
  * elements, otherwise one element inline). Sets rw->Result and returns it. */

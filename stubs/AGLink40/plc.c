@@ -142,6 +142,17 @@ static void put_host(void *p, int n, uint32_t v) { if (n == 1) *(uint8_t *)p = (
 
 static void *rw_buff(AGL_DATA_RW40 *rw) { void *b; memcpy(&b, &rw->u, sizeof b); return b; }
 
+int agl_bit_access(agl_plc *p, int area, int dbnr, int bit, uint8_t *val, int write)
+{
+    uint8_t b;
+    int err = agl_mem_read(p, area, dbnr, bit / 8, 1, &b);
+    if (write && area == AREA_DATA && (err == AGL40_INVALID_BLOCK_NUMBER || err == AGL40_WRONG_ADDRESS)) { b = 0; err = AGL40_SUCCESS; }
+    if (err) return err;
+    if (!write) { *val = (b >> (bit % 8)) & 1; return AGL40_SUCCESS; }
+    b = *val ? (b | 1 << (bit % 8)) : (b & ~(1 << (bit % 8)));
+    return agl_mem_write(p, area, dbnr, bit / 8, 1, &b);
+}
+
 /* Values of one DATA_RW40_ entry in host order, count elements. */
 static int rw_access(agl_plc *p, AGL_DATA_RW40 *rw, int ex, int write)
 {
@@ -151,18 +162,8 @@ static int rw_access(agl_plc *p, AGL_DATA_RW40 *rw, int ex, int write)
     if (!write && !ex) memset(&rw->u, 0, 4);
     agl_lock();
     if (rw->OpType == 0) {                       /* bits: Offset byte, BitNr, consecutive bits */
-        for (int i = 0; i < n && !err; i++) {
-            int bit = rw->BitNr + i, off = rw->Offset + bit / 8;
-            uint8_t b;
-            err = agl_mem_read(p, rw->OpArea, rw->DBNr, off, 1, &b);
-            /* a write treats a DB alike for bits and bytes: a missing DB or byte is created */
-            if (write && rw->OpArea == AREA_DATA && (err == AGL40_INVALID_BLOCK_NUMBER || err == AGL40_WRONG_ADDRESS)) { b = 0; err = AGL40_SUCCESS; }
-            if (err) break;
-            if (write) {
-                b = dst[i] ? (b | 1 << (bit % 8)) : (b & ~(1 << (bit % 8)));
-                err = agl_mem_write(p, rw->OpArea, rw->DBNr, off, 1, &b);
-            } else dst[i] = (b >> (bit % 8)) & 1;
-        }
+        for (int i = 0; i < n && !err; i++)
+            err = agl_bit_access(p, rw->OpArea, rw->DBNr, rw->Offset * 8 + rw->BitNr + i, dst + i, write);
     } else if (is_word_area(rw->OpArea)) {       /* timers/counters: Offset is the number */
         uint16_t *w = words(word_area(p, rw->OpArea));
         if (rw->Offset + n > AGL_AREA_SIZE) err = AGL40_WRONG_ADDRESS;

@@ -581,15 +581,8 @@ static int plc_access(agl_plc *p, const Operand *op, int bitType, int count, int
 {
     if (!bitType) return plc_rw(p, op, op->offset, count * elemSize, buf, write);
     for (int i = 0; i < count; i++) {
-        int bit = op->offset * 8 + op->bit + i;
-        unsigned char b;
-        int r = plc_rw(p, op, bit / 8, 1, &b, 0);
-        /* a write into a DB never written or past its end creates or extends it, as a byte write does */
-        if (write && op->area == AREA_DATA && (r == AGL40_INVALID_BLOCK_NUMBER || r == AGL40_WRONG_ADDRESS)) { b = 0; r = 0; }
+        int r = agl_bit_access(p, op->area, op->db, op->offset * 8 + op->bit + i, buf + i, write);
         if (r) return r;
-        if (!write) { buf[i] = (unsigned char)((b >> (bit % 8)) & 1); continue; }
-        b = (unsigned char)(buf[i] ? b | (1 << (bit % 8)) : b & ~(1 << (bit % 8)));
-        if ((r = plc_rw(p, op, bit / 8, 1, &b, 1)) != 0) return r;
     }
     return 0;
 }
