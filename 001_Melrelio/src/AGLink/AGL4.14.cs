@@ -1270,61 +1270,51 @@ namespace Melrelio.AGLink
             public Int32 BuffLen;
         }
         /// <summary>
-        /// Here Buff follows directly at offset 12 with BuffLen at 16. On a 64-bit process the
-        /// 8-byte pointer would overlap BuffLen, so this layout only fits a 4-byte pointer.
+        /// Here Buff follows directly at offset 12 and BuffLen follows directly after Buff, at 16
+        /// for a 4-byte pointer and at 20 for an 8-byte pointer.
         /// </summary>
-        [StructLayout(LayoutKind.Explicit, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
         internal struct DATA_RW40_RK_
         {
             /// <summary>
             /// Operation-Area, AREA_MK
             /// </summary>
-            [FieldOffset(0)]
             public UInt16 OpArea;
             /// <summary>
             /// Length of Operation (Count)
             /// </summary>
-            [FieldOffset(2)]
             public UInt16 OpAnz;
             /// <summary>
             /// If OpArea = AREA_DB number of Datablock, otherwise don't care 
             /// </summary>
-            [FieldOffset(4)]
             public UInt16 DBNr;
             /// <summary>
             /// Word or byte offset, if it's at bit access it's integral byte offset of the bit
             /// </summary>
-            [FieldOffset(6)]
             public UInt16 Offset;
             /// <summary>
             /// If krt flags transfer set, Byte number for communication remanent bit 
             /// </summary>
-            [FieldOffset(8)]
             public Byte KMByte;
             /// <summary>
             /// Bit number (0..7 - 0 means 8 encoded) for communication remanent bit
             /// </summary>
-            [FieldOffset(9)]
             public Byte KMBit;
             /// <summary>
             /// If krt flags transfer set, CPU number for communication remanent bit 
             /// </summary>
-            [FieldOffset(10)]
             public Byte CPUNr;
             /// <summary>
             /// dummy
             /// </summary>
-            [FieldOffset(11)]
             public Byte dummy;
             /// <summary>
             /// Points to Buffer of Values, if we have bit OpArea this Buffer contains bit value as BYTE (alloc intern)
             /// </summary>
-            [FieldOffset(12)]
             public IntPtr Buff;
             /// <summary>
             /// Buffer length
             /// </summary>
-            [FieldOffset(16)]
             public Int32 BuffLen;
         }
 
