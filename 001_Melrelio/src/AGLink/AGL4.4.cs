@@ -1437,7 +1437,7 @@ namespace Melrelio.AGLink
 				unsafe
 				{
 					// Each char is cut to a single byte for the native parser.
-					byte[] t = new byte[Text.Length];
+					byte[] t = new byte[Text.Length + 1];
 					for (int i = 0; i < Text.Length; i++)
 					{
 						t[i] = (byte)Text[i];
