@@ -287,7 +287,7 @@ namespace Melrelio.AGLink
 					// stays registered until the completion for this key is handled.
 					MemoryManager.AddJob(cb, FunctionType.ExitCyclicRead, ret, ConnNr, Handle);
 				}
-				else
+				else if (ret >= 0)
 				{
 					object[] objArr = (object[])mo.Data;
 					GCHandle handle = (GCHandle)objArr[0];
@@ -657,7 +657,7 @@ namespace Melrelio.AGLink
 		{
 			int ret = 0;
 			// The native array is sized from the caller's MsgAnz. The copy loop below walks
-			// State.Length entries, so State must have no more entries than MsgAnz. For example,
+			// at most MsgAnz entries of State, however long State is. For example,
 			// MsgAnz 4 with a 20-byte struct gives an 80-byte block.
 			IntPtr mstat_ptr = NativeMemoryFunctions.AllocHGlobal(Marshal.SizeOf(typeof(S7_OPEN_MSG_STATE_)) * MsgAnz);
 			GCHandle msganzHandle = NativeMemoryFunctions.DebugAlloc(MsgAnz, GCHandleType.Pinned);
@@ -676,7 +676,7 @@ namespace Melrelio.AGLink
 				int size = Marshal.SizeOf(typeof(S7_OPEN_MSG_STATE_));
 				// Entries are read at a fixed stride of the marshalled struct size. For example,
 				// with a 20-byte struct the third entry starts at offset 40.
-				for (int i = 0; i < mstat.Length; i++)
+				for (int i = 0; i < mstat.Length && i < MsgAnz; i++)
 				{
 					mstat[i] = (S7_OPEN_MSG_STATE_)Marshal.PtrToStructure(tmp, typeof(S7_OPEN_MSG_STATE_));
 					State[i] = Converter.ToManagedS7OpenMsgState(mstat[i]);
