@@ -29,6 +29,14 @@ namespace Melrelio.Tests
             other[0].Column = 4;
             Assert.Equal(0, AGL4.NCK_ReadMixEx(conn, ref other, W));
             Assert.Equal(AGL4.AGL40_PARA_DOES_NOT_EXIST, other[0].Result);
+            // A string variable of two rows: each row ends at its first zero byte.
+            var text = new[] { Var(new byte[] { (byte)'A', (byte)'B', 0, 0, (byte)'C', (byte)'D', 0, 0 }) };
+            Assert.Equal(0, AGL4.NCK_WriteMixEx(conn, ref text, W));
+            var rows = new[] { Var(new byte[8]) };
+            rows[0].RowCount = 2;
+            rows[0].DDEVarType = AGL4.NCK_DDEVarFormat.eNCK_LE_String;
+            Assert.Equal(0, AGL4.NCK_ReadMixEx(conn, ref rows, W));
+            Assert.Equal(new[] { "AB", "CD" }, (string[])rows[0].ConvertToCurrentDDeVarType());
         }
 
         [Fact]

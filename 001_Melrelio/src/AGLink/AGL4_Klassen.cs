@@ -1099,10 +1099,9 @@ namespace Melrelio.AGLink
                             tmp.Add(_Buff[j]);
                         }
 
-                        // The whole slice is decoded, including any zero bytes and what follows
-                        // them. The terminator-trimmed bytes collected in tmp are not what goes
-                        // into the result.
-                        arr[i] = MultiPlatformEncoding.Default.GetString(_Buff, offset, endPosition);
+                        // Only the bytes before the first zero byte of the slice, collected in
+                        // tmp, are decoded into the result.
+                        arr[i] = Converter.ToString(tmp.ToArray(), MultiPlatformEncoding.Default);
                         // The offset advances by the full slice size even when the last slice was
                         // shortened, so every row starts at i * elementSize.
                         offset += elementSize;
