@@ -363,6 +363,14 @@ namespace Melrelio.AGLink
 							case FunctionType.ReadMixEx:
 								if (_ReadMixEx == null)
 								{
+									object[] arrNoHandler = (object[]) mo.Data;
+									DATA_RW40_[] fieldsNoHandler = (DATA_RW40_[])((GCHandle)arrNoHandler[0]).Target;
+									int lengthNoHandler = (int)arrNoHandler[1];
+									for (int k = 0; k < lengthNoHandler; k++)
+									{
+										NativeMemoryFunctions.FreeHGlobal(fieldsNoHandler[k].Buff);
+									}
+									MemoryManager.FreeMemory(result.UserVal);
 									break;
 								}
 								if (_ReadMixEx != null)
@@ -521,6 +529,13 @@ namespace Melrelio.AGLink
 									}
 
 									_WriteMixEx(new AGLinkDynamicEventArgs<DATA_RW40[]>(managedDataRW,this,result.ErrCode,mo.JobNr,errordetails.SErrorNumber,errordetails.ErrorMessage,exectime));
+								}
+								else
+								{
+									object[] arr = (object[]) mo.Data;
+									DATA_RW40_[] fields = (DATA_RW40_[])((GCHandle)arr[0]).Target;
+									for (int k = 0; k < (int)arr[1]; k++)
+										NativeMemoryFunctions.FreeHGlobal(fields[k].Buff);
 								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
@@ -1395,6 +1410,11 @@ namespace Melrelio.AGLink
 									}
 									_NCK_ReadMixEx(new AGLinkDynamicEventArgs<NckDataRW[]>(managedDataRW,this,result.ErrCode,mo.JobNr,errordetails.SErrorNumber,errordetails.ErrorMessage,exectime));
 								}
+								else
+								{
+									foreach (NckDataRW_ field in (NckDataRW_[])((GCHandle)mo.Data).Target)
+										NativeMemoryFunctions.FreeHGlobal(field.Buff);
+								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
 							case FunctionType.NCK_WriteMixEx:
@@ -1409,6 +1429,11 @@ namespace Melrelio.AGLink
 										NativeMemoryFunctions.FreeHGlobal(managedBuffer[i].Buff);
 									}
 									_NCK_WriteMixEx(new AGLinkDynamicEventArgs<NckDataRW[]>(managedDataRW,this,result.ErrCode,mo.JobNr,errordetails.SErrorNumber,errordetails.ErrorMessage,exectime));
+								}
+								else
+								{
+									foreach (NckDataRW_ field in (NckDataRW_[])((GCHandle)mo.Data).Target)
+										NativeMemoryFunctions.FreeHGlobal(field.Buff);
 								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
@@ -1843,6 +1868,13 @@ namespace Melrelio.AGLink
 									}
 									_Drive_ReadMixEx(new AGLinkDynamicEventArgs<DATA_RW40_DRIVE[]>(managedDataRW,this,result.ErrCode,mo.JobNr,errordetails.SErrorNumber,errordetails.ErrorMessage,exectime));
 								}
+								else
+								{
+									object[] arr = (object[]) mo.Data;
+									DATA_RW40_DRIVE_[] fields = (DATA_RW40_DRIVE_[])((GCHandle)arr[0]).Target;
+									for (int k = 0; k < (int)arr[1]; k++)
+										NativeMemoryFunctions.FreeHGlobal(fields[k].Buff);
+								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
 							case FunctionType.Drive_WriteMix:
@@ -1872,6 +1904,13 @@ namespace Melrelio.AGLink
 										NativeMemoryFunctions.FreeHGlobal(managedBuffer[k].Buff);
 									}
 									_Drive_WriteMixEx(new AGLinkDynamicEventArgs<DATA_RW40_DRIVE[]>(managedDataRW,this,result.ErrCode,mo.JobNr,errordetails.SErrorNumber,errordetails.ErrorMessage,exectime));
+								}
+								else
+								{
+									object[] arr = (object[]) mo.Data;
+									DATA_RW40_DRIVE_[] fields = (DATA_RW40_DRIVE_[])((GCHandle)arr[0]).Target;
+									for (int k = 0; k < (int)arr[1]; k++)
+										NativeMemoryFunctions.FreeHGlobal(fields[k].Buff);
 								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
