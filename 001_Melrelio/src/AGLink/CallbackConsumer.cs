@@ -95,14 +95,17 @@ namespace Melrelio.AGLink
         /// </summary>
         public void Wakeup()
         {
-            if (!_IsRunning && !_Disposed)
+            lock (_Semaphore)
             {
-                _IsRunning = true;
-                m_runThread = new Thread(delegate()
+                if (!_IsRunning && !_Disposed)
                 {
-                    Run(_Consumer);
-                });
-                m_runThread.Start();
+                    _IsRunning = true;
+                    m_runThread = new Thread(delegate()
+                    {
+                        Run(_Consumer);
+                    });
+                    m_runThread.Start();
+                }
             }
             _Semaphore.Release();
         }
