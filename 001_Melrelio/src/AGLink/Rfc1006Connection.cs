@@ -255,6 +255,7 @@ namespace Melrelio.AGLink
             if (!_IsBusy && _AutoReconnect && !_DisconnectCalled)
             {
                 _IsBusy = true;
+                _CancelingRecon = false;
                 // Captures the caller's synchronization context so the worker's results are posted
                 // back to it.
                 AsyncOperation new_async = AsyncOperationManager.CreateOperation(null);
@@ -448,6 +449,13 @@ namespace Melrelio.AGLink
             // _IsBusy is cleared before the result is posted, so a handler may start a new
             // operation straight away.
             ErrorDO errordetails = ConnectSynchron();
+            if (_DisconnectCalled)
+            {
+                errordetails = DisconnectSynchron(false);
+                _IsBusy = false;
+                async.PostOperationCompleted(_AsyncDisconnectedHandler, new ConnectionErrorDO(ConnectionInformation, errordetails, State.eConnected, State.eConnected));
+                return;
+            }
             _IsBusy = false;
             if (errordetails.FunctionSucceeded)
             {
@@ -495,7 +503,7 @@ namespace Melrelio.AGLink
                     errordetails = ConnectSynchron();
                     // Checked after the attempt, so a connection made by that attempt is closed
                     // again straight away.
-                    if (_CancelingRecon)
+                    if (_CancelingRecon || _DisconnectCalled)
                     {
                         _IsBusy = false;
                         _AGL_DataReceiver.Connected = false;
