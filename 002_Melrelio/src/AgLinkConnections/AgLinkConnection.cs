@@ -233,7 +233,6 @@ namespace AgLinkConnections
 
             cn = stateChange.GetParameters();
             ret = stateChange.GetOperation();
-            m_aGLink.Connected = false;
             if (!m_AutoDisconnect)
             {
                 return ret.Succeeded();
@@ -246,6 +245,7 @@ namespace AgLinkConnections
             {
                 return ret.Succeeded();
             }
+            m_aGLink.Connected = false;
             ClearPending();
             if (stateChange.ShouldNotify())
             {
@@ -640,8 +640,11 @@ namespace AgLinkConnections
                 {
                     // A failed attempt uses Post and not PostOperationCompleted, so the
                     // AsyncOperation stays usable for the next attempt.
+                    // Stages reached by this attempt are torn down here on the worker thread, so
+                    // the next attempt does not overlap with the teardown.
                     this.m_aGLink.Connected = false;
-                    value.Post(this.m_connectFailedCallback,
+                    this.DisconnectInternal(false);
+                    value.Post(new SendOrPostCallback(this.OnReconnectAttemptFailed),
                         new StateChange(
                         GetParameters(), result, State.eNotInit, State.eConnected));
                 }
@@ -661,6 +664,14 @@ namespace AgLinkConnections
             this.RaiseConnectionError(
               new ConnectionEventArgs(
                   stateChange.GetOperation()));
+        }
+
+        private void OnReconnectAttemptFailed(
+          object state)
+        {
+            StateChange stateChange = (StateChange)state;
+            this.RaiseConnectionError(
+              new ConnectionEventArgs(stateChange.GetOperation()));
         }
 
         private void OnConnectCompleted(
