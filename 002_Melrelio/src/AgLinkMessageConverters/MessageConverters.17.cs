@@ -1,7 +1,7 @@
 using AglLinkApi;
 
 namespace AgLinkMessageConverters {
-	internal abstract class MessageConverters {
+	internal abstract partial class MessageConverters {
 		/// <summary>
 		/// The object argument must be an S7Softing. Any other type throws InvalidCastException,
 		/// and null throws NullReferenceException on the first cast.
