@@ -6,7 +6,7 @@ namespace AgLinkMessageConverters
     /// To methods build library structures from program records, and From methods convert back from
     /// a boxed library value.
     /// </summary>
-    internal abstract class MessageConverters
+    internal abstract partial class MessageConverters
     {
         #region Public methods
 
