@@ -178,7 +178,7 @@ namespace AgLinkMessageConverters
                     result.WordValue = request.W[0];
                 }
             }
-            else if (request.OpType == 6)
+            else if (request.OpType == 6 || request.OpType == 7)
             {
                 if (useBuffer)
                 {
