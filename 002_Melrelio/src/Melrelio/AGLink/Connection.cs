@@ -287,6 +287,7 @@ namespace Melrelio.AGLink
             if (!_IsBusy && _AutoReconnect && !_DisconnectCalled)
             {
                 _IsBusy = true;
+                _CancelingRecon = false;
                 // Captures the caller's synchronization context so the results posted by Reconnect
                 // run on that thread, for example the UI thread.
                 AsyncOperation async = AsyncOperationManager.CreateOperation(null);
@@ -556,6 +557,13 @@ namespace Melrelio.AGLink
         {
 
             ErrorDO errordetails = ConnectSynchron();
+            if (_DisconnectCalled)
+            {
+                errordetails = DisconnectSynchron(false);
+                _IsBusy = false;
+                async.PostOperationCompleted(_AsyncDisconnectedHandler, new ConnectionErrorDO(ConnectionInformation, errordetails, State.eConnected, State.eConnected));
+                return;
+            }
 
             // Cleared before posting so handlers running on the context thread already see the
             // connection as idle.
@@ -604,7 +612,7 @@ namespace Melrelio.AGLink
                     // StopReconnection only sets flags; the cancel is handled here after the
                     // running ConnectSynchron returns, and whatever partial state it reached is
                     // torn down by DisconnectSynchron.
-                    if (_CancelingRecon)
+                    if (_CancelingRecon || _DisconnectCalled)
                     {
                         _IsBusy = false;
                         _AGL_DataReceiver.Connected = false;
@@ -713,6 +721,8 @@ namespace Melrelio.AGLink
                 if (disposing)
                 {
                     _AGL_DataReceiver.Connected = false;
+                    _DisconnectCalled = true;
+                    DisconnectSynchron(false);
                     _AGL_DataReceiver = null;
                 }
                 // Call base disposal
