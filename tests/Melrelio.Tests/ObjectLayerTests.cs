@@ -169,6 +169,22 @@ namespace Melrelio.Tests
         }
 
         [Fact]
+        public void NCKCyclicReader_ReportsEachStartThatTheDriverRefuses()
+        {
+            using (IAGLink4 plc = Create(8))
+            {
+                plc.Timeout = -1;
+                var reader = AGLinkFactory.CreateNCKCyclicReader(plc);
+                int errors = 0;
+                reader.ErrorOccurred += (s, e) => errors++;
+                // Not connected: each start is refused at once, and the reader stays ready for the next.
+                reader.Start(new[] { new AGL4.NckDataRW { Buff = new byte[4], BuffLen = 4 } }, false);
+                reader.Start(new[] { new AGL4.NckDataRW { Buff = new byte[4], BuffLen = 4 } }, false);
+                Assert.Equal(2, errors);
+            }
+        }
+
+        [Fact]
         public void AGLink4Tia_AsynchronousOpenMessagesArriveAsTheirEvent()
         {
             using (IAGLink4Tia tia = AGLinkFactory.CreateAGLink4Tia())

@@ -138,6 +138,7 @@ namespace Melrelio.AGLink.Extensions
                     if (_ActualJobNr < 0)
                     {
                         FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_StartCyclicRead));
+                        _IsBusy = false;
                     }
                 }
             }
@@ -263,7 +264,7 @@ namespace Melrelio.AGLink.Extensions
                 {
                     FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_InitCyclicReadEx));
                 }
-                _IsBusy = true;
+                _IsBusy = _ActualJobNr >= 0;
             }
         }
 
@@ -318,11 +319,14 @@ namespace Melrelio.AGLink.Extensions
                         }
                         while (elapsedTime < tm);
                     }
-                    // Exit is issued whether or not the stop succeeded; _IsBusy stays set until
-                    // its completion.
+                    // Exit is issued whether or not the stop succeeded; once issued, _IsBusy stays set
+                    // until its completion.
                     _ActualJobNr = _AGLink.NCK_ExitCyclicRead(_Handle);
-
-                    _IsBusy = true;
+                    if (_ActualJobNr < 0)
+                    {
+                        FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_ExitCyclicRead));
+                    }
+                    _IsBusy = _ActualJobNr >= 0;
                 }
             }
         }
@@ -342,7 +346,11 @@ namespace Melrelio.AGLink.Extensions
             if (_IsActive == true && _IsPaused == false && _IsBusy == false)
             {
                 _ActualJobNr = _AGLink.NCK_StopCyclicRead(_Handle);
-                _IsBusy = true;
+                if (_ActualJobNr < 0)
+                {
+                    FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_StopCyclicRead));
+                }
+                _IsBusy = _ActualJobNr >= 0;
             }
         }
 
@@ -359,7 +367,11 @@ namespace Melrelio.AGLink.Extensions
             if (_IsActive == false && _IsPaused == true && _IsBusy == false)
             {
                 _ActualJobNr = _AGLink.NCK_StartCyclicRead(_Handle);
-                _IsBusy = true;
+                if (_ActualJobNr < 0)
+                {
+                    FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_StartCyclicRead));
+                }
+                _IsBusy = _ActualJobNr >= 0;
             }
         }
     }
