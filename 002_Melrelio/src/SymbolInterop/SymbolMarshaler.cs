@@ -163,8 +163,8 @@ namespace Melrelio.AGLink
         result = new byte[size];
         return result;
       }
-      // The limit counts characters, not bytes. A text longer than size is cut to its first size
-      // characters.
+      // A text longer than size is cut to its first size characters, and then shortened further
+      // until its encoded bytes fit in size.
       if( ((string)text).Length > size )
       {
         length = size;
@@ -172,6 +172,10 @@ namespace Melrelio.AGLink
       else
       {
         length = ((string)text).Length;
+      }
+      while( length > 0 && ((System.Text.Encoding)encoding).GetByteCount( ((string)text).Substring( 0, length ) ) > size )
+      {
+        length--;
       }
       result = new byte[size];
       if( text != null )
