@@ -45,8 +45,8 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    Melrelio.AGLink.AGL4.SystemType systemType)
 		    : base(nodeHandle, parent, root, systemType)
 	    {
-			    // cnt is still zero here, so DimensionDepth is always set to zero; the dimension
-			    // count read below is kept only in DimensionCounts.
+			    // cnt is still zero here; DimensionDepth is set again once the dimension
+			    // count is read below.
 			    int cnt = 0;
 			    // For DimensionCount
 			    DimensionDepth = cnt;
@@ -56,6 +56,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 
 			    // For DimensionCount
 			    Symbolic_GetArrayDimensionCount(nodeHandle, ref cnt);
+			    DimensionDepth = cnt;
 
 			    // baseType(from SWInfo)
 			    Symbolic_GetSystemType(nodeType, ref baseType);
@@ -136,7 +137,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 			    // whole subtree.
 			    AGL4_Branch node = root.Create_AGL4_Branch(childNodeHandle, parent, out errorCode);
 
-			    if(errorCode == 0)
+			    if(errorCode == 0 && node != null)
 			    {
 				    parent.Add(node);
 				    ScanDescendants(node);
