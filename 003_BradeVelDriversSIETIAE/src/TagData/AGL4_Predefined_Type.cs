@@ -28,7 +28,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 			    // A nonzero error code skips the child and its whole subtree.
 			    AGL4_Branch node = root.Create_AGL4_Branch(ptr, parent, out errorCode);
 
-			    if (errorCode == 0)
+			    if (errorCode == 0 && node != null)
 			    {
 				    // add to parent
 				    parent.Add(node);
