@@ -495,6 +495,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
 			do
 			{
 				Thread.Sleep(100);
+				Application.DoEvents();
 				this._AnalyzeCounter.IncrementOver();
 			}
 			while (this._BackgroundImporter.IsBusy && !arg.DoneFlag);
@@ -804,8 +805,14 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
 			// This copies the UI thread's culture so resource strings loaded by the worker match
 			// the UI language.
 			Thread.CurrentThread.CurrentUICulture = arg.CurrentCultureInfo;
-			this._AnalyzeLog = arg.TagImportControl.AnalyzeInBackground(arg.ImportFileInfo);
-			arg.DoneFlag = true;
+			try
+			{
+				this._AnalyzeLog = arg.TagImportControl.AnalyzeInBackground(arg.ImportFileInfo);
+			}
+			finally
+			{
+				arg.DoneFlag = true;
+			}
 		}
 
 		private void S7_TagImpotControl_Load(object sender, EventArgs e)
