@@ -92,7 +92,11 @@ namespace Melrelio.Tests
         {
             S7_TagMainInfoControl editor = OpenEditor(out S7_TagFile file);
             CheckBox useProgramName = (CheckBox)editor.Controls["chkUseProgramName"];
+            // A scope named as the program itself has no prefix to strip.
+            file.Import(new ArrayList(), new ArrayList { new S7_TagInfo(true) { Name = "Mode", TypeName = "INT", ScopeName = "PLC1" } },
+                new ArrayList { new S7_TIA_ScopeInfo(true) { Name = "PLC1" } }, new ArrayList(), TagFile.OverWriteMode.OverWrite);
             useProgramName.Checked = true;
+            Assert.NotNull(file.SearchTag("PLC1.Mode"));
             Assert.Equal("DB1", ((ScopeInfo)file.ScopeInfos[0]).Name);
             Assert.Equal(1u, ((ScopeInfo)file.ScopeInfos[0]).Info);
             Assert.NotNull(file.SearchTag("DB1.Speed"));

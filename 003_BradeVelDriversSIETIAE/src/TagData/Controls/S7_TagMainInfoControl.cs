@@ -358,7 +358,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
                     }
                     if (this.chkUseProgramName.Checked == true)
                     {
-                        if ((_SelectedProgramName != string.Empty) && (tag8.ScopeName.Contains(_SelectedProgramName) == true))
+                        if ((_SelectedProgramName != string.Empty) && (tag8.ScopeName.IndexOf(_SelectedProgramName + "$") == 0))
                         {
                             // Drops the program name's length plus one separator from the start.
                             // Example: program "Main", scope "Main$Blk" gives "Blk".
@@ -402,7 +402,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
                     TagInfo tag16dupl = tag16.Clone();
                     if (this.chkUseProgramName.Checked == true)
                     {
-                        if ((_SelectedProgramName != string.Empty) && (tag16.ScopeName.Contains(_SelectedProgramName) == true))
+                        if ((_SelectedProgramName != string.Empty) && (tag16.ScopeName.IndexOf(_SelectedProgramName + "$") == 0))
                         {
                             tag16dupl.ScopeName = tag16.ScopeName.Substring(_SelectedProgramName.Length + 1);
                         }
@@ -435,7 +435,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
                     TagInfo tag32dupl = tag32.Clone();
                     if (this.chkUseProgramName.Checked == true)
                     {
-                        if ((_SelectedProgramName != string.Empty) && (tag32.ScopeName.Contains(_SelectedProgramName) == true))
+                        if ((_SelectedProgramName != string.Empty) && (tag32.ScopeName.IndexOf(_SelectedProgramName + "$") == 0))
                         {
                             tag32dupl.ScopeName = tag32.ScopeName.Substring(_SelectedProgramName.Length + 1);
                         }
@@ -468,7 +468,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
                     TagInfo tag64dupl = tag64.Clone();
                     if (this.chkUseProgramName.Checked == true)
                     {
-                        if ((_SelectedProgramName != string.Empty) && (tag64.ScopeName.Contains(_SelectedProgramName) == true))
+                        if ((_SelectedProgramName != string.Empty) && (tag64.ScopeName.IndexOf(_SelectedProgramName + "$") == 0))
                         {
                             tag64dupl.ScopeName = tag64.ScopeName.Substring(_SelectedProgramName.Length + 1);
                         }
@@ -501,7 +501,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
                     TagInfo tagUdefdupl = tagUdef.Clone();
                     if (this.chkUseProgramName.Checked == true)
                     {
-                        if ((_SelectedProgramName != string.Empty) && (tagUdef.ScopeName.Contains(_SelectedProgramName) == true))
+                        if ((_SelectedProgramName != string.Empty) && (tagUdef.ScopeName.IndexOf(_SelectedProgramName + "$") == 0))
                         {
                             tagUdefdupl.ScopeName = tagUdef.ScopeName.Substring(_SelectedProgramName.Length + 1);
                         }
@@ -541,7 +541,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
                         if (scopeInfo.Info == 0)//ユーザプログラム名が存在する
                         {
                             scopeInfo.Info = ProgramNameExtracted_FLAG;
-                            if ((_SelectedProgramName != string.Empty) && (scopeInfo.Name.Contains(_SelectedProgramName) == true))
+                            if ((_SelectedProgramName != string.Empty) && (scopeInfo.Name.IndexOf(_SelectedProgramName + "$") == 0))
                             {
                                 scopeInfo.Name = scopeInfo.Name.Substring(_SelectedProgramName.Length + 1);
                                 // The tag data name takes the program name, so unchecking puts the
