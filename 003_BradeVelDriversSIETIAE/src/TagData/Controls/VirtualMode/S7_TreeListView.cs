@@ -35,12 +35,15 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls.VirtualMode
 
             if (bKeepCurrentList)
             {
-                // The current rows are copied first because the row list is cleared before being
+                // The current top-level rows are copied first because the row list is cleared before being
                 // refilled from this copy.
                 BradeVel.BaseClasses.EditDriver.TagData.Control.VirtualMode.TreeListViewItemCollection tmp = new BradeVel.BaseClasses.EditDriver.TagData.Control.VirtualMode.TreeListViewItemCollection();
                 foreach (BradeVel.BaseClasses.EditDriver.TagData.Control.VirtualMode.TreeListViewItem item in _ViewData)
                 {
-                    tmp.Add(item);
+                    if (item.Parent == null)
+                    {
+                        tmp.Add(item);
+                    }
                 }
                 base.SelectedIndices.Clear();
                 _ViewData.Clear();
@@ -84,7 +87,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls.VirtualMode
 
             try
             {
-                foreach (TreeListViewItem item in selectedtreelistviewitemcollection)
+                foreach (TreeListViewItem item in array)
                 {
                     // Previously selected items that are now filtered out or hidden under a
                     // collapsed parent are dropped from the selection.
@@ -159,10 +162,9 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls.VirtualMode
                             }
                             else if (globalScope)
                             {
-                                // Children of a scope node are filtered as if at root level with
-                                // offset 1, so they are checked against filters[1].
-                                level = 0;
-                                offset = 1;
+                                // Children of a scope node are filtered at slot 1, so they are
+                                // checked against filters[1].
+                                offset = 1 - level;
                                 scopeItems.Add(_item, _item);
                             }
                             if (level + offset < 2 && level + offset < filters.Length && filters[level + offset] != null)
