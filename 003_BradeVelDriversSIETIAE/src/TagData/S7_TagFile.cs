@@ -305,7 +305,10 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		{
 			TagDataType BaseType = GetUserDefinedDataType(DataType.BaseType);
 			while (BaseType!=null && (BaseType.Type==(uint)TagDataType.TypeID.TIMER ||
-										BaseType.Type==(uint)TagDataType.TypeID.COUNTER)) {
+										BaseType.Type==(uint)TagDataType.TypeID.COUNTER ||
+										BaseType.Type==(uint)TagDataType.TypeID.ARRAY)) {
+				if (BaseType.Type==(uint)TagDataType.TypeID.ARRAY)
+					ElementCount*= BaseType.SubInfo.GetElementCount();
 				BaseType	= GetUserDefinedDataType(BaseType.BaseType);
 			}
 			decimal Result			= 0;
@@ -958,7 +961,11 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 						default:break;
 					}
 				} else {
-					needRemove			= false;
+					needRemove			= (m_OverWrite!=TagFile.OverWriteMode.Skip);
+				}
+				if (!needRemove) {
+					m_FinishedList.Add(typeName,dt);
+					return	true;
 				}
 				// 帰属しているデータタイプも置換対象に含めるかで、データタイプ形の一致不一致判定を分ける
 				bool isUsingTagInOtherDataType	= S7_IsUsingDataTypeInTag(TypeID);
