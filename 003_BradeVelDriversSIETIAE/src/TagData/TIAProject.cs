@@ -281,8 +281,8 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 
             ret = _S7Program.Analyze();
 
-            // The project is saved and ExtraTagData is filled whatever the analysis result was.
-            // ret is returned only afterwards.
+            // The project is saved and ExtraTagData is filled whatever the analysis result was;
+            // ret is returned only afterwards. A failed save returns its own error.
             string filepath = System.IO.Path.GetTempFileName();
             string AddName = "\n" + _SelectedNodeHandle.Name + "\n";
             // A null entry ends the list. Names already present are skipped.
@@ -300,7 +300,12 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
             AddName = AddName.Remove(AddName.LastIndexOf("\n"), "\n".Length);
             AddName = AddName.Remove(AddName.IndexOf("\n"), "\n".Length);
 
-            AGL4_APIs.Instance.SaveProject(filepath, new IntPtr(_ProjHandle), AddName);
+            int saveRet = AGL4_APIs.Instance.SaveProject(filepath, new IntPtr(_ProjHandle), AddName);
+            if (saveRet != 0)
+            {
+                System.IO.File.Delete(filepath);
+                return saveRet;
+            }
             _ExtraTagData = System.IO.File.ReadAllBytes(filepath);
             System.IO.File.Delete(filepath);
 
