@@ -560,7 +560,7 @@ namespace Melrelio.AGLink
                     // found again when the job completes.
                     MemoryManager.AddJob(key, FunctionType.NCK_ExitCyclicRead, result, ConnNr, Handle);
                 }
-                else
+                else if (result >= 0)
                 {
                     // Free the native read buffers of the cyclic job
                     // and the memory of the cyclic job itself.
