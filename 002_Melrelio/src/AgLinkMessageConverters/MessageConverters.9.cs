@@ -44,9 +44,14 @@ namespace AgLinkMessageConverters
         public static byte[] CopyStringToBytes(int e, object l)
         {
             byte[] array = new byte[e];
-            // Text longer than e characters is cut to e. The unused tail of the array stays zero,
-            // so short text is zero-padded. Text that fills all e bytes gets no terminator.
+            // Text longer than e characters is cut to e, and further until its encoded bytes fit in
+            // e. The unused tail of the array stays zero, so short text is zero-padded. Text that
+            // fills all e bytes gets no terminator.
             string text = ((((string)l).Length > e) ? ((string)l).Substring(0, e) : ((string)l));
+            while (Encoding.Default.GetByteCount(text) > e)
+            {
+                text = text.Substring(0, text.Length - 1);
+            }
             Encoding.Default.GetBytes(text.ToCharArray(), 0, text.Length, array, 0);
             return array;
         }
