@@ -90,12 +90,15 @@ namespace Melrelio.AGLink
 
         public void Wakeup()
         {
-            if (_IsRunning == false && _Disposed == false)
+            lock (_Semaphore)
             {
-                _IsRunning = true;
+                if (_IsRunning == false && _Disposed == false)
+                {
+                    _IsRunning = true;
 
-                m_runThread = new Thread(() => { Run(_Consumer); });
-                m_runThread.Start();
+                    m_runThread = new Thread(() => { Run(_Consumer); });
+                    m_runThread.Start();
+                }
             }
             // Releasing the semaphore wakes the worker early instead of waiting out its 10 ms
             // poll.
