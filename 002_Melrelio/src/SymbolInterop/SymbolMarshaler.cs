@@ -47,15 +47,15 @@ namespace Melrelio.AGLink
     }
 
     /// <summary>
-    /// The source must be a DATA_DECLARATION array. The loop runs over the source's length, so
-    /// target must hold at least that many entries, or indexing throws.
+    /// The loop runs over the source's length, so target must hold at least that many entries, or
+    /// indexing throws.
     /// </summary>
-    public static void ToDataDeclarations( object source
+    public static void ToDataDeclarations( Melrelio.Symbolik.AGL4Sym.DATA_DECLARATION[] source
                                          , ref Melrelio.Symbolik.AGL4Sym.DataDeclaration[] target )
     {
-      for( int index = 0; index < ((Array)source).Length; index++ )
+      for( int index = 0; index < source.Length; index++ )
       {
-        Converter.ToManagedDataDeclaration( ((Melrelio.Symbolik.AGL4Sym.DATA_DECLARATION[])source)[index], ref target[index] );
+        Converter.ToManagedDataDeclaration( source[index], ref target[index] );
       }
     }
 
@@ -87,46 +87,44 @@ namespace Melrelio.AGLink
 
     /// <summary>
     /// The loop runs over target's length, so source must be an object array with at least that
-    /// many elements. Each element must be a DataDeclaration, or the cast in ToUnmanagedDataDeclaration
-    /// throws.
+    /// many elements. Each element must be a DataDeclaration, or the cast below throws.
     /// </summary>
     public static void ToNativeDeclarations( object source
                                            , ref Melrelio.Symbolik.AGL4Sym.DATA_DECLARATION[] target )
     {
       for( int index = 0; index < target.Length; index++ )
       {
-        Converter.ToUnmanagedDataDeclaration( ((object[])source)[index], ref target[index] );
+        Converter.ToUnmanagedDataDeclaration( (Melrelio.Symbolik.AGL4Sym.DataDeclaration)((object[])source)[index], ref target[index] );
       }
     }
 
     /// <summary>
-    /// The source is passed as object and cast to DataDeclaration on every access, so a source of
-    /// any other type throws InvalidCastException.
+    /// This is the reverse of ToManagedDataDeclaration.
     /// </summary>
-    public static void ToUnmanagedDataDeclaration( object source
+    public static void ToUnmanagedDataDeclaration( Melrelio.Symbolik.AGL4Sym.DataDeclaration source
                                             , ref Melrelio.Symbolik.AGL4Sym.DATA_DECLARATION target )
     {
       // The size field gets the marshalled size of the whole struct. The value is taken by boxing
       // target, so it reflects the struct layout, not the data held in it.
       target.Size = System.Runtime.InteropServices.Marshal.SizeOf( (object)target );
-      target.NameTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).NameTxt, 32, System.Text.Encoding.Default );
-      target.AddressTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).AddressTxt, 12, System.Text.Encoding.Default );
-      target.TypeTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).TypeTxt, 96, System.Text.Encoding.Default );
-      target.DepthTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).DepthTxt, 12, System.Text.Encoding.Default );
-      target.InitialValueLength = ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).InitialValueLength;
-      target.InitialValueTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).InitialValueTxt, 32, System.Text.Encoding.Default );
-      target.Type = (int)((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).Type;
-      target.MemoryClass = (int)((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).MemoryClass;
-      target.MemoryClassTxt = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).MemoryClassTxt, 16, System.Text.Encoding.Default );
-      target.Comment = Converter.StringToFixedBytes( ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).Comment, 84, System.Text.Encoding.Default );
-      target.Depth = ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).Depth;
+      target.NameTxt = Converter.StringToFixedBytes( source.NameTxt, 32, System.Text.Encoding.Default );
+      target.AddressTxt = Converter.StringToFixedBytes( source.AddressTxt, 12, System.Text.Encoding.Default );
+      target.TypeTxt = Converter.StringToFixedBytes( source.TypeTxt, 96, System.Text.Encoding.Default );
+      target.DepthTxt = Converter.StringToFixedBytes( source.DepthTxt, 12, System.Text.Encoding.Default );
+      target.InitialValueLength = source.InitialValueLength;
+      target.InitialValueTxt = Converter.StringToFixedBytes( source.InitialValueTxt, 32, System.Text.Encoding.Default );
+      target.Type = (int)source.Type;
+      target.MemoryClass = (int)source.MemoryClass;
+      target.MemoryClassTxt = Converter.StringToFixedBytes( source.MemoryClassTxt, 16, System.Text.Encoding.Default );
+      target.Comment = Converter.StringToFixedBytes( source.Comment, 84, System.Text.Encoding.Default );
+      target.Depth = source.Depth;
       // A new 14-element array is allocated on every call. An AdditionalInfo longer than 14 throws
       // IndexOutOfRangeException in the loop below, and a shorter one leaves the remaining
       // elements zero.
       target.AdditionalInfo = new int[14];
-      for( int index = 0; index < ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).AdditionalInfo.Length; index++ )
+      for( int index = 0; index < source.AdditionalInfo.Length; index++ )
       {
-        target.AdditionalInfo[index] = ((Melrelio.Symbolik.AGL4Sym.DataDeclaration)source).AdditionalInfo[index];
+        target.AdditionalInfo[index] = source.AdditionalInfo[index];
       }
     }
 
@@ -135,26 +133,26 @@ namespace Melrelio.AGLink
     /// as well, and leading and trailing whitespace is lost, so spaces at either end do not survive
     /// a round trip.
     /// </summary>
-    public static string BytesToString( object bytes
-                                      , object encoding )
+    public static string BytesToString( byte[] bytes
+                                      , Encoding encoding )
     {
-      return ((System.Text.Encoding)encoding).GetString( (byte[])bytes, 0, ((Array)bytes).Length ).Replace( "\0", "" )
+      return encoding.GetString( bytes, 0, bytes.Length ).Replace( "\0", "" )
                                                                                                  .Trim();
     }
 
-    public static byte[] ToBytes( object text
-                                      , object encoding )
+    public static byte[] ToBytes( string text
+                                      , Encoding encoding )
     {
-      return ((System.Text.Encoding)encoding).GetBytes( (string)text );
+      return encoding.GetBytes( text );
     }
 
     /// <summary>
     /// Always returns exactly size bytes, with any bytes after the encoded text left zero. For
     /// example, "ABC" with size 16 gives those 3 encoded characters followed by 13 zero bytes.
     /// </summary>
-    public static byte[] StringToFixedBytes( object text
+    public static byte[] StringToFixedBytes( string text
                                            , int size
-                                           , object encoding )
+                                           , Encoding encoding )
     {
       byte[] result;
       int length;
@@ -165,22 +163,22 @@ namespace Melrelio.AGLink
       }
       // A text longer than size is cut to its first size characters, and then shortened further
       // until its encoded bytes fit in size.
-      if( ((string)text).Length > size )
+      if( text.Length > size )
       {
         length = size;
       }
       else
       {
-        length = ((string)text).Length;
+        length = text.Length;
       }
-      while( length > 0 && ((System.Text.Encoding)encoding).GetByteCount( ((string)text).Substring( 0, length ) ) > size )
+      while( length > 0 && encoding.GetByteCount( text.Substring( 0, length ) ) > size )
       {
         length--;
       }
       result = new byte[size];
       if( text != null )
       {
-        ((System.Text.Encoding)encoding).GetBytes( (string)text, 0, length, result, 0 );
+        encoding.GetBytes( text, 0, length, result, 0 );
       }
       return result;
     }
