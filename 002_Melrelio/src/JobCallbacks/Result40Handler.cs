@@ -1,6 +1,6 @@
 using Melrelio.AGLink.AGL4;
 
-namespace eng8U50N8xDvCQOYmC6d
+namespace JobCallbacks
 {
 	/// <summary>
 	/// Receives a RESULT40 together with the job number it belongs to.
