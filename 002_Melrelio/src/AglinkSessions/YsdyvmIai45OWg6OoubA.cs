@@ -1,7 +1,7 @@
 using System;
 using Melrelio.AGLink.AGL4;
 
-namespace h3LNp7IaTEC1G2QdTiAw
+namespace AglinkSessions
 {
     internal partial class YsdyvmIai45OWg6OoubA : AglinkSessionBase
     {

@@ -1,4 +1,4 @@
-namespace h3LNp7IaTEC1G2QdTiAw
+namespace AglinkSessions
 {
     internal partial class AglinkSession : wO3hk8InVqBbnDRG7Nsk.AglinkSessionBase
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace h3LNp7IaTEC1G2QdTiAw
+namespace AglinkSessions
 {
     partial class AglinkSessionX64 : AglinkSessionBase
     {

@@ -1,4 +1,4 @@
-namespace h3LNp7IaTEC1G2QdTiAw;
+namespace AglinkSessions;
 
 using Melrelio.AGLink.AGL4;
 
