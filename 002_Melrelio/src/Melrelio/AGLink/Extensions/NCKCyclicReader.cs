@@ -217,7 +217,7 @@ namespace Melrelio.AGLink.Extensions
                 {
                     // Im Pausenmodus kann der Job noch gelöscht werden
                     // Also auf den Error nicht reagieren
-                    if (e.Result != -1048568)
+                    if (e.Result != AGL4.AGL40_JOB_REMOVED)
                     {
                         Stop();
                         FireDataRecevied(e);
