@@ -201,8 +201,8 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
 					break;
 				}
 			}
-			TIAProject error = new TIAProject(this, file, log, this._NewClicked, ((S7_TagFile)this._CurrentTagFile).TagNameSample, tagTopNames);
-			int errorCode = error.Open(projectPath);
+			TIAProject project = new TIAProject(this, file, log, this._NewClicked, ((S7_TagFile)this._CurrentTagFile).TagNameSample, tagTopNames);
+			int errorCode = project.Open(projectPath);
 			if (errorCode != 0)
 			{
 				string message = string.Empty;
@@ -226,7 +226,7 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
 			}
 			try
 			{
-				errorCode = error.Analyze();
+				errorCode = project.Analyze();
 				// importCanceled stays true on every early return below and is cleared only when
 				// Analyze returns 0. A return of 1 ends quietly with no message.
 				this.importCanceled = true;
@@ -271,19 +271,19 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData.Controls
 					return null;
 				}
 				this.importCanceled = false;
-				this._DriverExtraInfo = error.ExtraTagData;
-				this._SelectedProgramName = error.GetSelectedProgramName();
+				this._DriverExtraInfo = project.ExtraTagData;
+				this._SelectedProgramName = project.GetSelectedProgramName();
 			}
 			finally
 			{
 				// Close runs even when Analyze fails. The analyze lists are read only after Close
 				// and only on success.
-				error.Close();
+				project.Close();
 			}
 			// This reassigns the out lists created at the top of the method, so the empty lists
 			// made earlier are replaced on success.
-			error.AnalyzeList.GetAnalyzeData(out DataTypeList, out TagList, out ScopeList);
-			return error.GetLog();
+			project.AnalyzeList.GetAnalyzeData(out DataTypeList, out TagList, out ScopeList);
+			return project.GetLog();
 		}
 
 		private void DialogInvokeImpl(Form thisForm, string message)
