@@ -4,7 +4,7 @@ namespace AgLinkMessageConverters
     /// This class hold the conversion scripting code for the AGLC.cs/AGLC.java-Interface.
     /// These Methods convert the S7_-types to .Net type.
     /// </summary> 
-    abstract class MessageConverters
+    abstract partial class MessageConverters
     {
         /// <summary>			
         /// This Method converts a S7_CHANGE_MSG_STATE-structure to
