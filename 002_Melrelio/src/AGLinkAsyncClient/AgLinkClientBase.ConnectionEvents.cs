@@ -92,9 +92,9 @@ namespace AGLinkAsyncClient
       // during the callback.
       this.lastErrorText = l.GetStatus().GetErrorText();
       this.lastErrorCode = l.GetStatus().GetErrorCode();
-      if (this.cachedValue002 != null)
+      if (this.connectAbortedHandler != null)
       {
-        ((ConnectionErrorEventHandler) this.cachedValue002)(this, new ConnectionEventArgs((string) this.lastErrorText, l.GetStatus().GetErrorCode(), l.GetStatus().GetErrorDetail()));
+        ((ConnectionErrorEventHandler) this.connectAbortedHandler)(this, new ConnectionEventArgs((string) this.lastErrorText, l.GetStatus().GetErrorCode(), l.GetStatus().GetErrorDetail()));
       }
     }
 
@@ -105,9 +105,9 @@ namespace AGLinkAsyncClient
       this.OnClientStateChanged(e, l);
       this.lastErrorText = l.GetStatus().GetErrorText();
       this.lastErrorCode = l.GetStatus().GetErrorCode();
-      if (this.kH7AQugys5D != null)
+      if (this.disconnectedHandler != null)
       {
-        ((ConnectionEventHandler) this.kH7AQugys5D)(this);
+        ((ConnectionEventHandler) this.disconnectedHandler)(this);
       }
     }
 
@@ -131,9 +131,9 @@ namespace AGLinkAsyncClient
       this.connectPending = false;
       this.lastErrorText = l.GetStatus().GetErrorText();
       this.lastErrorCode = l.GetStatus().GetErrorCode();
-      if (this.cachedValue001 != null)
+      if (this.connectedHandler != null)
       {
-        ((ConnectionEventHandler) this.cachedValue001)(this);
+        ((ConnectionEventHandler) this.connectedHandler)(this);
       }
     }
 
@@ -143,9 +143,9 @@ namespace AGLinkAsyncClient
       this.lastErrorCode = l.GetStatus().GetErrorCode();
       // Unlike the abort notice, the full status text is passed here rather than only the error
       // text.
-      if (this.cachedValue004 != null)
+      if (this.connectionErrorOccuredHandler != null)
       {
-        ((ConnectionErrorEventHandler) this.cachedValue004)(this, new ConnectionEventArgs(l.GetStatus().ToString(), l.GetStatus().GetErrorCode(), l.GetStatus().GetErrorDetail()));
+        ((ConnectionErrorEventHandler) this.connectionErrorOccuredHandler)(this, new ConnectionEventArgs(l.GetStatus().ToString(), l.GetStatus().GetErrorCode(), l.GetStatus().GetErrorDetail()));
       }
     }
 
@@ -178,12 +178,12 @@ namespace AGLinkAsyncClient
       [MethodImpl(MethodImplOptions.Synchronized)]
       add
       {
-        this.cachedValue001 = (ConnectionEventHandler) Delegate.Combine((Delegate) this.cachedValue001, value);
+        this.connectedHandler = (ConnectionEventHandler) Delegate.Combine((Delegate) this.connectedHandler, value);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
-        this.cachedValue001 = (ConnectionEventHandler) Delegate.Remove((Delegate) this.cachedValue001, value);
+        this.connectedHandler = (ConnectionEventHandler) Delegate.Remove((Delegate) this.connectedHandler, value);
       }
     }
 
@@ -192,12 +192,12 @@ namespace AGLinkAsyncClient
       [MethodImpl(MethodImplOptions.Synchronized)]
       add
       {
-        this.cachedValue002 = (ConnectionErrorEventHandler) Delegate.Combine((Delegate) this.cachedValue002, value);
+        this.connectAbortedHandler = (ConnectionErrorEventHandler) Delegate.Combine((Delegate) this.connectAbortedHandler, value);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
-        this.cachedValue002 = (ConnectionErrorEventHandler) Delegate.Remove((Delegate) this.cachedValue002, value);
+        this.connectAbortedHandler = (ConnectionErrorEventHandler) Delegate.Remove((Delegate) this.connectAbortedHandler, value);
       }
     }
 
@@ -206,12 +206,12 @@ namespace AGLinkAsyncClient
       [MethodImpl(MethodImplOptions.Synchronized)]
       add
       {
-        this.kH7AQugys5D = (ConnectionEventHandler) Delegate.Combine((Delegate) this.kH7AQugys5D, value);
+        this.disconnectedHandler = (ConnectionEventHandler) Delegate.Combine((Delegate) this.disconnectedHandler, value);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
-        this.kH7AQugys5D = (ConnectionEventHandler) Delegate.Remove((Delegate) this.kH7AQugys5D, value);
+        this.disconnectedHandler = (ConnectionEventHandler) Delegate.Remove((Delegate) this.disconnectedHandler, value);
       }
     }
 
@@ -220,12 +220,12 @@ namespace AGLinkAsyncClient
       [MethodImpl(MethodImplOptions.Synchronized)]
       add
       {
-        this.cachedValue004 = (ConnectionErrorEventHandler) Delegate.Combine((Delegate) this.cachedValue004, value);
+        this.connectionErrorOccuredHandler = (ConnectionErrorEventHandler) Delegate.Combine((Delegate) this.connectionErrorOccuredHandler, value);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
-        this.cachedValue004 = (ConnectionErrorEventHandler) Delegate.Remove((Delegate) this.cachedValue004, value);
+        this.connectionErrorOccuredHandler = (ConnectionErrorEventHandler) Delegate.Remove((Delegate) this.connectionErrorOccuredHandler, value);
       }
     }
 
@@ -234,12 +234,12 @@ namespace AGLinkAsyncClient
       [MethodImpl(MethodImplOptions.Synchronized)]
       add
       {
-        this.cachedValue005 = (AsyncByteFieldEventHandler) Delegate.Combine((Delegate) this.cachedValue005, value);
+        this.getLifeListCompletedHandler = (AsyncByteFieldEventHandler) Delegate.Combine((Delegate) this.getLifeListCompletedHandler, value);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
-        this.cachedValue005 = (AsyncByteFieldEventHandler) Delegate.Remove((Delegate) this.cachedValue005, value);
+        this.getLifeListCompletedHandler = (AsyncByteFieldEventHandler) Delegate.Remove((Delegate) this.getLifeListCompletedHandler, value);
       }
     }
 
@@ -248,12 +248,12 @@ namespace AGLinkAsyncClient
       [MethodImpl(MethodImplOptions.Synchronized)]
       add
       {
-        this.cachedValue006 = (AsyncByteEventHandler) Delegate.Combine((Delegate) this.cachedValue006, value);
+        this.getDirectPLCCompletedHandler = (AsyncByteEventHandler) Delegate.Combine((Delegate) this.getDirectPLCCompletedHandler, value);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
-        this.cachedValue006 = (AsyncByteEventHandler) Delegate.Remove((Delegate) this.cachedValue006, value);
+        this.getDirectPLCCompletedHandler = (AsyncByteEventHandler) Delegate.Remove((Delegate) this.getDirectPLCCompletedHandler, value);
       }
     }
   }

@@ -19,58 +19,58 @@ namespace AGLinkAsyncClient
 			// different threads cannot lose a handler, but any outside code that locks this client
 			// waits on the same lock.
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue007 = Delegate.Combine((Delegate)cachedValue007, value); }
+			add { getRedConnStateMsgCompletedHandler = Delegate.Combine((Delegate)getRedConnStateMsgCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue007 = Delegate.Remove((Delegate)cachedValue007, value); }
+			remove { getRedConnStateMsgCompletedHandler = Delegate.Remove((Delegate)getRedConnStateMsgCompletedHandler, value); }
 		}
 		public event AsyncOpStateEventHandler OnReadOpStateCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue008 = Delegate.Combine((Delegate)cachedValue008, value); }
+			add { readOpStateCompletedHandler = Delegate.Combine((Delegate)readOpStateCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue008 = Delegate.Remove((Delegate)cachedValue008, value); }
+			remove { readOpStateCompletedHandler = Delegate.Remove((Delegate)readOpStateCompletedHandler, value); }
 		}
 		public event AsyncOpStateExEventHandler OnReadOpStateExCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue009 = Delegate.Combine((Delegate)cachedValue009, value); }
+			add { readOpStateExCompletedHandler = Delegate.Combine((Delegate)readOpStateExCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue009 = Delegate.Remove((Delegate)cachedValue009, value); }
+			remove { readOpStateExCompletedHandler = Delegate.Remove((Delegate)readOpStateExCompletedHandler, value); }
 		}
 		public event AsyncInt32EventHandler OnGetPLCStartOptionsCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue010 = Delegate.Combine((Delegate)cachedValue010, value); }
+			add { getPLCStartOptionsCompletedHandler = Delegate.Combine((Delegate)getPLCStartOptionsCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue010 = Delegate.Remove((Delegate)cachedValue010, value); }
+			remove { getPLCStartOptionsCompletedHandler = Delegate.Remove((Delegate)getPLCStartOptionsCompletedHandler, value); }
 		}
 		public event AsyncEventHandler OnPLCStopCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue011 = Delegate.Combine((Delegate)cachedValue011, value); }
+			add { plcStopCompletedHandler = Delegate.Combine((Delegate)plcStopCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue011 = Delegate.Remove((Delegate)cachedValue011, value); }
+			remove { plcStopCompletedHandler = Delegate.Remove((Delegate)plcStopCompletedHandler, value); }
 		}
 		public event AsyncEventHandler OnPLCStartCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue012 = Delegate.Combine((Delegate)cachedValue012, value); }
+			add { plcStartCompletedHandler = Delegate.Combine((Delegate)plcStartCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue012 = Delegate.Remove((Delegate)cachedValue012, value); }
+			remove { plcStartCompletedHandler = Delegate.Remove((Delegate)plcStartCompletedHandler, value); }
 		}
 		public event AsyncEventHandler OnPLCResumeCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue013 = Delegate.Combine((Delegate)cachedValue013, value); }
+			add { plcResumeCompletedHandler = Delegate.Combine((Delegate)plcResumeCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue013 = Delegate.Remove((Delegate)cachedValue013, value); }
+			remove { plcResumeCompletedHandler = Delegate.Remove((Delegate)plcResumeCompletedHandler, value); }
 		}
 		public event AsyncEventHandler OnPLCColdStartCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue014 = Delegate.Combine((Delegate)cachedValue014, value); }
+			add { plcColdStartCompletedHandler = Delegate.Combine((Delegate)plcColdStartCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue014 = Delegate.Remove((Delegate)cachedValue014, value); }
+			remove { plcColdStartCompletedHandler = Delegate.Remove((Delegate)plcColdStartCompletedHandler, value); }
 		}
 
 		/// <summary>
@@ -81,30 +81,30 @@ namespace AGLinkAsyncClient
 		public event AsyncInt32EventHandler OnIsHPLCCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue015 = Delegate.Combine((Delegate)cachedValue015, value); }
+			add { isHPLCCompletedHandler = Delegate.Combine((Delegate)isHPLCCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue015 = Delegate.Remove((Delegate)cachedValue015, value); }
+			remove { isHPLCCompletedHandler = Delegate.Remove((Delegate)isHPLCCompletedHandler, value); }
 		}
 		public event AsyncEventHandler OnHPLCStopCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue016 = Delegate.Combine((Delegate)cachedValue016, value); }
+			add { hplcStopCompletedHandler = Delegate.Combine((Delegate)hplcStopCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue016 = Delegate.Remove((Delegate)cachedValue016, value); }
+			remove { hplcStopCompletedHandler = Delegate.Remove((Delegate)hplcStopCompletedHandler, value); }
 		}
 		public event AsyncEventHandler OnHPLCStartCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue017 = Delegate.Combine((Delegate)cachedValue017, value); }
+			add { hplcStartCompletedHandler = Delegate.Combine((Delegate)hplcStartCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue017 = Delegate.Remove((Delegate)cachedValue017, value); }
+			remove { hplcStartCompletedHandler = Delegate.Remove((Delegate)hplcStartCompletedHandler, value); }
 		}
 		public event AsyncEventHandler OnHPLCColdStartCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue018 = Delegate.Combine((Delegate)cachedValue018, value); }
+			add { hplcColdStartCompletedHandler = Delegate.Combine((Delegate)hplcColdStartCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue018 = Delegate.Remove((Delegate)cachedValue018, value); }
+			remove { hplcColdStartCompletedHandler = Delegate.Remove((Delegate)hplcColdStartCompletedHandler, value); }
 		}
 
 		/// <summary>
@@ -114,23 +114,23 @@ namespace AGLinkAsyncClient
 		public event AsyncTODEventHandler OnGetPLCClockCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue019 = Delegate.Combine((Delegate)cachedValue019, value); }
+			add { getPLCClockCompletedHandler = Delegate.Combine((Delegate)getPLCClockCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue019 = Delegate.Remove((Delegate)cachedValue019, value); }
+			remove { getPLCClockCompletedHandler = Delegate.Remove((Delegate)getPLCClockCompletedHandler, value); }
 		}
 		public event AsyncEventHandler OnSetPLCClockCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue020 = Delegate.Combine((Delegate)cachedValue020, value); }
+			add { setPLCClockCompletedHandler = Delegate.Combine((Delegate)setPLCClockCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue020 = Delegate.Remove((Delegate)cachedValue020, value); }
+			remove { setPLCClockCompletedHandler = Delegate.Remove((Delegate)setPLCClockCompletedHandler, value); }
 		}
 		public event AsyncEventHandler OnSyncPLCClockCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue021 = Delegate.Combine((Delegate)cachedValue021, value); }
+			add { syncPLCClockCompletedHandler = Delegate.Combine((Delegate)syncPLCClockCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue021 = Delegate.Remove((Delegate)cachedValue021, value); }
+			remove { syncPLCClockCompletedHandler = Delegate.Remove((Delegate)syncPLCClockCompletedHandler, value); }
 		}
 
 		/// <summary>
@@ -140,16 +140,16 @@ namespace AGLinkAsyncClient
 		public event AsyncStringEventHandler OnReadMLFBCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue022 = Delegate.Combine((Delegate)cachedValue022, value); }
+			add { readMLFBCompletedHandler = Delegate.Combine((Delegate)readMLFBCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue022 = Delegate.Remove((Delegate)cachedValue022, value); }
+			remove { readMLFBCompletedHandler = Delegate.Remove((Delegate)readMLFBCompletedHandler, value); }
 		}
 		public event AsyncMLFBExDataEventHandler OnReadMLFBExCompleted
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { cachedValue023 = Delegate.Combine((Delegate)cachedValue023, value); }
+			add { readMLFBExCompletedHandler = Delegate.Combine((Delegate)readMLFBExCompletedHandler, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { cachedValue023 = Delegate.Remove((Delegate)cachedValue023, value); }
+			remove { readMLFBExCompletedHandler = Delegate.Remove((Delegate)readMLFBExCompletedHandler, value); }
 		}
 	}
 }

@@ -19,14 +19,14 @@ namespace AGLinkAsyncClient
 			{
 				// Combine returns a new delegate; an instance already subscribed gets added again
 				// and is invoked once per subscription.
-				cachedValue024 = (AsyncPLCInfoEventHandler)Delegate.Combine(cachedValue024, value);
+				readPLCInfoCompletedHandler = (AsyncPLCInfoEventHandler)Delegate.Combine(readPLCInfoCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
 				// Remove drops only the last matching subscription; removing an absent or null
 				// handler leaves the field unchanged.
-				cachedValue024 = (AsyncPLCInfoEventHandler)Delegate.Remove(cachedValue024, value);
+				readPLCInfoCompletedHandler = (AsyncPLCInfoEventHandler)Delegate.Remove(readPLCInfoCompletedHandler, value);
 			}
 		}
 
@@ -35,12 +35,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue025 = (AsyncCycleTimeEventHandler)Delegate.Combine(cachedValue025, value);
+				readCycleTimeCompletedHandler = (AsyncCycleTimeEventHandler)Delegate.Combine(readCycleTimeCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue025 = (AsyncCycleTimeEventHandler)Delegate.Remove(cachedValue025, value);
+				readCycleTimeCompletedHandler = (AsyncCycleTimeEventHandler)Delegate.Remove(readCycleTimeCompletedHandler, value);
 			}
 		}
 
@@ -49,12 +49,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue026 = (AsyncProtLevelEventHandler)Delegate.Combine(cachedValue026, value);
+				readProtLevelCompletedHandler = (AsyncProtLevelEventHandler)Delegate.Combine(readProtLevelCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue026 = (AsyncProtLevelEventHandler)Delegate.Remove(cachedValue026, value);
+				readProtLevelCompletedHandler = (AsyncProtLevelEventHandler)Delegate.Remove(readProtLevelCompletedHandler, value);
 			}
 		}
 
@@ -63,12 +63,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue027 = (AsyncStringFieldEventHandler)Delegate.Combine(cachedValue027, value);
+				readS7IdentCompletedHandler = (AsyncStringFieldEventHandler)Delegate.Combine(readS7IdentCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue027 = (AsyncStringFieldEventHandler)Delegate.Remove(cachedValue027, value);
+				readS7IdentCompletedHandler = (AsyncStringFieldEventHandler)Delegate.Remove(readS7IdentCompletedHandler, value);
 			}
 		}
 
@@ -77,12 +77,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue028 = (AsyncS7LEDEventHandler)Delegate.Combine(cachedValue028, value);
+				readS7LEDCompletedHandler = (AsyncS7LEDEventHandler)Delegate.Combine(readS7LEDCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue028 = (AsyncS7LEDEventHandler)Delegate.Remove(cachedValue028, value);
+				readS7LEDCompletedHandler = (AsyncS7LEDEventHandler)Delegate.Remove(readS7LEDCompletedHandler, value);
 			}
 		}
 
@@ -91,12 +91,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue029 = (AsyncExtModuleInfoEventHandler)Delegate.Combine(cachedValue029, value);
+				getExtModuleInfoCompletedHandler = (AsyncExtModuleInfoEventHandler)Delegate.Combine(getExtModuleInfoCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue029 = (AsyncExtModuleInfoEventHandler)Delegate.Remove(cachedValue029, value);
+				getExtModuleInfoCompletedHandler = (AsyncExtModuleInfoEventHandler)Delegate.Remove(getExtModuleInfoCompletedHandler, value);
 			}
 		}
 
@@ -105,12 +105,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue030 = (AsyncSzlDataEventHandler)Delegate.Combine(cachedValue030, value);
+				readSzlCompletedHandler = (AsyncSzlDataEventHandler)Delegate.Combine(readSzlCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue030 = (AsyncSzlDataEventHandler)Delegate.Remove(cachedValue030, value);
+				readSzlCompletedHandler = (AsyncSzlDataEventHandler)Delegate.Remove(readSzlCompletedHandler, value);
 			}
 		}
 
@@ -123,12 +123,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue031 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue031, value);
+				isPasswordReqCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(isPasswordReqCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue031 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue031, value);
+				isPasswordReqCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(isPasswordReqCompletedHandler, value);
 			}
 		}
 
@@ -141,12 +141,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue032 = (AsyncEventHandler)Delegate.Combine(cachedValue032, value);
+				setPasswordCompletedHandler = (AsyncEventHandler)Delegate.Combine(setPasswordCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue032 = (AsyncEventHandler)Delegate.Remove(cachedValue032, value);
+				setPasswordCompletedHandler = (AsyncEventHandler)Delegate.Remove(setPasswordCompletedHandler, value);
 			}
 		}
 
@@ -155,12 +155,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue033 = (AsyncEventHandler)Delegate.Combine(cachedValue033, value);
+				unSetPasswordCompletedHandler = (AsyncEventHandler)Delegate.Combine(unSetPasswordCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue033 = (AsyncEventHandler)Delegate.Remove(cachedValue033, value);
+				unSetPasswordCompletedHandler = (AsyncEventHandler)Delegate.Remove(unSetPasswordCompletedHandler, value);
 			}
 		}
 
@@ -169,12 +169,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue034 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue034, value);
+				readDiagBufferEntrysCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(readDiagBufferEntrysCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue034 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue034, value);
+				readDiagBufferEntrysCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(readDiagBufferEntrysCompletedHandler, value);
 			}
 		}
 
@@ -183,12 +183,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue035 = (AsyncDiagBufferEventHandler)Delegate.Combine(cachedValue035, value);
+				readDiagBufferCompletedHandler = (AsyncDiagBufferEventHandler)Delegate.Combine(readDiagBufferCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue035 = (AsyncDiagBufferEventHandler)Delegate.Remove(cachedValue035, value);
+				readDiagBufferCompletedHandler = (AsyncDiagBufferEventHandler)Delegate.Remove(readDiagBufferCompletedHandler, value);
 			}
 		}
 
@@ -197,12 +197,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue036 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue036, value);
+				readDBCountCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(readDBCountCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue036 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue036, value);
+				readDBCountCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(readDBCountCompletedHandler, value);
 			}
 		}
 
@@ -211,12 +211,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue037 = (AsyncDBListEventHandler)Delegate.Combine(cachedValue037, value);
+				readDBListCompletedHandler = (AsyncDBListEventHandler)Delegate.Combine(readDBListCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue037 = (AsyncDBListEventHandler)Delegate.Remove(cachedValue037, value);
+				readDBListCompletedHandler = (AsyncDBListEventHandler)Delegate.Remove(readDBListCompletedHandler, value);
 			}
 		}
 
@@ -225,12 +225,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue038 = (AsyncDBInfoEventHandler)Delegate.Combine(cachedValue038, value);
+				readDBLenCompletedHandler = (AsyncDBInfoEventHandler)Delegate.Combine(readDBLenCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue038 = (AsyncDBInfoEventHandler)Delegate.Remove(cachedValue038, value);
+				readDBLenCompletedHandler = (AsyncDBInfoEventHandler)Delegate.Remove(readDBLenCompletedHandler, value);
 			}
 		}
 
