@@ -21,12 +21,12 @@ namespace AGLinkAsyncClient
             // concurrent add and remove cannot both read the old delegate and lose one of the
             // changes. Any other code that locks on this object competes for the same lock.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue041 = (Melrelio.AGLink.AsyncBlockListEventHandler)Delegate.Combine((Delegate)cachedValue041, value); }
+            add { readBlockListCompletedHandler = (Melrelio.AGLink.AsyncBlockListEventHandler)Delegate.Combine((Delegate)readBlockListCompletedHandler, value); }
             // Delegate.Remove takes out the last matching occurrence only, so a handler added
             // twice must be removed twice. Removing a handler that was never added leaves the
             // field unchanged, and removing the last one sets it to null.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue041 = (Melrelio.AGLink.AsyncBlockListEventHandler)Delegate.Remove((Delegate)cachedValue041, value); }
+            remove { readBlockListCompletedHandler = (Melrelio.AGLink.AsyncBlockListEventHandler)Delegate.Remove((Delegate)readBlockListCompletedHandler, value); }
         }
 
         /// <summary>
@@ -35,57 +35,57 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncInt32EventHandler OnReadBlockLenCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue042 = (Melrelio.AGLink.AsyncInt32EventHandler)Delegate.Combine((Delegate)cachedValue042, value); }
+            add { readBlockLenCompletedHandler = (Melrelio.AGLink.AsyncInt32EventHandler)Delegate.Combine((Delegate)readBlockLenCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue042 = (Melrelio.AGLink.AsyncInt32EventHandler)Delegate.Remove((Delegate)cachedValue042, value); }
+            remove { readBlockLenCompletedHandler = (Melrelio.AGLink.AsyncInt32EventHandler)Delegate.Remove((Delegate)readBlockLenCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncByteFieldEventHandler OnReadInBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue043 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)cachedValue043, value); }
+            add { readInBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)readInBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue043 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)cachedValue043, value); }
+            remove { readInBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)readInBytesCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncByteFieldEventHandler OnReadPInBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue044 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)cachedValue044, value); }
+            add { readPInBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)readPInBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue044 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)cachedValue044, value); }
+            remove { readPInBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)readPInBytesCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncByteFieldEventHandler OnReadOutBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue045 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)cachedValue045, value); }
+            add { readOutBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)readOutBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue045 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)cachedValue045, value); }
+            remove { readOutBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)readOutBytesCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncByteFieldEventHandler OnReadFlagBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue046 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)cachedValue046, value); }
+            add { readFlagBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)readFlagBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue046 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)cachedValue046, value); }
+            remove { readFlagBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)readFlagBytesCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncByteFieldEventHandler OnReadSFlagBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue047 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)cachedValue047, value); }
+            add { readSFlagBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)readSFlagBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue047 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)cachedValue047, value); }
+            remove { readSFlagBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)readSFlagBytesCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncByteFieldEventHandler OnReadVarBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue048 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)cachedValue048, value); }
+            add { readVarBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)readVarBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue048 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)cachedValue048, value); }
+            remove { readVarBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)readVarBytesCompletedHandler, value); }
         }
 
         /// <summary>
@@ -95,17 +95,17 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncDataBytesEventHandler OnReadDataBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue049 = (Melrelio.AGLink.AsyncDataBytesEventHandler)Delegate.Combine((Delegate)cachedValue049, value); }
+            add { readDataBytesCompletedHandler = (Melrelio.AGLink.AsyncDataBytesEventHandler)Delegate.Combine((Delegate)readDataBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue049 = (Melrelio.AGLink.AsyncDataBytesEventHandler)Delegate.Remove((Delegate)cachedValue049, value); }
+            remove { readDataBytesCompletedHandler = (Melrelio.AGLink.AsyncDataBytesEventHandler)Delegate.Remove((Delegate)readDataBytesCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncDataWordsEventHandler OnReadDataWordsCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue050 = (Melrelio.AGLink.AsyncDataWordsEventHandler)Delegate.Combine((Delegate)cachedValue050, value); }
+            add { readDataWordsCompletedHandler = (Melrelio.AGLink.AsyncDataWordsEventHandler)Delegate.Combine((Delegate)readDataWordsCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue050 = (Melrelio.AGLink.AsyncDataWordsEventHandler)Delegate.Remove((Delegate)cachedValue050, value); }
+            remove { readDataWordsCompletedHandler = (Melrelio.AGLink.AsyncDataWordsEventHandler)Delegate.Remove((Delegate)readDataWordsCompletedHandler, value); }
         }
 
         /// <summary>
@@ -115,17 +115,17 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncUInt16FieldEventHandler OnReadTimerWordsCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue051 = (Melrelio.AGLink.AsyncUInt16FieldEventHandler)Delegate.Combine((Delegate)cachedValue051, value); }
+            add { readTimerWordsCompletedHandler = (Melrelio.AGLink.AsyncUInt16FieldEventHandler)Delegate.Combine((Delegate)readTimerWordsCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue051 = (Melrelio.AGLink.AsyncUInt16FieldEventHandler)Delegate.Remove((Delegate)cachedValue051, value); }
+            remove { readTimerWordsCompletedHandler = (Melrelio.AGLink.AsyncUInt16FieldEventHandler)Delegate.Remove((Delegate)readTimerWordsCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncUInt16FieldEventHandler OnReadCounterWordsCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue052 = (Melrelio.AGLink.AsyncUInt16FieldEventHandler)Delegate.Combine((Delegate)cachedValue052, value); }
+            add { readCounterWordsCompletedHandler = (Melrelio.AGLink.AsyncUInt16FieldEventHandler)Delegate.Combine((Delegate)readCounterWordsCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue052 = (Melrelio.AGLink.AsyncUInt16FieldEventHandler)Delegate.Remove((Delegate)cachedValue052, value); }
+            remove { readCounterWordsCompletedHandler = (Melrelio.AGLink.AsyncUInt16FieldEventHandler)Delegate.Remove((Delegate)readCounterWordsCompletedHandler, value); }
         }
 
         /// <summary>
@@ -135,9 +135,9 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncDataRWEventHandler OnReadMixCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue053 = (Melrelio.AGLink.AsyncDataRWEventHandler)Delegate.Combine((Delegate)cachedValue053, value); }
+            add { readMixCompletedHandler = (Melrelio.AGLink.AsyncDataRWEventHandler)Delegate.Combine((Delegate)readMixCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue053 = (Melrelio.AGLink.AsyncDataRWEventHandler)Delegate.Remove((Delegate)cachedValue053, value); }
+            remove { readMixCompletedHandler = (Melrelio.AGLink.AsyncDataRWEventHandler)Delegate.Remove((Delegate)readMixCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncDataRWEventHandler OnReadMixExCompleted
@@ -146,9 +146,9 @@ namespace AGLinkAsyncClient
             // neighbouring events. Edits to this event must use this field, not the next number in
             // the sequence.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { t31AtbUFVIN = (Melrelio.AGLink.AsyncDataRWEventHandler)Delegate.Combine((Delegate)t31AtbUFVIN, value); }
+            add { readMixExCompletedHandler = (Melrelio.AGLink.AsyncDataRWEventHandler)Delegate.Combine((Delegate)readMixExCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { t31AtbUFVIN = (Melrelio.AGLink.AsyncDataRWEventHandler)Delegate.Remove((Delegate)t31AtbUFVIN, value); }
+            remove { readMixExCompletedHandler = (Melrelio.AGLink.AsyncDataRWEventHandler)Delegate.Remove((Delegate)readMixExCompletedHandler, value); }
         }
 
         /// <summary>
@@ -159,25 +159,25 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncByteFieldEventHandler OnWriteInBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue055 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)cachedValue055, value); }
+            add { writeInBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)writeInBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue055 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)cachedValue055, value); }
+            remove { writeInBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)writeInBytesCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncByteFieldEventHandler OnWriteOutBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue056 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)cachedValue056, value); }
+            add { writeOutBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)writeOutBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue056 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)cachedValue056, value); }
+            remove { writeOutBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)writeOutBytesCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncByteFieldEventHandler OnWritePOutBytesCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue057 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)cachedValue057, value); }
+            add { writePOutBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Combine((Delegate)writePOutBytesCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue057 = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)cachedValue057, value); }
+            remove { writePOutBytesCompletedHandler = (Melrelio.AGLink.AsyncByteFieldEventHandler)Delegate.Remove((Delegate)writePOutBytesCompletedHandler, value); }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace AGLinkAsyncClient
 				// Delegate.Combine returns a new delegate and never mutates the stored one. An
 				// invocation list that a raiser has already copied stays unchanged while handlers
 				// are added.
-				cachedValue075 = (AsyncDataRwRKEventHandler)Delegate.Combine(cachedValue075, value);
+				sendRKFetchCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Combine(sendRKFetchCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
@@ -36,7 +36,7 @@ namespace AGLinkAsyncClient
 				// handler that was never added leaves the field unchanged and does not throw.
 				// Removing the only handler sets the field to null, so a raiser must check for
 				// null first.
-				cachedValue075 = (AsyncDataRwRKEventHandler)Delegate.Remove(cachedValue075, value);
+				sendRKFetchCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Remove(sendRKFetchCompletedHandler, value);
 			}
 		}
 
@@ -45,12 +45,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue076 = (AsyncDataRwRKEventHandler)Delegate.Combine(cachedValue076, value);
+				recvRKSendCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Combine(recvRKSendCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue076 = (AsyncDataRwRKEventHandler)Delegate.Remove(cachedValue076, value);
+				recvRKSendCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Remove(recvRKSendCompletedHandler, value);
 			}
 		}
 
@@ -59,12 +59,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue077 = (AsyncDataRwRKEventHandler)Delegate.Combine(cachedValue077, value);
+				recvRKFetchCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Combine(recvRKFetchCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue077 = (AsyncDataRwRKEventHandler)Delegate.Remove(cachedValue077, value);
+				recvRKFetchCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Remove(recvRKFetchCompletedHandler, value);
 			}
 		}
 
@@ -77,12 +77,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue078 = (AsyncByteFieldEventHandler)Delegate.Combine(cachedValue078, value);
+				send3964CompletedHandler = (AsyncByteFieldEventHandler)Delegate.Combine(send3964CompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue078 = (AsyncByteFieldEventHandler)Delegate.Remove(cachedValue078, value);
+				send3964CompletedHandler = (AsyncByteFieldEventHandler)Delegate.Remove(send3964CompletedHandler, value);
 			}
 		}
 
@@ -91,12 +91,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue079 = (AsyncByteFieldEventHandler)Delegate.Combine(cachedValue079, value);
+				recv3964CompletedHandler = (AsyncByteFieldEventHandler)Delegate.Combine(recv3964CompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue079 = (AsyncByteFieldEventHandler)Delegate.Remove(cachedValue079, value);
+				recv3964CompletedHandler = (AsyncByteFieldEventHandler)Delegate.Remove(recv3964CompletedHandler, value);
 			}
 		}
 
@@ -170,12 +170,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue084 = (AsyncEventHandler)Delegate.Combine(cachedValue084, value);
+				uSendCompletedHandler = (AsyncEventHandler)Delegate.Combine(uSendCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue084 = (AsyncEventHandler)Delegate.Remove(cachedValue084, value);
+				uSendCompletedHandler = (AsyncEventHandler)Delegate.Remove(uSendCompletedHandler, value);
 			}
 		}
 
@@ -184,12 +184,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue085 = (AsyncUSendReceiveEventHandler)Delegate.Combine(cachedValue085, value);
+				uReceiveCompletedHandler = (AsyncUSendReceiveEventHandler)Delegate.Combine(uReceiveCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue085 = (AsyncUSendReceiveEventHandler)Delegate.Remove(cachedValue085, value);
+				uReceiveCompletedHandler = (AsyncUSendReceiveEventHandler)Delegate.Remove(uReceiveCompletedHandler, value);
 			}
 		}
 
@@ -203,12 +203,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue086 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue086, value);
+				initOpStateMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(initOpStateMsgCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue086 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue086, value);
+				initOpStateMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(initOpStateMsgCompletedHandler, value);
 			}
 		}
 
@@ -217,12 +217,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue087 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue087, value);
+				exitOpStateMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(exitOpStateMsgCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue087 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue087, value);
+				exitOpStateMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(exitOpStateMsgCompletedHandler, value);
 			}
 		}
 
@@ -231,12 +231,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue088 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue088, value);
+				getOpStateMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(getOpStateMsgCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue088 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue088, value);
+				getOpStateMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(getOpStateMsgCompletedHandler, value);
 			}
 		}
 
@@ -245,12 +245,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue089 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue089, value);
+				initDiagMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(initDiagMsgCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue089 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue089, value);
+				initDiagMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(initDiagMsgCompletedHandler, value);
 			}
 		}
 
@@ -259,12 +259,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue090 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue090, value);
+				exitDiagMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(exitDiagMsgCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue090 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue090, value);
+				exitDiagMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(exitDiagMsgCompletedHandler, value);
 			}
 		}
 
@@ -277,12 +277,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				cachedValue091 = (AsyncDiagMsgEventHandler)Delegate.Combine(cachedValue091, value);
+				getDiagMsgCompletedHandler = (AsyncDiagMsgEventHandler)Delegate.Combine(getDiagMsgCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				cachedValue091 = (AsyncDiagMsgEventHandler)Delegate.Remove(cachedValue091, value);
+				getDiagMsgCompletedHandler = (AsyncDiagMsgEventHandler)Delegate.Remove(getDiagMsgCompletedHandler, value);
 			}
 		}
 	}

@@ -26,7 +26,7 @@ namespace AGLinkAsyncClient
 			{
 				// Delegate.Combine returns a new delegate rather than changing the old one, so a
 				// raise already reading the previous field value still sees a complete list.
-				this.cachedValue058 = (AsyncByteFieldEventHandler)Delegate.Combine(this.cachedValue058, value);
+				this.writeFlagBytesCompletedHandler = (AsyncByteFieldEventHandler)Delegate.Combine(this.writeFlagBytesCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
@@ -34,7 +34,7 @@ namespace AGLinkAsyncClient
 				// Removing a handler that was never added leaves the field unchanged, and removing
 				// the last handler sets the field to null, so whoever raises the event must check
 				// for null first.
-				this.cachedValue058 = (AsyncByteFieldEventHandler)Delegate.Remove(this.cachedValue058, value);
+				this.writeFlagBytesCompletedHandler = (AsyncByteFieldEventHandler)Delegate.Remove(this.writeFlagBytesCompletedHandler, value);
 			}
 		}
 
@@ -51,12 +51,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue059 = (AsyncByteFieldEventHandler)Delegate.Combine(this.cachedValue059, value);
+				this.writeSFlagBytesCompletedHandler = (AsyncByteFieldEventHandler)Delegate.Combine(this.writeSFlagBytesCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue059 = (AsyncByteFieldEventHandler)Delegate.Remove(this.cachedValue059, value);
+				this.writeSFlagBytesCompletedHandler = (AsyncByteFieldEventHandler)Delegate.Remove(this.writeSFlagBytesCompletedHandler, value);
 			}
 		}
 
@@ -69,12 +69,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue060 = (AsyncByteFieldEventHandler)Delegate.Combine(this.cachedValue060, value);
+				this.writeVarBytesCompletedHandler = (AsyncByteFieldEventHandler)Delegate.Combine(this.writeVarBytesCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue060 = (AsyncByteFieldEventHandler)Delegate.Remove(this.cachedValue060, value);
+				this.writeVarBytesCompletedHandler = (AsyncByteFieldEventHandler)Delegate.Remove(this.writeVarBytesCompletedHandler, value);
 			}
 		}
 
@@ -91,12 +91,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue061 = (AsyncDataBytesEventHandler)Delegate.Combine(this.cachedValue061, value);
+				this.writeDataBytesCompletedHandler = (AsyncDataBytesEventHandler)Delegate.Combine(this.writeDataBytesCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue061 = (AsyncDataBytesEventHandler)Delegate.Remove(this.cachedValue061, value);
+				this.writeDataBytesCompletedHandler = (AsyncDataBytesEventHandler)Delegate.Remove(this.writeDataBytesCompletedHandler, value);
 			}
 		}
 
@@ -113,12 +113,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue062 = (AsyncDataWordsEventHandler)Delegate.Combine(this.cachedValue062, value);
+				this.writeDataWordsCompletedHandler = (AsyncDataWordsEventHandler)Delegate.Combine(this.writeDataWordsCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue062 = (AsyncDataWordsEventHandler)Delegate.Remove(this.cachedValue062, value);
+				this.writeDataWordsCompletedHandler = (AsyncDataWordsEventHandler)Delegate.Remove(this.writeDataWordsCompletedHandler, value);
 			}
 		}
 
@@ -135,12 +135,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue063 = (AsyncUInt16FieldEventHandler)Delegate.Combine(this.cachedValue063, value);
+				this.writeCounterWordsCompletedHandler = (AsyncUInt16FieldEventHandler)Delegate.Combine(this.writeCounterWordsCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue063 = (AsyncUInt16FieldEventHandler)Delegate.Remove(this.cachedValue063, value);
+				this.writeCounterWordsCompletedHandler = (AsyncUInt16FieldEventHandler)Delegate.Remove(this.writeCounterWordsCompletedHandler, value);
 			}
 		}
 
@@ -153,12 +153,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue064 = (AsyncUInt16FieldEventHandler)Delegate.Combine(this.cachedValue064, value);
+				this.writeTimerWordsCompletedHandler = (AsyncUInt16FieldEventHandler)Delegate.Combine(this.writeTimerWordsCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue064 = (AsyncUInt16FieldEventHandler)Delegate.Remove(this.cachedValue064, value);
+				this.writeTimerWordsCompletedHandler = (AsyncUInt16FieldEventHandler)Delegate.Remove(this.writeTimerWordsCompletedHandler, value);
 			}
 		}
 
@@ -175,12 +175,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue065 = (AsyncDataRWEventHandler)Delegate.Combine(this.cachedValue065, value);
+				this.writeMixCompletedHandler = (AsyncDataRWEventHandler)Delegate.Combine(this.writeMixCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue065 = (AsyncDataRWEventHandler)Delegate.Remove(this.cachedValue065, value);
+				this.writeMixCompletedHandler = (AsyncDataRWEventHandler)Delegate.Remove(this.writeMixCompletedHandler, value);
 			}
 		}
 
@@ -193,12 +193,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue066 = (AsyncDataRWEventHandler)Delegate.Combine(this.cachedValue066, value);
+				this.writeMixExCompletedHandler = (AsyncDataRWEventHandler)Delegate.Combine(this.writeMixExCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue066 = (AsyncDataRWEventHandler)Delegate.Remove(this.cachedValue066, value);
+				this.writeMixExCompletedHandler = (AsyncDataRWEventHandler)Delegate.Remove(this.writeMixExCompletedHandler, value);
 			}
 		}
 
@@ -215,12 +215,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue067 = (AsyncOptMixEventHandler)Delegate.Combine(this.cachedValue067, value);
+				this.optReadMixCompletedHandler = (AsyncOptMixEventHandler)Delegate.Combine(this.optReadMixCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue067 = (AsyncOptMixEventHandler)Delegate.Remove(this.cachedValue067, value);
+				this.optReadMixCompletedHandler = (AsyncOptMixEventHandler)Delegate.Remove(this.optReadMixCompletedHandler, value);
 			}
 		}
 
@@ -233,12 +233,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue068 = (AsyncOptMixEventHandler)Delegate.Combine(this.cachedValue068, value);
+				this.optReadMixExCompletedHandler = (AsyncOptMixEventHandler)Delegate.Combine(this.optReadMixExCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue068 = (AsyncOptMixEventHandler)Delegate.Remove(this.cachedValue068, value);
+				this.optReadMixExCompletedHandler = (AsyncOptMixEventHandler)Delegate.Remove(this.optReadMixExCompletedHandler, value);
 			}
 		}
 
@@ -251,12 +251,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue069 = (AsyncOptMixEventHandler)Delegate.Combine(this.cachedValue069, value);
+				this.optWriteMixCompletedHandler = (AsyncOptMixEventHandler)Delegate.Combine(this.optWriteMixCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue069 = (AsyncOptMixEventHandler)Delegate.Remove(this.cachedValue069, value);
+				this.optWriteMixCompletedHandler = (AsyncOptMixEventHandler)Delegate.Remove(this.optWriteMixCompletedHandler, value);
 			}
 		}
 
@@ -269,12 +269,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue070 = (AsyncOptMixEventHandler)Delegate.Combine(this.cachedValue070, value);
+				this.optWriteMixExCompletedHandler = (AsyncOptMixEventHandler)Delegate.Combine(this.optWriteMixExCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue070 = (AsyncOptMixEventHandler)Delegate.Remove(this.cachedValue070, value);
+				this.optWriteMixExCompletedHandler = (AsyncOptMixEventHandler)Delegate.Remove(this.optWriteMixExCompletedHandler, value);
 			}
 		}
 
@@ -291,12 +291,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue071 = (AsyncDataRwRKEventHandler)Delegate.Combine(this.cachedValue071, value);
+				this.rkSendCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Combine(this.rkSendCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue071 = (AsyncDataRwRKEventHandler)Delegate.Remove(this.cachedValue071, value);
+				this.rkSendCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Remove(this.rkSendCompletedHandler, value);
 			}
 		}
 
@@ -309,12 +309,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue072 = (AsyncDataRwRKEventHandler)Delegate.Combine(this.cachedValue072, value);
+				this.rkSendExCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Combine(this.rkSendExCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue072 = (AsyncDataRwRKEventHandler)Delegate.Remove(this.cachedValue072, value);
+				this.rkSendExCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Remove(this.rkSendExCompletedHandler, value);
 			}
 		}
 
@@ -327,12 +327,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue073 = (AsyncDataRwRKEventHandler)Delegate.Combine(this.cachedValue073, value);
+				this.rkFetchCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Combine(this.rkFetchCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue073 = (AsyncDataRwRKEventHandler)Delegate.Remove(this.cachedValue073, value);
+				this.rkFetchCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Remove(this.rkFetchCompletedHandler, value);
 			}
 		}
 
@@ -345,12 +345,12 @@ namespace AGLinkAsyncClient
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				this.cachedValue074 = (AsyncDataRwRKEventHandler)Delegate.Combine(this.cachedValue074, value);
+				this.rkFetchExCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Combine(this.rkFetchExCompletedHandler, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				this.cachedValue074 = (AsyncDataRwRKEventHandler)Delegate.Remove(this.cachedValue074, value);
+				this.rkFetchExCompletedHandler = (AsyncDataRwRKEventHandler)Delegate.Remove(this.rkFetchExCompletedHandler, value);
 			}
 		}
 
