@@ -20,11 +20,11 @@ namespace AGLinkAsyncClient
             // subscribers cannot both read the old field and lose one of the handlers. Any other
             // code that locks on this object also contends with these accessors.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue092 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue092, value); }
+            add { initCyclicReadCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(initCyclicReadCompletedHandler, value); }
             // Delegate.Remove returns null once the last handler is gone, so the field is null
             // whenever nobody is subscribed; code that raises this event has to allow for that.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue092 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue092, value); }
+            remove { initCyclicReadCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(initCyclicReadCompletedHandler, value); }
         }
 
         /// <summary>
@@ -34,33 +34,33 @@ namespace AGLinkAsyncClient
         public event AsyncInt32EventHandler OnInitCyclicReadExCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue093 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue093, value); }
+            add { initCyclicReadExCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(initCyclicReadExCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue093 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue093, value); }
+            remove { initCyclicReadExCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(initCyclicReadExCompletedHandler, value); }
         }
 
         public event AsyncEventHandler OnStartCyclicReadCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue094 = (AsyncEventHandler)Delegate.Combine(cachedValue094, value); }
+            add { startCyclicReadCompletedHandler = (AsyncEventHandler)Delegate.Combine(startCyclicReadCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue094 = (AsyncEventHandler)Delegate.Remove(cachedValue094, value); }
+            remove { startCyclicReadCompletedHandler = (AsyncEventHandler)Delegate.Remove(startCyclicReadCompletedHandler, value); }
         }
 
         public event AsyncEventHandler OnStopCyclicReadCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue095 = (AsyncEventHandler)Delegate.Combine(cachedValue095, value); }
+            add { stopCyclicReadCompletedHandler = (AsyncEventHandler)Delegate.Combine(stopCyclicReadCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue095 = (AsyncEventHandler)Delegate.Remove(cachedValue095, value); }
+            remove { stopCyclicReadCompletedHandler = (AsyncEventHandler)Delegate.Remove(stopCyclicReadCompletedHandler, value); }
         }
 
         public event AsyncEventHandler OnExitCyclicReadCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue096 = (AsyncEventHandler)Delegate.Combine(cachedValue096, value); }
+            add { exitCyclicReadCompletedHandler = (AsyncEventHandler)Delegate.Combine(exitCyclicReadCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue096 = (AsyncEventHandler)Delegate.Remove(cachedValue096, value); }
+            remove { exitCyclicReadCompletedHandler = (AsyncEventHandler)Delegate.Remove(exitCyclicReadCompletedHandler, value); }
         }
 
         /// <summary>
@@ -70,89 +70,89 @@ namespace AGLinkAsyncClient
         public event AsyncCyclicReadEventHandler OnGetCyclicReadCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue097 = (AsyncCyclicReadEventHandler)Delegate.Combine(cachedValue097, value); }
+            add { getCyclicReadCompletedHandler = (AsyncCyclicReadEventHandler)Delegate.Combine(getCyclicReadCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue097 = (AsyncCyclicReadEventHandler)Delegate.Remove(cachedValue097, value); }
+            remove { getCyclicReadCompletedHandler = (AsyncCyclicReadEventHandler)Delegate.Remove(getCyclicReadCompletedHandler, value); }
         }
 
         public event AsyncCyclicReadEventHandler OnGetCyclicReadExCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue098 = (AsyncCyclicReadEventHandler)Delegate.Combine(cachedValue098, value); }
+            add { getCyclicReadExCompletedHandler = (AsyncCyclicReadEventHandler)Delegate.Combine(getCyclicReadExCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue098 = (AsyncCyclicReadEventHandler)Delegate.Remove(cachedValue098, value); }
+            remove { getCyclicReadExCompletedHandler = (AsyncCyclicReadEventHandler)Delegate.Remove(getCyclicReadExCompletedHandler, value); }
         }
 
         public event AsyncInt32EventHandler OnInitScanMsgCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue099 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue099, value); }
+            add { initScanMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(initScanMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue099 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue099, value); }
+            remove { initScanMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(initScanMsgCompletedHandler, value); }
         }
 
         public event AsyncInt32EventHandler OnExitScanMsgCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue100 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue100, value); }
+            add { exitScanMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(exitScanMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue100 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue100, value); }
+            remove { exitScanMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(exitScanMsgCompletedHandler, value); }
         }
 
         public event AsyncScanEventHandler OnGetScanMsgCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue101 = (AsyncScanEventHandler)Delegate.Combine(cachedValue101, value); }
+            add { getScanMsgCompletedHandler = (AsyncScanEventHandler)Delegate.Combine(getScanMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue101 = (AsyncScanEventHandler)Delegate.Remove(cachedValue101, value); }
+            remove { getScanMsgCompletedHandler = (AsyncScanEventHandler)Delegate.Remove(getScanMsgCompletedHandler, value); }
         }
 
         public event AsyncInt32EventHandler OnHasAckTriggeredMsgCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue102 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue102, value); }
+            add { hasAckTriggeredMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(hasAckTriggeredMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue102 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue102, value); }
+            remove { hasAckTriggeredMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(hasAckTriggeredMsgCompletedHandler, value); }
         }
 
         public event AsyncInt32EventHandler OnInitAlarmMsgCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue103 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue103, value); }
+            add { initAlarmMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(initAlarmMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue103 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue103, value); }
+            remove { initAlarmMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(initAlarmMsgCompletedHandler, value); }
         }
 
         public event AsyncInt32EventHandler OnExitAlarmMsgCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue104 = (AsyncInt32EventHandler)Delegate.Combine(cachedValue104, value); }
+            add { exitAlarmMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Combine(exitAlarmMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue104 = (AsyncInt32EventHandler)Delegate.Remove(cachedValue104, value); }
+            remove { exitAlarmMsgCompletedHandler = (AsyncInt32EventHandler)Delegate.Remove(exitAlarmMsgCompletedHandler, value); }
         }
 
         public event AsyncAlarmEventHandler OnGetAlarmMsgCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue105 = (AsyncAlarmEventHandler)Delegate.Combine(cachedValue105, value); }
+            add { getAlarmMsgCompletedHandler = (AsyncAlarmEventHandler)Delegate.Combine(getAlarmMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue105 = (AsyncAlarmEventHandler)Delegate.Remove(cachedValue105, value); }
+            remove { getAlarmMsgCompletedHandler = (AsyncAlarmEventHandler)Delegate.Remove(getAlarmMsgCompletedHandler, value); }
         }
 
         public event AsyncOpenMsgEventHandler OnReadOpenMsgCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue106 = (AsyncOpenMsgEventHandler)Delegate.Combine(cachedValue106, value); }
+            add { readOpenMsgCompletedHandler = (AsyncOpenMsgEventHandler)Delegate.Combine(readOpenMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue106 = (AsyncOpenMsgEventHandler)Delegate.Remove(cachedValue106, value); }
+            remove { readOpenMsgCompletedHandler = (AsyncOpenMsgEventHandler)Delegate.Remove(readOpenMsgCompletedHandler, value); }
         }
 
         public event AsyncRcvMsgStateEventHandler OnGetMsgStateChangeCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue107 = (AsyncRcvMsgStateEventHandler)Delegate.Combine(cachedValue107, value); }
+            add { getMsgStateChangeCompletedHandler = (AsyncRcvMsgStateEventHandler)Delegate.Combine(getMsgStateChangeCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue107 = (AsyncRcvMsgStateEventHandler)Delegate.Remove(cachedValue107, value); }
+            remove { getMsgStateChangeCompletedHandler = (AsyncRcvMsgStateEventHandler)Delegate.Remove(getMsgStateChangeCompletedHandler, value); }
         }
 
         /// <summary>

@@ -8,137 +8,137 @@ namespace AGLinkAsyncClient
         public event AsyncEventHandler OnNCKPIFDeleCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue126 += value; }
+            add { this.nckPIFDeleCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue126 -= value; }
+            remove { this.nckPIFDeleCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIFXFerCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue127 += value; }
+            add { this.nckPIFXFerCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue127 -= value; }
+            remove { this.nckPIFXFerCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIFProtCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue128 += value; }
+            add { this.nckPIFProtCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue128 -= value; }
+            remove { this.nckPIFProtCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIFRenaCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue129 += value; }
+            add { this.nckPIFRenaCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue129 -= value; }
+            remove { this.nckPIFRenaCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPILoginCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue130 += value; }
+            add { this.nckPILoginCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue130 -= value; }
+            remove { this.nckPILoginCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPILogoutCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue131 += value; }
+            add { this.nckPILogoutCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue131 -= value; }
+            remove { this.nckPILogoutCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIFOpenCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue132 += value; }
+            add { this.nckPIFOpenCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue132 -= value; }
+            remove { this.nckPIFOpenCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIFOperCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue133 += value; }
+            add { this.nckPIFOperCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue133 -= value; }
+            remove { this.nckPIFOperCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIFSeekCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue134 += value; }
+            add { this.nckPIFSeekCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue134 -= value; }
+            remove { this.nckPIFSeekCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIFClosCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue135 += value; }
+            add { this.nckPIFClosCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue135 -= value; }
+            remove { this.nckPIFClosCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPICopyCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue136 += value; }
+            add { this.nckPICopyCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue136 -= value; }
+            remove { this.nckPICopyCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIProrCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue137 += value; }
+            add { this.nckPIProrCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue137 -= value; }
+            remove { this.nckPIProrCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPICancelCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue138 += value; }
+            add { this.nckPICancelCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue138 -= value; }
+            remove { this.nckPICancelCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPICrcednCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue139 += value; }
+            add { this.nckPICrcednCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue139 -= value; }
+            remove { this.nckPICrcednCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIDeleceCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue140 += value; }
+            add { this.nckPIDeleceCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue140 -= value; }
+            remove { this.nckPIDeleceCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPIDeletoCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue141 += value; }
+            add { this.nckPIDeletoCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue141 -= value; }
+            remove { this.nckPIDeletoCompletedHandler -= value; }
         }
 
         public event AsyncEventHandler OnNCKPICreatoCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.cachedValue142 += value; }
+            add { this.nckPICreatoCompletedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.cachedValue142 -= value; }
+            remove { this.nckPICreatoCompletedHandler -= value; }
         }
     }
 }

@@ -21,9 +21,9 @@ namespace AGLinkAsyncClient
             // event here share one lock and never interleave; a caller that also locks this object
             // can block or be blocked by subscriptions.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { SODAKE9uvf4 = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Combine((Delegate)SODAKE9uvf4, value); }
+            add { lockMsgCompletedHandler = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Combine((Delegate)lockMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { SODAKE9uvf4 = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Remove((Delegate)SODAKE9uvf4, value); }
+            remove { lockMsgCompletedHandler = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Remove((Delegate)lockMsgCompletedHandler, value); }
         }
 
         /// <summary>
@@ -33,17 +33,17 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler OnUnlockMsgCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue110 = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Combine((Delegate)cachedValue110, value); }
+            add { unlockMsgCompletedHandler = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Combine((Delegate)unlockMsgCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue110 = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Remove((Delegate)cachedValue110, value); }
+            remove { unlockMsgCompletedHandler = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Remove((Delegate)unlockMsgCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncARInitEventHandler OnInitARSendCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue111 = (Melrelio.AGLink.AsyncARInitEventHandler)Delegate.Combine((Delegate)cachedValue111, value); }
+            add { initARSendCompletedHandler = (Melrelio.AGLink.AsyncARInitEventHandler)Delegate.Combine((Delegate)initARSendCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue111 = (Melrelio.AGLink.AsyncARInitEventHandler)Delegate.Remove((Delegate)cachedValue111, value); }
+            remove { initARSendCompletedHandler = (Melrelio.AGLink.AsyncARInitEventHandler)Delegate.Remove((Delegate)initARSendCompletedHandler, value); }
         }
 
         /// <summary>
@@ -54,17 +54,17 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler OnExitARSendCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue112 = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Combine((Delegate)cachedValue112, value); }
+            add { exitARSendCompletedHandler = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Combine((Delegate)exitARSendCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue112 = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Remove((Delegate)cachedValue112, value); }
+            remove { exitARSendCompletedHandler = (Melrelio.AGLink.AsyncChangeMsgStateFieldEventHandler)Delegate.Remove((Delegate)exitARSendCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncARSendEventHandler OnGetARSendCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue113 = (Melrelio.AGLink.AsyncARSendEventHandler)Delegate.Combine((Delegate)cachedValue113, value); }
+            add { getARSendCompletedHandler = (Melrelio.AGLink.AsyncARSendEventHandler)Delegate.Combine((Delegate)getARSendCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue113 = (Melrelio.AGLink.AsyncARSendEventHandler)Delegate.Remove((Delegate)cachedValue113, value); }
+            remove { getARSendCompletedHandler = (Melrelio.AGLink.AsyncARSendEventHandler)Delegate.Remove((Delegate)getARSendCompletedHandler, value); }
         }
 
         /// <summary>
@@ -74,25 +74,25 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncNckDataRwEventHandler OnNCKReadMixExCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue114 = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Combine((Delegate)cachedValue114, value); }
+            add { nckReadMixExCompletedHandler = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Combine((Delegate)nckReadMixExCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue114 = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Remove((Delegate)cachedValue114, value); }
+            remove { nckReadMixExCompletedHandler = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Remove((Delegate)nckReadMixExCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncNckDataRwEventHandler OnNCKWriteMixExCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue115 = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Combine((Delegate)cachedValue115, value); }
+            add { nckWriteMixExCompletedHandler = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Combine((Delegate)nckWriteMixExCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue115 = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Remove((Delegate)cachedValue115, value); }
+            remove { nckWriteMixExCompletedHandler = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Remove((Delegate)nckWriteMixExCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncNckDataRwEventHandler OnNCKCheckVarSizeCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue116 = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Combine((Delegate)cachedValue116, value); }
+            add { nckCheckVarSizeCompletedHandler = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Combine((Delegate)nckCheckVarSizeCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue116 = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Remove((Delegate)cachedValue116, value); }
+            remove { nckCheckVarSizeCompletedHandler = (Melrelio.AGLink.AsyncNckDataRwEventHandler)Delegate.Remove((Delegate)nckCheckVarSizeCompletedHandler, value); }
         }
 
         /// <summary>
@@ -102,41 +102,41 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncInt32EventHandler OnNCKInitCyclicReadExCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue117 = (Melrelio.AGLink.AsyncInt32EventHandler)Delegate.Combine((Delegate)cachedValue117, value); }
+            add { nckInitCyclicReadExCompletedHandler = (Melrelio.AGLink.AsyncInt32EventHandler)Delegate.Combine((Delegate)nckInitCyclicReadExCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue117 = (Melrelio.AGLink.AsyncInt32EventHandler)Delegate.Remove((Delegate)cachedValue117, value); }
+            remove { nckInitCyclicReadExCompletedHandler = (Melrelio.AGLink.AsyncInt32EventHandler)Delegate.Remove((Delegate)nckInitCyclicReadExCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncEventHandler OnNCKStartCyclicReadCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue118 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)cachedValue118, value); }
+            add { nckStartCyclicReadCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)nckStartCyclicReadCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue118 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)cachedValue118, value); }
+            remove { nckStartCyclicReadCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)nckStartCyclicReadCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncEventHandler OnNCKStopCyclicReadCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue119 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)cachedValue119, value); }
+            add { nckStopCyclicReadCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)nckStopCyclicReadCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue119 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)cachedValue119, value); }
+            remove { nckStopCyclicReadCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)nckStopCyclicReadCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncEventHandler OnNCKExitCyclicReadCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue120 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)cachedValue120, value); }
+            add { nckExitCyclicReadCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)nckExitCyclicReadCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue120 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)cachedValue120, value); }
+            remove { nckExitCyclicReadCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)nckExitCyclicReadCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncNCKCyclicReadEventHandler OnNCKGetCyclicReadExCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue121 = (Melrelio.AGLink.AsyncNCKCyclicReadEventHandler)Delegate.Combine((Delegate)cachedValue121, value); }
+            add { nckGetCyclicReadExCompletedHandler = (Melrelio.AGLink.AsyncNCKCyclicReadEventHandler)Delegate.Combine((Delegate)nckGetCyclicReadExCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue121 = (Melrelio.AGLink.AsyncNCKCyclicReadEventHandler)Delegate.Remove((Delegate)cachedValue121, value); }
+            remove { nckGetCyclicReadExCompletedHandler = (Melrelio.AGLink.AsyncNCKCyclicReadEventHandler)Delegate.Remove((Delegate)nckGetCyclicReadExCompletedHandler, value); }
         }
 
         /// <summary>
@@ -146,33 +146,33 @@ namespace AGLinkAsyncClient
         public event Melrelio.AGLink.AsyncEventHandler OnNCKPIStartAllCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue122 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)cachedValue122, value); }
+            add { nckPIStartAllCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)nckPIStartAllCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue122 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)cachedValue122, value); }
+            remove { nckPIStartAllCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)nckPIStartAllCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncEventHandler OnNCKPIExternCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue123 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)cachedValue123, value); }
+            add { nckPIExternCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)nckPIExternCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue123 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)cachedValue123, value); }
+            remove { nckPIExternCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)nckPIExternCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncEventHandler OnNCKPIExtModCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue124 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)cachedValue124, value); }
+            add { nckPIExtModCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)nckPIExtModCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue124 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)cachedValue124, value); }
+            remove { nckPIExtModCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)nckPIExtModCompletedHandler, value); }
         }
 
         public event Melrelio.AGLink.AsyncEventHandler OnNCKPISelectCompleted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue125 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)cachedValue125, value); }
+            add { nckPISelectCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Combine((Delegate)nckPISelectCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue125 = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)cachedValue125, value); }
+            remove { nckPISelectCompletedHandler = (Melrelio.AGLink.AsyncEventHandler)Delegate.Remove((Delegate)nckPISelectCompletedHandler, value); }
         }
     }
 }

@@ -22,12 +22,12 @@ namespace AGLinkAsyncClient {
             // assigns it back to the field. Two unguarded concurrent adds could each read the same
             // old list, and one handler would be lost.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue143 = (AsyncEventHandler)Delegate.Combine(cachedValue143, value); }
+            add { nckPIIbnSsCompletedHandler = (AsyncEventHandler)Delegate.Combine(nckPIIbnSsCompletedHandler, value); }
             // Delegate.Remove takes out only the last matching occurrence of the handler. A
             // handler that was added twice stays subscribed once after a single remove. Removing a
             // handler that was never added leaves the list as it was.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue143 = (AsyncEventHandler)Delegate.Remove(cachedValue143, value); }
+            remove { nckPIIbnSsCompletedHandler = (AsyncEventHandler)Delegate.Remove(nckPIIbnSsCompletedHandler, value); }
         }
 
         /// <summary>
@@ -36,30 +36,30 @@ namespace AGLinkAsyncClient {
         /// </summary>
         public event AsyncEventHandler OnNCKPIMmcSemCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue144 = (AsyncEventHandler)Delegate.Combine(cachedValue144, value); }
+            add { nckPIMmcSemCompletedHandler = (AsyncEventHandler)Delegate.Combine(nckPIMmcSemCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue144 = (AsyncEventHandler)Delegate.Remove(cachedValue144, value); }
+            remove { nckPIMmcSemCompletedHandler = (AsyncEventHandler)Delegate.Remove(nckPIMmcSemCompletedHandler, value); }
         }
 
         public event AsyncEventHandler OnNCKPITmcrtoCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue145 = (AsyncEventHandler)Delegate.Combine(cachedValue145, value); }
+            add { nckPITmcrtoCompletedHandler = (AsyncEventHandler)Delegate.Combine(nckPITmcrtoCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue145 = (AsyncEventHandler)Delegate.Remove(cachedValue145, value); }
+            remove { nckPITmcrtoCompletedHandler = (AsyncEventHandler)Delegate.Remove(nckPITmcrtoCompletedHandler, value); }
         }
 
         public event AsyncEventHandler OnNCKPITmcrtcCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue146 = (AsyncEventHandler)Delegate.Combine(cachedValue146, value); }
+            add { nckPITmcrtcCompletedHandler = (AsyncEventHandler)Delegate.Combine(nckPITmcrtcCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue146 = (AsyncEventHandler)Delegate.Remove(cachedValue146, value); }
+            remove { nckPITmcrtcCompletedHandler = (AsyncEventHandler)Delegate.Remove(nckPITmcrtcCompletedHandler, value); }
         }
 
         public event AsyncEventHandler OnNCKPITmmvtlCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue147 = (AsyncEventHandler)Delegate.Combine(cachedValue147, value); }
+            add { nckPITmmvtlCompletedHandler = (AsyncEventHandler)Delegate.Combine(nckPITmmvtlCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue147 = (AsyncEventHandler)Delegate.Remove(cachedValue147, value); }
+            remove { nckPITmmvtlCompletedHandler = (AsyncEventHandler)Delegate.Remove(nckPITmmvtlCompletedHandler, value); }
         }
 
         /// <summary>
@@ -69,23 +69,23 @@ namespace AGLinkAsyncClient {
         /// </summary>
         public event AsyncNCKFileDataEventHandler OnNCKCopyToNCCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue148 = (AsyncNCKFileDataEventHandler)Delegate.Combine(cachedValue148, value); }
+            add { nckCopyToNCCompletedHandler = (AsyncNCKFileDataEventHandler)Delegate.Combine(nckCopyToNCCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue148 = (AsyncNCKFileDataEventHandler)Delegate.Remove(cachedValue148, value); }
+            remove { nckCopyToNCCompletedHandler = (AsyncNCKFileDataEventHandler)Delegate.Remove(nckCopyToNCCompletedHandler, value); }
         }
 
         public event AsyncNCKFileDataEventHandler OnNCKCopyFromNCCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue149 = (AsyncNCKFileDataEventHandler)Delegate.Combine(cachedValue149, value); }
+            add { nckCopyFromNCCompletedHandler = (AsyncNCKFileDataEventHandler)Delegate.Combine(nckCopyFromNCCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue149 = (AsyncNCKFileDataEventHandler)Delegate.Remove(cachedValue149, value); }
+            remove { nckCopyFromNCCompletedHandler = (AsyncNCKFileDataEventHandler)Delegate.Remove(nckCopyFromNCCompletedHandler, value); }
         }
 
         public event AsyncNCKFileDataEventHandler OnNCKCopyFromNCAllocCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue150 = (AsyncNCKFileDataEventHandler)Delegate.Combine(cachedValue150, value); }
+            add { nckCopyFromNCAllocCompletedHandler = (AsyncNCKFileDataEventHandler)Delegate.Combine(nckCopyFromNCAllocCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue150 = (AsyncNCKFileDataEventHandler)Delegate.Remove(cachedValue150, value); }
+            remove { nckCopyFromNCAllocCompletedHandler = (AsyncNCKFileDataEventHandler)Delegate.Remove(nckCopyFromNCAllocCompletedHandler, value); }
         }
 
         /// <summary>
@@ -94,16 +94,16 @@ namespace AGLinkAsyncClient {
         /// </summary>
         public event AsyncEventHandler OnNCKCopyFileToNCCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue151 = (AsyncEventHandler)Delegate.Combine(cachedValue151, value); }
+            add { nckCopyFileToNCCompletedHandler = (AsyncEventHandler)Delegate.Combine(nckCopyFileToNCCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue151 = (AsyncEventHandler)Delegate.Remove(cachedValue151, value); }
+            remove { nckCopyFileToNCCompletedHandler = (AsyncEventHandler)Delegate.Remove(nckCopyFileToNCCompletedHandler, value); }
         }
 
         public event AsyncEventHandler OnNCKCopyFileFromNCCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue152 = (AsyncEventHandler)Delegate.Combine(cachedValue152, value); }
+            add { nckCopyFileFromNCCompletedHandler = (AsyncEventHandler)Delegate.Combine(nckCopyFileFromNCCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue152 = (AsyncEventHandler)Delegate.Remove(cachedValue152, value); }
+            remove { nckCopyFileFromNCCompletedHandler = (AsyncEventHandler)Delegate.Remove(nckCopyFileFromNCCompletedHandler, value); }
         }
 
         /// <summary>
@@ -123,30 +123,30 @@ namespace AGLinkAsyncClient {
         /// </summary>
         public event AsyncDataRWDriveEventHandler OnDriveReadMixCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue154 = (AsyncDataRWDriveEventHandler)Delegate.Combine(cachedValue154, value); }
+            add { driveReadMixCompletedHandler = (AsyncDataRWDriveEventHandler)Delegate.Combine(driveReadMixCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue154 = (AsyncDataRWDriveEventHandler)Delegate.Remove(cachedValue154, value); }
+            remove { driveReadMixCompletedHandler = (AsyncDataRWDriveEventHandler)Delegate.Remove(driveReadMixCompletedHandler, value); }
         }
 
         public event AsyncDataRWDriveEventHandler OnDriveReadMixExCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue155 = (AsyncDataRWDriveEventHandler)Delegate.Combine(cachedValue155, value); }
+            add { driveReadMixExCompletedHandler = (AsyncDataRWDriveEventHandler)Delegate.Combine(driveReadMixExCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue155 = (AsyncDataRWDriveEventHandler)Delegate.Remove(cachedValue155, value); }
+            remove { driveReadMixExCompletedHandler = (AsyncDataRWDriveEventHandler)Delegate.Remove(driveReadMixExCompletedHandler, value); }
         }
 
         public event AsyncDataRWDriveEventHandler OnDriveWriteMixCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue156 = (AsyncDataRWDriveEventHandler)Delegate.Combine(cachedValue156, value); }
+            add { driveWriteMixCompletedHandler = (AsyncDataRWDriveEventHandler)Delegate.Combine(driveWriteMixCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue156 = (AsyncDataRWDriveEventHandler)Delegate.Remove(cachedValue156, value); }
+            remove { driveWriteMixCompletedHandler = (AsyncDataRWDriveEventHandler)Delegate.Remove(driveWriteMixCompletedHandler, value); }
         }
 
         public event AsyncDataRWDriveEventHandler OnDriveWriteMixExCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue157 = (AsyncDataRWDriveEventHandler)Delegate.Combine(cachedValue157, value); }
+            add { driveWriteMixExCompletedHandler = (AsyncDataRWDriveEventHandler)Delegate.Combine(driveWriteMixExCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue157 = (AsyncDataRWDriveEventHandler)Delegate.Remove(cachedValue157, value); }
+            remove { driveWriteMixExCompletedHandler = (AsyncDataRWDriveEventHandler)Delegate.Remove(driveWriteMixExCompletedHandler, value); }
         }
 
         /// <summary>
@@ -155,16 +155,16 @@ namespace AGLinkAsyncClient {
         /// </summary>
         public event AsyncEventHandler OnPLCBackupCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue158 = (AsyncEventHandler)Delegate.Combine(cachedValue158, value); }
+            add { plcBackupCompletedHandler = (AsyncEventHandler)Delegate.Combine(plcBackupCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue158 = (AsyncEventHandler)Delegate.Remove(cachedValue158, value); }
+            remove { plcBackupCompletedHandler = (AsyncEventHandler)Delegate.Remove(plcBackupCompletedHandler, value); }
         }
 
         public event AsyncEventHandler OnPLCRestoreCompleted {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { cachedValue159 = (AsyncEventHandler)Delegate.Combine(cachedValue159, value); }
+            add { plcRestoreCompletedHandler = (AsyncEventHandler)Delegate.Combine(plcRestoreCompletedHandler, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { cachedValue159 = (AsyncEventHandler)Delegate.Remove(cachedValue159, value); }
+            remove { plcRestoreCompletedHandler = (AsyncEventHandler)Delegate.Remove(plcRestoreCompletedHandler, value); }
         }
         #endregion
     }
