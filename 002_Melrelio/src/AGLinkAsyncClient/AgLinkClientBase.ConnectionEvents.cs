@@ -22,12 +22,12 @@ namespace AGLinkAsyncClient
     /// Builds a local time from the controller's system time. Any component out of range, such as
     /// month 0, makes the constructor throw, and the current time is used instead.
     /// </summary>
-    private DateTime ConvertSysTime(RESULT40 e)
+    private DateTime ConvertSysTime(RESULT40 result)
     {
       DateTime now;
       try
       {
-        now = new DateTime((int) e.SysTime.wYear, (int) e.SysTime.wMonth, (int) e.SysTime.wDay, (int) e.SysTime.wHour, (int) e.SysTime.wMinute, (int) e.SysTime.wSecond, (int) e.SysTime.wMilliseconds);
+        now = new DateTime((int) result.SysTime.wYear, (int) result.SysTime.wMonth, (int) result.SysTime.wDay, (int) result.SysTime.wHour, (int) result.SysTime.wMinute, (int) result.SysTime.wSecond, (int) result.SysTime.wMilliseconds);
       }
       catch
       {
@@ -36,7 +36,7 @@ namespace AGLinkAsyncClient
       return now;
     }
 
-    private void ProcessResult(object e)
+    private void ProcessResult(object state)
     {
       // Results that arrive after the connection is gone are dropped without touching the
       // counters.
@@ -44,33 +44,33 @@ namespace AGLinkAsyncClient
       {
         return;
       }
-      bool flag = false;
-      RESULT40 r = default(RESULT40);
-      int j = 0;
+      bool shouldHandle = false;
+      RESULT40 result = default(RESULT40);
+      int jobId = 0;
       Dictionary<int, int> dictionary;
       Monitor.Enter(dictionary = this.resultCounters);
       try
       {
         // The state argument is an object[] of { RESULT40, job id }; any other shape throws an
         // invalid cast inside the lock, and the lock is still released.
-        r = (RESULT40) ((object[]) e)[0];
-        j = (int) ((object[]) e)[1];
-        if (!this.resultCounters.ContainsKey(j))
+        result = (RESULT40) ((object[]) state)[0];
+        jobId = (int) ((object[]) state)[1];
+        if (!this.resultCounters.ContainsKey(jobId))
         {
-          this.resultCounters.Add(j, 1);
+          this.resultCounters.Add(jobId, 1);
         }
         // Each job id gets at most about 3000 passes: the counter starts at 1 on first sight, so
         // the first call raises it to 2 and handles the result. Once it reaches 3000 the entry is
         // dropped and the job is completed through the scheduler instead of handled.
-        if (this.resultCounters[j] < 3000)
+        if (this.resultCounters[jobId] < 3000)
         {
-          this.resultCounters[j]++;
-          flag = true;
+          this.resultCounters[jobId]++;
+          shouldHandle = true;
         }
         else
         {
-          this.resultCounters.Remove(j);
-          JobScheduler.CompleteJob(r.UserVal);
+          this.resultCounters.Remove(jobId);
+          JobScheduler.CompleteJob(result.UserVal);
         }
       }
       finally
@@ -79,32 +79,32 @@ namespace AGLinkAsyncClient
       }
       // HandleResult runs after the lock is released, so a slow handler never blocks counting for
       // other jobs.
-      if (!flag)
+      if (!shouldHandle)
       {
         return;
       }
-      this.HandleResult(r, j);
+      this.HandleResult(result, jobId);
     }
 
-    private void NotifyConnectAborted(ConnectionHandle e, IncomingMessage l)
+    private void NotifyConnectAborted(ConnectionHandle handle, IncomingMessage message)
     {
       // The last error text and code are stored before subscribers run, so a handler can read them
       // during the callback.
-      this.lastErrorText = l.GetStatus().GetErrorText();
-      this.lastErrorCode = l.GetStatus().GetErrorCode();
+      this.lastErrorText = message.GetStatus().GetErrorText();
+      this.lastErrorCode = message.GetStatus().GetErrorCode();
       if (this.connectAbortedHandler != null)
       {
-        ((ConnectionErrorEventHandler) this.connectAbortedHandler)(this, new ConnectionEventArgs((string) this.lastErrorText, l.GetStatus().GetErrorCode(), l.GetStatus().GetErrorDetail()));
+        ((ConnectionErrorEventHandler) this.connectAbortedHandler)(this, new ConnectionEventArgs((string) this.lastErrorText, message.GetStatus().GetErrorCode(), message.GetStatus().GetErrorDetail()));
       }
     }
 
-    private void NotifyDisconnected(ConnectionHandle e, IncomingMessage l)
+    private void NotifyDisconnected(ConnectionHandle handle, IncomingMessage message)
     {
       // The state change is forwarded first, then the error fields are updated from the same
       // message.
-      this.OnClientStateChanged(e, l);
-      this.lastErrorText = l.GetStatus().GetErrorText();
-      this.lastErrorCode = l.GetStatus().GetErrorCode();
+      this.OnClientStateChanged(handle, message);
+      this.lastErrorText = message.GetStatus().GetErrorText();
+      this.lastErrorCode = message.GetStatus().GetErrorCode();
       if (this.disconnectedHandler != null)
       {
         ((ConnectionEventHandler) this.disconnectedHandler)(this);
@@ -124,34 +124,34 @@ namespace AGLinkAsyncClient
       return new CyclicNckReader(this);
     }
 
-    private void NotifyConnected(ConnectionHandle e, IncomingMessage l)
+    private void NotifyConnected(ConnectionHandle handle, IncomingMessage message)
     {
       // The pending flag is cleared before subscribers run, so a handler that reconnects sees no
       // pending connect.
       this.connectPending = false;
-      this.lastErrorText = l.GetStatus().GetErrorText();
-      this.lastErrorCode = l.GetStatus().GetErrorCode();
+      this.lastErrorText = message.GetStatus().GetErrorText();
+      this.lastErrorCode = message.GetStatus().GetErrorCode();
       if (this.connectedHandler != null)
       {
         ((ConnectionEventHandler) this.connectedHandler)(this);
       }
     }
 
-    private void NotifyConnectionError(ConnectionHandle e, IncomingMessage l)
+    private void NotifyConnectionError(ConnectionHandle handle, IncomingMessage message)
     {
-      this.lastErrorText = l.GetStatus().GetErrorText();
-      this.lastErrorCode = l.GetStatus().GetErrorCode();
+      this.lastErrorText = message.GetStatus().GetErrorText();
+      this.lastErrorCode = message.GetStatus().GetErrorCode();
       // Unlike the abort notice, the full status text is passed here rather than only the error
       // text.
       if (this.connectionErrorOccuredHandler != null)
       {
-        ((ConnectionErrorEventHandler) this.connectionErrorOccuredHandler)(this, new ConnectionEventArgs(l.GetStatus().ToString(), l.GetStatus().GetErrorCode(), l.GetStatus().GetErrorDetail()));
+        ((ConnectionErrorEventHandler) this.connectionErrorOccuredHandler)(this, new ConnectionEventArgs(message.GetStatus().ToString(), message.GetStatus().GetErrorCode(), message.GetStatus().GetErrorDetail()));
       }
     }
 
-    public int GetActiveJobCount(FunctionType e)
+    public int GetActiveJobCount(FunctionType function)
     {
-      return JobScheduler.GetActiveJobCount(e);
+      return JobScheduler.GetActiveJobCount(function);
     }
 
     protected override void Dispose(bool disposing)

@@ -64,16 +64,16 @@ namespace AGLinkAsyncClient
         // NCK_PI_SELECT
         // ============================================================
 
-        public int NCK_PI_SELECT(int i, string szBuffer)
+        public int NCK_PI_SELECT(int channel, string szBuffer)
         {
-            return NCK_PI_SELECT(i, szBuffer, Timeout);
+            return NCK_PI_SELECT(channel, szBuffer, Timeout);
         }
 
-        public int NCK_PI_SELECT(int i, string szBuffer, int Timeout)
+        public int NCK_PI_SELECT(int channel, string szBuffer, int Timeout)
         {
             int ret = 0;
 
-            ret = AGL4.NCK_PI_SELECT(conn.get_ConnNr(), i, szBuffer, Timeout);
+            ret = AGL4.NCK_PI_SELECT(conn.get_ConnNr(), channel, szBuffer, Timeout);
 
             CheckErrorThrowException(new ApiCallRecord(ret, FunctionType.NCK_PI_SELECT, true), Timeout);
 

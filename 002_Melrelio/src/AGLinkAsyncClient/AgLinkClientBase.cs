@@ -218,7 +218,7 @@ namespace AGLinkAsyncClient
 		/// On any state change, queued requests are dropped and this connection's jobs are
 		/// released, so no job waits on a connection that has changed state.
 		/// </summary>
-		private void OnClientStateChanged(object e, EventArgs l)
+		private void OnClientStateChanged(object sender, EventArgs args)
 		{
 			pendingRequests.Clear();
 			JobScheduler.ReleaseJobs(ConnNr, jobContext, jobOwner);
@@ -228,49 +228,49 @@ namespace AGLinkAsyncClient
 		/// Does nothing when no subscriber is set; otherwise it wraps Current and Total with this
 		/// client as sender and the current local time.
 		/// </summary>
-		public void RaiseAsyncProgress(Melrelio.AGLink.AGL4.ProgressInfo e)
+		public void RaiseAsyncProgress(Melrelio.AGLink.AGL4.ProgressInfo progress)
 		{
 			if (asyncProgressHandler == null)
 			{
 				return;
 			}
-			AsyncProgress l = new AsyncProgress(e.Current, e.Total);
-			((AsyncProgressDataEventHandler)asyncProgressHandler)(new AGLinkDynamicEventArgs<AsyncProgress>(l, this, 1, -1, "", DateTime.Now));
+			AsyncProgress asyncProgress = new AsyncProgress(progress.Current, progress.Total);
+			((AsyncProgressDataEventHandler)asyncProgressHandler)(new AGLinkDynamicEventArgs<AsyncProgress>(asyncProgress, this, 1, -1, "", DateTime.Now));
 		}
 
 		/// <summary>
 		/// Records the outcome of one finished asynchronous job and routes it by its State value.
 		/// </summary>
-		public void HandleResult(Melrelio.AGLink.AGL4.RESULT40 e, int l)
+		public void HandleResult(Melrelio.AGLink.AGL4.RESULT40 result, int jobId)
 		{
-			ApiCallRecord m = new ApiCallRecord();
-			m.SetErrorCode(e.ErrCode);
-			m.SetErrorMessage(e.SError);
+			ApiCallRecord record = new ApiCallRecord();
+			record.SetErrorCode(result.ErrCode);
+			record.SetErrorMessage(result.SError);
 			// The last error code and message are overwritten on every result, success included,
 			// so they always describe the most recent job.
-			lastErrorMessage = m.GetErrorMessage();
-			lastErrorCode = m.GetErrorCode();
+			lastErrorMessage = record.GetErrorMessage();
+			lastErrorCode = record.GetErrorCode();
 			// hasError is set only by a negative ErrCode and is never cleared here, so once set,
 			// every later result also goes to ReportError.
-			if (e.ErrCode < 0)
+			if (result.ErrCode < 0)
 			{
 				hasError = true;
 			}
 			// States 4, 5 and 6 send the result to ProcessResult with the record passed by ref;
 			// every other state only completes the scheduler job keyed by UserVal.
-			if (e.State == 4 || e.State == 5 || e.State == 6)
+			if (result.State == 4 || result.State == 5 || result.State == 6)
 			{
-				ProcessResult(e, ref m, l);
+				ProcessResult(result, ref record, jobId);
 			}
 			else
 			{
-				JobScheduler.CompleteJob(e.UserVal);
+				JobScheduler.CompleteJob(result.UserVal);
 			}
 			// The error is reported after ProcessResult or CompleteJob, so the job is finished
 			// even when reporting an error follows.
 			if (hasError)
 			{
-				ReportError(m);
+				ReportError(record);
 			}
 		}
 
