@@ -20,11 +20,11 @@ namespace AGLinkAsyncClient
 			// The handle field is cast to the connection-handle type on every call; if it holds
 			// another type, an InvalidCastException is thrown before the library is reached and
 			// nothing is recorded.
-			int num = Melrelio.AGLink.AGL4.NCK_PI_MMCSEM(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramRefNr, index, memory, pTimeout);
+			int result = Melrelio.AGLink.AGL4.NCK_PI_MMCSEM(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramRefNr, index, memory, pTimeout);
 			// The raw library result is recorded together with the timeout that was used, and the
 			// same value is returned unchanged, so callers see exactly the code the library gave.
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.NCK_PI_MMCSEM, true), pTimeout);
-			return num;
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.NCK_PI_MMCSEM, true), pTimeout);
+			return result;
 		}
 
 		public int NCK_PI_TMCRTO(int pProgramRefNr, string pProgramName, int size, int type)
@@ -34,9 +34,9 @@ namespace AGLinkAsyncClient
 
 		public int NCK_PI_TMCRTO(int pProgramRefNr, string pProgramName, int size, int type, int pTimeout)
 		{
-			int num = Melrelio.AGLink.AGL4.NCK_PI_TMCRTO(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramRefNr, pProgramName, size, type, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.NCK_PI_TMCRTO, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.NCK_PI_TMCRTO(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramRefNr, pProgramName, size, type, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.NCK_PI_TMCRTO, true), pTimeout);
+			return result;
 		}
 
 		public int CreatePiCyclicTimer(int pProgramRefNr, string pProgramName, int size, int type, int lnr)
@@ -48,9 +48,9 @@ namespace AGLinkAsyncClient
 		{
 			// This public name maps to the library's TMCRTC call, and the record is tagged with
 			// that function type, so logs show the library name rather than this method's name.
-			int num = Melrelio.AGLink.AGL4.NCK_PI_TMCRTC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramRefNr, pProgramName, size, type, lnr, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.NCK_PI_TMCRTC, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.NCK_PI_TMCRTC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramRefNr, pProgramName, size, type, lnr, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.NCK_PI_TMCRTC, true), pTimeout);
+			return result;
 		}
 
 		public int MovePiTimerToLimit(int pProgramRefNr, int indexPath, int indexPos, int indexTp, int psizePath, int psizePos)
@@ -61,9 +61,9 @@ namespace AGLinkAsyncClient
 		public int MovePiTimerToLimit(int pProgramRefNr, int indexPath, int indexPos, int indexTp, int psizePath, int psizePos, int pTimeout)
 		{
 			// Also recorded under the library function name TMMVTL, not under this method's name.
-			int num = Melrelio.AGLink.AGL4.NCK_PI_TMMVTL(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramRefNr, indexPath, indexPos, indexTp, psizePath, psizePos, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.NCK_PI_TMMVTL, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.NCK_PI_TMMVTL(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramRefNr, indexPath, indexPos, indexTp, psizePath, psizePos, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.NCK_PI_TMMVTL, true), pTimeout);
+			return result;
 		}
 
 		public int NCK_CopyToNC(string pFileName, byte[] pMemory)
@@ -73,9 +73,9 @@ namespace AGLinkAsyncClient
 
 		public int NCK_CopyToNC(string pFileName, byte[] pMemory, int pTimeout)
 		{
-			int num = Melrelio.AGLink.AGL4.NCK_CopyToNC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileName, pMemory, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.NCK_CopyToNC, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.NCK_CopyToNC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileName, pMemory, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.NCK_CopyToNC, true), pTimeout);
+			return result;
 		}
 
 		public int NCK_CopyFromNC(string pFileName, byte[] pMemory, out int psize)
@@ -87,9 +87,9 @@ namespace AGLinkAsyncClient
 		{
 			// The library fills the caller's buffer and reports the byte count in psize; the
 			// buffer is not resized here, so callers size it before the call.
-			int num = Melrelio.AGLink.AGL4.NCK_CopyFromNC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileName, pMemory, out psize, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.NCK_CopyFromNC, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.NCK_CopyFromNC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileName, pMemory, out psize, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.NCK_CopyFromNC, true), pTimeout);
+			return result;
 		}
 
 		public int NCK_CopyFromNCAlloc(string pFileName, out byte[] pMemory, out int psize)
@@ -101,9 +101,9 @@ namespace AGLinkAsyncClient
 		{
 			// Unlike the buffered copy, the library creates the array here and hands it back, so
 			// the caller passes no buffer.
-			int num = Melrelio.AGLink.AGL4.NCK_CopyFromNCAlloc(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileName, out pMemory, out psize, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.NCK_CopyFromNCAlloc, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.NCK_CopyFromNCAlloc(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileName, out pMemory, out psize, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.NCK_CopyFromNCAlloc, true), pTimeout);
+			return result;
 		}
 
 		public int NCK_CopyFileToNC(string pFileSource, string pFileDest)
@@ -113,9 +113,9 @@ namespace AGLinkAsyncClient
 
 		public int NCK_CopyFileToNC(string pFileSource, string pFileDest, int pTimeout)
 		{
-			int num = Melrelio.AGLink.AGL4.NCK_CopyFileToNC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileSource, pFileDest, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.NCK_CopyFileToNC, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.NCK_CopyFileToNC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileSource, pFileDest, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.NCK_CopyFileToNC, true), pTimeout);
+			return result;
 		}
 
 		public int NCK_CopyFileFromNC(string pFileSource, string pFileDest)
@@ -125,9 +125,9 @@ namespace AGLinkAsyncClient
 
 		public int NCK_CopyFileFromNC(string pFileSource, string pFileDest, int pTimeout)
 		{
-			int num = Melrelio.AGLink.AGL4.NCK_CopyFileFromNC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileSource, pFileDest, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.NCK_CopyFileFromNC, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.NCK_CopyFileFromNC(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pFileSource, pFileDest, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.NCK_CopyFileFromNC, true), pTimeout);
+			return result;
 		}
 
 		public int Drive_ReadMix(Melrelio.AGLink.AGL4.DATA_RW40_DRIVE[] pDrivesRead, int pSpindleNoInPartlist)
@@ -137,9 +137,9 @@ namespace AGLinkAsyncClient
 
 		public int Drive_ReadMix(Melrelio.AGLink.AGL4.DATA_RW40_DRIVE[] pDrivesRead, int pSpindleNoInPartlist, int pTimeout)
 		{
-			int num = Melrelio.AGLink.AGL4.Drive_ReadMix(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pDrivesRead, pSpindleNoInPartlist, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.Drive_ReadMix, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.Drive_ReadMix(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pDrivesRead, pSpindleNoInPartlist, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.Drive_ReadMix, true), pTimeout);
+			return result;
 		}
 
 		public int Drive_ReadMixEx(Melrelio.AGLink.AGL4.DATA_RW40_DRIVE[] pDrivesRead, int pSpindleNoInPartlist)
@@ -149,9 +149,9 @@ namespace AGLinkAsyncClient
 
 		public int Drive_ReadMixEx(Melrelio.AGLink.AGL4.DATA_RW40_DRIVE[] pDrivesRead, int pSpindleNoInPartlist, int pTimeout)
 		{
-			int num = Melrelio.AGLink.AGL4.Drive_ReadMixEx(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pDrivesRead, pSpindleNoInPartlist, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.Drive_ReadMixEx, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.Drive_ReadMixEx(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pDrivesRead, pSpindleNoInPartlist, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.Drive_ReadMixEx, true), pTimeout);
+			return result;
 		}
 
 		public int Drive_WriteMix(Melrelio.AGLink.AGL4.DATA_RW40_DRIVE[] pDrivesWrite, int pSpindleNoInPartlist)
@@ -161,9 +161,9 @@ namespace AGLinkAsyncClient
 
 		public int Drive_WriteMix(Melrelio.AGLink.AGL4.DATA_RW40_DRIVE[] pDrivesWrite, int pSpindleNoInPartlist, int pTimeout)
 		{
-			int num = Melrelio.AGLink.AGL4.Drive_WriteMix(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pDrivesWrite, pSpindleNoInPartlist, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.Drive_WriteMix, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.Drive_WriteMix(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pDrivesWrite, pSpindleNoInPartlist, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.Drive_WriteMix, true), pTimeout);
+			return result;
 		}
 
 		public int Drive_WriteMixEx(Melrelio.AGLink.AGL4.DATA_RW40_DRIVE[] pDrivesWrite, int pSpindleNoInPartlist)
@@ -173,9 +173,9 @@ namespace AGLinkAsyncClient
 
 		public int Drive_WriteMixEx(Melrelio.AGLink.AGL4.DATA_RW40_DRIVE[] pDrivesWrite, int pSpindleNoInPartlist, int pTimeout)
 		{
-			int num = Melrelio.AGLink.AGL4.Drive_WriteMixEx(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pDrivesWrite, pSpindleNoInPartlist, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.Drive_WriteMixEx, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.Drive_WriteMixEx(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pDrivesWrite, pSpindleNoInPartlist, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.Drive_WriteMixEx, true), pTimeout);
+			return result;
 		}
 
 		public int PLC_Backup(IntPtr pProgramId, string pFilename)
@@ -185,9 +185,9 @@ namespace AGLinkAsyncClient
 
 		public int PLC_Backup(IntPtr pProgramId, string pFilename, int pTimeout)
 		{
-			int num = Melrelio.AGLink.AGL4.PLC_Backup(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramId, pFilename, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.PLC_Backup, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.PLC_Backup(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramId, pFilename, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.PLC_Backup, true), pTimeout);
+			return result;
 		}
 
 		public int PLC_Restore(IntPtr pProgramId, string pFilename)
@@ -199,9 +199,9 @@ namespace AGLinkAsyncClient
 		{
 			// The program identifier is a raw pointer passed straight through; its lifetime is up
 			// to the caller for the length of the call.
-			int num = Melrelio.AGLink.AGL4.PLC_Restore(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramId, pFilename, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.PLC_Restore, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.PLC_Restore(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pProgramId, pFilename, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.PLC_Restore, true), pTimeout);
+			return result;
 		}
 
 		public int PLC_DeleteBlocks(string pBlockType)
@@ -213,9 +213,9 @@ namespace AGLinkAsyncClient
 		{
 			// The block type string goes to the library as given; no check on its value is made
 			// here.
-			int num = Melrelio.AGLink.AGL4.PLC_DeleteBlocks(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pBlockType, pTimeout);
-			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(num, Melrelio.AGLink.FunctionType.PLC_DeleteBlocks, true), pTimeout);
-			return num;
+			int result = Melrelio.AGLink.AGL4.PLC_DeleteBlocks(((WyTHryA2K0wk0r1CqUC5.ConnectionHandle)chjAQjd2XxJ).ConnNr, pBlockType, pTimeout);
+			iEFAQLEUFKU(new Ppn1IkAVESjJwNonfB9D.ApiCallRecord(result, Melrelio.AGLink.FunctionType.PLC_DeleteBlocks, true), pTimeout);
+			return result;
 		}
 
 		/// <summary>
