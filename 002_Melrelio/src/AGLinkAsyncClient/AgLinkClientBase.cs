@@ -19,158 +19,158 @@ namespace AGLinkAsyncClient
 		/// Untyped slots for handlers and cached values; each is cast to its concrete type where it
 		/// is read, so a wrong stored type fails only at that cast.
 		/// </summary>
-		private object cachedValue001;
-		private object cachedValue002;
-		private object cachedValue004;
-		private object cachedValue005;
-		private object cachedValue006;
-		private object cachedValue007;
-		private object cachedValue008;
-		private object cachedValue009;
-		private object cachedValue010;
-		private object cachedValue011;
-		private object cachedValue012;
-		private object cachedValue013;
-		private object cachedValue014;
-		private object cachedValue015;
-		private object cachedValue016;
-		private object cachedValue017;
-		private object cachedValue018;
-		private object cachedValue019;
-		private object cachedValue020;
-		private object cachedValue021;
-		private object cachedValue022;
-		private object cachedValue023;
-		private object cachedValue024;
-		private object cachedValue025;
-		private object cachedValue026;
-		private object cachedValue027;
-		private object cachedValue028;
-		private object cachedValue029;
-		private object cachedValue030;
-		private object cachedValue031;
-		private object cachedValue032;
-		private object cachedValue033;
-		private object cachedValue034;
-		private object cachedValue035;
-		private object cachedValue036;
-		private object cachedValue037;
-		private object cachedValue038;
+		private object connectedHandler;
+		private object connectAbortedHandler;
+		private object connectionErrorOccuredHandler;
+		private object getLifeListCompletedHandler;
+		private object getDirectPLCCompletedHandler;
+		private object getRedConnStateMsgCompletedHandler;
+		private object readOpStateCompletedHandler;
+		private object readOpStateExCompletedHandler;
+		private object getPLCStartOptionsCompletedHandler;
+		private object plcStopCompletedHandler;
+		private object plcStartCompletedHandler;
+		private object plcResumeCompletedHandler;
+		private object plcColdStartCompletedHandler;
+		private object isHPLCCompletedHandler;
+		private object hplcStopCompletedHandler;
+		private object hplcStartCompletedHandler;
+		private object hplcColdStartCompletedHandler;
+		private object getPLCClockCompletedHandler;
+		private object setPLCClockCompletedHandler;
+		private object syncPLCClockCompletedHandler;
+		private object readMLFBCompletedHandler;
+		private object readMLFBExCompletedHandler;
+		private object readPLCInfoCompletedHandler;
+		private object readCycleTimeCompletedHandler;
+		private object readProtLevelCompletedHandler;
+		private object readS7IdentCompletedHandler;
+		private object readS7LEDCompletedHandler;
+		private object getExtModuleInfoCompletedHandler;
+		private object readSzlCompletedHandler;
+		private object isPasswordReqCompletedHandler;
+		private object setPasswordCompletedHandler;
+		private object unSetPasswordCompletedHandler;
+		private object readDiagBufferEntrysCompletedHandler;
+		private object readDiagBufferCompletedHandler;
+		private object readDBCountCompletedHandler;
+		private object readDBListCompletedHandler;
+		private object readDBLenCompletedHandler;
 		private object allBlockCountHandler;
 		private object blockCountHandler;
-		private object cachedValue041;
-		private object cachedValue042;
-		private object cachedValue043;
-		private object cachedValue044;
-		private object cachedValue045;
-		private object cachedValue046;
-		private object cachedValue047;
-		private object cachedValue048;
-		private object cachedValue049;
-		private object cachedValue050;
-		private object cachedValue051;
-		private object cachedValue052;
-		private object cachedValue053;
-		private object cachedValue055;
-		private object cachedValue056;
-		private object cachedValue057;
-		private object cachedValue058;
-		private object cachedValue059;
-		private object cachedValue060;
-		private object cachedValue061;
-		private object cachedValue062;
-		private object cachedValue063;
-		private object cachedValue064;
-		private object cachedValue067;
-		private object cachedValue068;
-		private object cachedValue069;
-		private object cachedValue070;
-		private object cachedValue071;
-		private object cachedValue072;
-		private object cachedValue073;
-		private object cachedValue074;
-		private object cachedValue075;
-		private object cachedValue076;
-		private object cachedValue077;
-		private object cachedValue078;
-		private object cachedValue079;
+		private object readBlockListCompletedHandler;
+		private object readBlockLenCompletedHandler;
+		private object readInBytesCompletedHandler;
+		private object readPInBytesCompletedHandler;
+		private object readOutBytesCompletedHandler;
+		private object readFlagBytesCompletedHandler;
+		private object readSFlagBytesCompletedHandler;
+		private object readVarBytesCompletedHandler;
+		private object readDataBytesCompletedHandler;
+		private object readDataWordsCompletedHandler;
+		private object readTimerWordsCompletedHandler;
+		private object readCounterWordsCompletedHandler;
+		private object readMixCompletedHandler;
+		private object writeInBytesCompletedHandler;
+		private object writeOutBytesCompletedHandler;
+		private object writePOutBytesCompletedHandler;
+		private object writeFlagBytesCompletedHandler;
+		private object writeSFlagBytesCompletedHandler;
+		private object writeVarBytesCompletedHandler;
+		private object writeDataBytesCompletedHandler;
+		private object writeDataWordsCompletedHandler;
+		private object writeCounterWordsCompletedHandler;
+		private object writeTimerWordsCompletedHandler;
+		private object optReadMixCompletedHandler;
+		private object optReadMixExCompletedHandler;
+		private object optWriteMixCompletedHandler;
+		private object optWriteMixExCompletedHandler;
+		private object rkSendCompletedHandler;
+		private object rkSendExCompletedHandler;
+		private object rkFetchCompletedHandler;
+		private object rkFetchExCompletedHandler;
+		private object sendRKFetchCompletedHandler;
+		private object recvRKSendCompletedHandler;
+		private object recvRKFetchCompletedHandler;
+		private object send3964CompletedHandler;
+		private object recv3964CompletedHandler;
 		private object bReceiveCompletedHandler;
 		private object bReceiveExCompletedHandler;
 		private object bSendCompletedHandler;
 		private object bSendExCompletedHandler;
-		private object cachedValue084;
-		private object cachedValue085;
-		private object cachedValue086;
-		private object cachedValue087;
-		private object cachedValue088;
-		private object cachedValue089;
-		private object cachedValue090;
-		private object cachedValue091;
-		private object cachedValue092;
-		private object cachedValue093;
-		private object cachedValue094;
-		private object cachedValue096;
-		private object cachedValue097;
-		private object cachedValue098;
-		private object cachedValue099;
-		private object cachedValue100;
-		private object cachedValue101;
-		private object cachedValue102;
-		private object cachedValue104;
-		private object cachedValue105;
-		private object cachedValue106;
-		private object cachedValue107;
+		private object uSendCompletedHandler;
+		private object uReceiveCompletedHandler;
+		private object initOpStateMsgCompletedHandler;
+		private object exitOpStateMsgCompletedHandler;
+		private object getOpStateMsgCompletedHandler;
+		private object initDiagMsgCompletedHandler;
+		private object exitDiagMsgCompletedHandler;
+		private object getDiagMsgCompletedHandler;
+		private object initCyclicReadCompletedHandler;
+		private object initCyclicReadExCompletedHandler;
+		private object startCyclicReadCompletedHandler;
+		private object exitCyclicReadCompletedHandler;
+		private object getCyclicReadCompletedHandler;
+		private object getCyclicReadExCompletedHandler;
+		private object initScanMsgCompletedHandler;
+		private object exitScanMsgCompletedHandler;
+		private object getScanMsgCompletedHandler;
+		private object hasAckTriggeredMsgCompletedHandler;
+		private object exitAlarmMsgCompletedHandler;
+		private object getAlarmMsgCompletedHandler;
+		private object readOpenMsgCompletedHandler;
+		private object getMsgStateChangeCompletedHandler;
 		private object ackMsgCompletedHandler;
-		private object cachedValue110;
-		private object cachedValue111;
-		private object cachedValue112;
-		private object cachedValue113;
-		private object cachedValue114;
-		private object cachedValue115;
-		private object cachedValue116;
-		private object cachedValue117;
-		private object cachedValue118;
-		private object cachedValue119;
-		private object cachedValue120;
-		private object cachedValue121;
-		private object cachedValue122;
-		private object cachedValue123;
-		private object cachedValue124;
-		private object cachedValue125;
-		private object cachedValue126;
-		private object cachedValue127;
-		private object cachedValue128;
-		private object cachedValue129;
-		private object cachedValue130;
-		private object cachedValue131;
-		private object cachedValue132;
-		private object cachedValue133;
-		private object cachedValue134;
-		private object cachedValue135;
-		private object cachedValue136;
-		private object cachedValue137;
-		private object cachedValue138;
-		private object cachedValue139;
-		private object cachedValue140;
-		private object cachedValue141;
-		private object cachedValue142;
-		private object cachedValue143;
-		private object cachedValue144;
-		private object cachedValue145;
-		private object cachedValue146;
-		private object cachedValue147;
-		private object cachedValue148;
-		private object cachedValue149;
-		private object cachedValue150;
-		private object cachedValue151;
-		private object cachedValue152;
+		private object unlockMsgCompletedHandler;
+		private object initARSendCompletedHandler;
+		private object exitARSendCompletedHandler;
+		private object getARSendCompletedHandler;
+		private object nckReadMixExCompletedHandler;
+		private object nckWriteMixExCompletedHandler;
+		private object nckCheckVarSizeCompletedHandler;
+		private object nckInitCyclicReadExCompletedHandler;
+		private object nckStartCyclicReadCompletedHandler;
+		private object nckStopCyclicReadCompletedHandler;
+		private object nckExitCyclicReadCompletedHandler;
+		private object nckGetCyclicReadExCompletedHandler;
+		private object nckPIStartAllCompletedHandler;
+		private object nckPIExternCompletedHandler;
+		private object nckPIExtModCompletedHandler;
+		private object nckPISelectCompletedHandler;
+		private object nckPIFDeleCompletedHandler;
+		private object nckPIFXFerCompletedHandler;
+		private object nckPIFProtCompletedHandler;
+		private object nckPIFRenaCompletedHandler;
+		private object nckPILoginCompletedHandler;
+		private object nckPILogoutCompletedHandler;
+		private object nckPIFOpenCompletedHandler;
+		private object nckPIFOperCompletedHandler;
+		private object nckPIFSeekCompletedHandler;
+		private object nckPIFClosCompletedHandler;
+		private object nckPICopyCompletedHandler;
+		private object nckPIProrCompletedHandler;
+		private object nckPICancelCompletedHandler;
+		private object nckPICrcednCompletedHandler;
+		private object nckPIDeleceCompletedHandler;
+		private object nckPIDeletoCompletedHandler;
+		private object nckPICreatoCompletedHandler;
+		private object nckPIIbnSsCompletedHandler;
+		private object nckPIMmcSemCompletedHandler;
+		private object nckPITmcrtoCompletedHandler;
+		private object nckPITmcrtcCompletedHandler;
+		private object nckPITmmvtlCompletedHandler;
+		private object nckCopyToNCCompletedHandler;
+		private object nckCopyFromNCCompletedHandler;
+		private object nckCopyFromNCAllocCompletedHandler;
+		private object nckCopyFileToNCCompletedHandler;
+		private object nckCopyFileFromNCCompletedHandler;
 		private object asyncProgressHandler;
-		private object cachedValue154;
-		private object cachedValue155;
-		private object cachedValue156;
-		private object cachedValue157;
-		private object cachedValue158;
-		private object cachedValue159;
+		private object driveReadMixCompletedHandler;
+		private object driveReadMixExCompletedHandler;
+		private object driveWriteMixCompletedHandler;
+		private object driveWriteMixExCompletedHandler;
+		private object plcBackupCompletedHandler;
+		private object plcRestoreCompletedHandler;
 		private object cachedValue160;
 
 		private static object sharedInstance;
@@ -218,7 +218,7 @@ namespace AGLinkAsyncClient
 		/// On any state change, queued requests are dropped and this connection's jobs are
 		/// released, so no job waits on a connection that has changed state.
 		/// </summary>
-		private void OnClientStateChanged(object e, EventArgs l)
+		private void OnClientStateChanged(object sender, EventArgs args)
 		{
 			pendingRequests.Clear();
 			JobScheduler.ReleaseJobs(ConnNr, jobContext, jobOwner);
@@ -228,49 +228,49 @@ namespace AGLinkAsyncClient
 		/// Does nothing when no subscriber is set; otherwise it wraps Current and Total with this
 		/// client as sender and the current local time.
 		/// </summary>
-		public void RaiseAsyncProgress(Melrelio.AGLink.AGL4.ProgressInfo e)
+		public void RaiseAsyncProgress(Melrelio.AGLink.AGL4.ProgressInfo progress)
 		{
 			if (asyncProgressHandler == null)
 			{
 				return;
 			}
-			AsyncProgress l = new AsyncProgress(e.Current, e.Total);
-			((AsyncProgressDataEventHandler)asyncProgressHandler)(new AGLinkDynamicEventArgs<AsyncProgress>(l, this, 1, -1, "", DateTime.Now));
+			AsyncProgress asyncProgress = new AsyncProgress(progress.Current, progress.Total);
+			((AsyncProgressDataEventHandler)asyncProgressHandler)(new AGLinkDynamicEventArgs<AsyncProgress>(asyncProgress, this, 1, -1, "", DateTime.Now));
 		}
 
 		/// <summary>
 		/// Records the outcome of one finished asynchronous job and routes it by its State value.
 		/// </summary>
-		public void HandleResult(Melrelio.AGLink.AGL4.RESULT40 e, int l)
+		public void HandleResult(Melrelio.AGLink.AGL4.RESULT40 result, int jobId)
 		{
-			ApiCallRecord m = new ApiCallRecord();
-			m.SetErrorCode(e.ErrCode);
-			m.SetErrorMessage(e.SError);
+			ApiCallRecord record = new ApiCallRecord();
+			record.SetErrorCode(result.ErrCode);
+			record.SetErrorMessage(result.SError);
 			// The last error code and message are overwritten on every result, success included,
 			// so they always describe the most recent job.
-			lastErrorMessage = m.GetErrorMessage();
-			lastErrorCode = m.GetErrorCode();
+			lastErrorMessage = record.GetErrorMessage();
+			lastErrorCode = record.GetErrorCode();
 			// hasError is set only by a negative ErrCode and is never cleared here, so once set,
 			// every later result also goes to ReportError.
-			if (e.ErrCode < 0)
+			if (result.ErrCode < 0)
 			{
 				hasError = true;
 			}
 			// States 4, 5 and 6 send the result to ProcessResult with the record passed by ref;
 			// every other state only completes the scheduler job keyed by UserVal.
-			if (e.State == 4 || e.State == 5 || e.State == 6)
+			if (result.State == 4 || result.State == 5 || result.State == 6)
 			{
-				ProcessResult(e, ref m, l);
+				ProcessResult(result, ref record, jobId);
 			}
 			else
 			{
-				JobScheduler.CompleteJob(e.UserVal);
+				JobScheduler.CompleteJob(result.UserVal);
 			}
 			// The error is reported after ProcessResult or CompleteJob, so the job is finished
 			// even when reporting an error follows.
 			if (hasError)
 			{
-				ReportError(m);
+				ReportError(record);
 			}
 		}
 
