@@ -10,7 +10,7 @@ namespace AGLinkAsyncClient
     abstract partial class AgLinkClientBase : ConnectionBase, IAGLink4, IDisposable, IPlcSession
     {
 		/// <summary>
-		/// Each event keeps its handlers in its own cachedValue field. Two events sharing one field
+		/// Each event keeps its handlers in its own backing field. Two events sharing one field
 		/// would fire each other's handlers.
 		/// </summary>
 		public event AsyncRedConnStateMsgEventHandler OnGetRedConnStateMsgCompleted

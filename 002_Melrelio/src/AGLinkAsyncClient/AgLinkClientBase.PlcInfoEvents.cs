@@ -235,8 +235,7 @@ namespace AGLinkAsyncClient
 		}
 
 		/// <summary>
-		/// From here the backing fields have descriptive names instead of the numbered series, but
-		/// the locking and combine rules are the same.
+		/// The locking and combine rules are the same as for the events above.
 		/// </summary>
 		public event AsyncAllBlockCountEventHandler OnReadAllBlockCountCompleted
 		{
