@@ -46,7 +46,7 @@ namespace AglinkSessions
         /// </summary>
         public int ReadParam(nint handle, int index, byte[] buffer, int bufferLength, ref int length)
         {
-            return uZaIt0KevmE(handle, index, buffer, bufferLength, ref length);
+            return AGL_Symbolic_GetComment(handle, index, buffer, bufferLength, ref length);
         }
         public int GetCpuState(nint handle, ref int count)
         {
@@ -106,7 +106,7 @@ namespace AglinkSessions
         }
         public int GetPlcFamily(nint handle, ref Melrelio.AGLink.AGL4.S7PlcFamily family)
         {
-            return EFMItwlD3Ip(handle, ref family);
+            return AGL_Symbolic_GetS7PlcFamily(handle, ref family);
         }
         /// <summary>
         /// All three arrays are positional and are passed in this exact order. Swapping them
@@ -166,9 +166,9 @@ namespace AglinkSessions
         /// </summary>
         public int ReadMultiVariable(nint handle, uint alarmId, int culture, int index, byte[] buffer, int bufferLength, out int length)
         {
-            return rwFIjdothBt(handle, alarmId, culture, index, buffer, bufferLength, out length);
+            return AGL_Symbolic_GetAlarmAddText(handle, alarmId, culture, index, buffer, bufferLength, out length);
         }
-        public int ReadMetaData(nint handle, uint alarmId, int culture, ref Melrelio.AGLink.AGL4.d1pRRDzGgiQsbTM0uXQ data)
+        public int ReadMetaData(nint handle, uint alarmId, int culture, ref Melrelio.AGLink.AGL4.DATA_ALARM40_TIA_ data)
         {
             return AGL_Symbolic_GetAlarmData(handle, alarmId, culture, ref data);
         }

@@ -180,10 +180,10 @@ namespace AglinkSessions
         /// for field. The same struct type is used by every *Notification import in this class.
         /// </summary>
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_SetDevNotification")]
-        private static extern int AGL_SetDevNotification(int p0, ref Melrelio.AGLink.AGL4.sctfJLxu3EONb1SeC1n p1);
+        private static extern int AGL_SetDevNotification(int p0, ref Melrelio.AGLink.AGL4.NOTIFICATION p1);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_SetConnNotification")]
-        private static extern int AGL_SetConnNotification(int p0, ref Melrelio.AGLink.AGL4.sctfJLxu3EONb1SeC1n p1);
+        private static extern int AGL_SetConnNotification(int p0, ref Melrelio.AGLink.AGL4.NOTIFICATION p1);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_GetJobResult")]
         private static extern int AGL_GetJobResult(int p0, int p1, IntPtr p2);
@@ -519,7 +519,7 @@ namespace AglinkSessions
         /// first argument is an IntPtr, not an int.
         /// </summary>
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_SetOptNotification")]
-        private static extern int AGL_SetOptNotification(IntPtr p0, ref Melrelio.AGLink.AGL4.sctfJLxu3EONb1SeC1n p1);
+        private static extern int AGL_SetOptNotification(IntPtr p0, ref Melrelio.AGLink.AGL4.NOTIFICATION p1);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_WaitForOptJob")]
         private static extern int AGL_WaitForOptJob(int p0, IntPtr p1);
@@ -562,13 +562,13 @@ namespace AglinkSessions
         /// struct exactly and it must stay pinned for the call.
         /// </summary>
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_BSend")]
-        private static extern unsafe int AGL_BSend(int p0, Melrelio.AGLink.AGL4.rPijKuxX5aNeJZCqNpR* p1, int p2, IntPtr p3);
+        private static extern unsafe int AGL_BSend(int p0, Melrelio.AGLink.AGL4.WSABUF* p1, int p2, IntPtr p3);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_BReceive")]
-        private static extern unsafe int AGL_BReceive(int p0, Melrelio.AGLink.AGL4.rPijKuxX5aNeJZCqNpR* p1, int p2, IntPtr p3);
+        private static extern unsafe int AGL_BReceive(int p0, Melrelio.AGLink.AGL4.WSABUF* p1, int p2, IntPtr p3);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_BSendEx")]
-        private static extern unsafe int AGL_BSendEx(int p0, Melrelio.AGLink.AGL4.rPijKuxX5aNeJZCqNpR* p1, int p2, int p3, IntPtr p4);
+        private static extern unsafe int AGL_BSendEx(int p0, Melrelio.AGLink.AGL4.WSABUF* p1, int p2, int p3, IntPtr p4);
         
         /// <summary>
         /// Unlike AGL_BSendEx, the receive variant takes two IntPtr blocks and no typed struct
@@ -819,10 +819,10 @@ namespace AglinkSessions
         /// match the native one.
         /// </summary>
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_Text2DataRW")]
-        private static extern unsafe int AGL_Text2DataRW(byte* p0, Melrelio.AGLink.AGL4.Do83IMsH6EqLvaF4T1e* p1);
+        private static extern unsafe int AGL_Text2DataRW(byte* p0, Melrelio.AGLink.AGL4.DATA_RW40_* p1);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_DataRW2Text")]
-        private static extern unsafe int AGL_DataRW2Text(Melrelio.AGLink.AGL4.Do83IMsH6EqLvaF4T1e* p0, byte* p1);
+        private static extern unsafe int AGL_DataRW2Text(Melrelio.AGLink.AGL4.DATA_RW40_* p0, byte* p1);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_S7DT2SysTime")]
         private static extern unsafe int AGL_S7DT2SysTime(byte* p0, Melrelio.AGLink.AGL4.SYSTEMTIME* p1);
@@ -950,7 +950,7 @@ namespace AglinkSessions
         /// directly. Its layout must match the native struct.
         /// </summary>
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_NCK_ExtractNckAlarm")]
-        private static extern int AGL_NCK_ExtractNckAlarm([In]byte[] p0, [In]int p1, [In, Out]ref Melrelio.AGLink.AGL4.cXDCxxz2FLq4XmJqbSp p2);
+        private static extern int AGL_NCK_ExtractNckAlarm([In]byte[] p0, [In]int p1, [In, Out]ref Melrelio.AGLink.AGL4.NCKAlarm_ p2);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_NCK_PI_StartAll")]
         private static extern int AGL_NCK_PI_StartAll(int p0, IntPtr p1, int p2, IntPtr p3, int p4, IntPtr p5);
@@ -1061,7 +1061,7 @@ namespace AglinkSessions
         private static extern int AGL_NCK_CopyFileFromNC(int p0, IntPtr p1, IntPtr p2, int p3, IntPtr p4);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_NCK_SetConnProgressNotification")]
-        private static extern int AGL_NCK_SetConnProgressNotification(int p0, ref Melrelio.AGLink.AGL4.sctfJLxu3EONb1SeC1n p1);
+        private static extern int AGL_NCK_SetConnProgressNotification(int p0, ref Melrelio.AGLink.AGL4.NOTIFICATION p1);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_Drive_ReadMix")]
         private static extern int AGL_Drive_ReadMix(int p0, IntPtr p1, int p2, int p3, IntPtr p4);
@@ -1559,7 +1559,7 @@ namespace AglinkSessions
         /// declaration.
         /// </summary>
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_Symbolic_GetAlarmData")]
-        private static extern int AGL_Symbolic_GetAlarmData([In]IntPtr p0, [In]uint p1, [In]int p2, [In, Out]ref Melrelio.AGLink.AGL4.d1pRRDzGgiQsbTM0uXQ p3);
+        private static extern int AGL_Symbolic_GetAlarmData([In]IntPtr p0, [In]uint p1, [In]int p2, [In, Out]ref Melrelio.AGLink.AGL4.DATA_ALARM40_TIA_ p3);
         
         [DllImport("AGLink40_x64",  EntryPoint = "AGL_Symbolic_ReadOpenMsg")]
         private static extern int AGL_Symbolic_ReadOpenMsg([In]int p0, IntPtr p1, [In]int p2, [In, Out]IntPtr p3, [In]int p4, [In]IntPtr p5);

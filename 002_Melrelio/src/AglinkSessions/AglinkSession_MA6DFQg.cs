@@ -749,7 +749,7 @@ internal partial class AglinkSession : wO3hk8InVqBbnDRG7Nsk.AglinkSessionBase
 
     public int Forward139(int connNr, nint data, int timeout, nint userVal)
     {
-        return AGL_Send_RKSend(connNr, data, timeout, userVal);
+        return AGL_RKFetchEx(connNr, data, timeout, userVal);
     }
 
     public int Forward140(int connNr, nint data, int timeout, nint userVal)

@@ -20,7 +20,7 @@ namespace AglinkSessions
 
         public unsafe void CopySingleToByteBlock(float* target, byte* source, int count)
         {
-            AGL_Byte2Float(target, source, count);
+            AGL_Byte2Real(target, source, count);
         }
 
         public unsafe void CopyByteToUInt16Block(byte* target, ushort* source, int count)
@@ -35,7 +35,7 @@ namespace AglinkSessions
 
         public unsafe void CopyByteToSingleBlock(byte* target, float* source, int count)
         {
-            AGL_Float2Byte(target, source, count);
+            AGL_Real2Byte(target, source, count);
         }
         /// <summary>
         /// A byte carries eight bits, so only bit numbers 0 to 7 address a bit of value. Any other
@@ -282,7 +282,7 @@ namespace AglinkSessions
 
         public int ExecuteNativeWithFourValues(int connection, int unit, int toolNumber, int timeout, nint userValue) { return AGL_NCK_PI_CREATO(connection, unit, toolNumber, timeout, userValue); }
 
-        public int InvokeNativeWithThreeValues(int connection, int unit, int timeout, nint userValue) { return AGL_NCK_PI_SETUFR(connection, unit, timeout, userValue); }
+        public int InvokeNativeWithThreeValues(int connection, int unit, int timeout, nint userValue) { return AGL_NCK_PI_IBN_SS(connection, unit, timeout, userValue); }
 
         public int QueryNativeWithSixValues(int connection, int channel, int functionNumber, int semaphoreValue, int timeout, nint userValue) { return AGL_NCK_PI_MMCSEM(connection, channel, functionNumber, semaphoreValue, timeout, userValue); }
 
