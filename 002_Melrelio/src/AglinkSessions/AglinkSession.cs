@@ -16,7 +16,7 @@ namespace AglinkSessions
         /// The date and time go in as separate parts rather than a DateTime. No range check happens
         /// here, so every part must already be valid when it is passed.
         /// </summary>
-        public int WriteBlockEx(nint handle, byte[] buffer, int bufferLength, int offset, ushort year, byte month, byte day, byte hour, byte minute, byte second, byte dayOfWeek, ushort millisecond)
+        public int SymbolicSetAccessBufferS7DateAndTimeParts(nint handle, byte[] buffer, int bufferLength, int offset, ushort year, byte month, byte day, byte hour, byte minute, byte second, byte dayOfWeek, ushort millisecond)
         {
             return AGL_Symbolic_SetAccessBufferS7_Date_and_TimeParts(handle, buffer, bufferLength, offset, year, month, day, hour, minute, second, dayOfWeek, millisecond);
         }
@@ -24,7 +24,7 @@ namespace AglinkSessions
         {
             return AGL_Symbolic_GetProjectEditingCulture(handle, ref culture);
         }
-        public int GetMode(nint handle, ref int culture)
+        public int SymbolicGetProjectReferenceCulture(nint handle, ref int culture)
         {
             return AGL_Symbolic_GetProjectReferenceCulture(handle, ref culture);
         }
@@ -36,7 +36,7 @@ namespace AglinkSessions
         {
             return AGL_Symbolic_GetProjectCultureCount(handle, ref count);
         }
-        public int GetParam(nint handle, int index, ref int culture)
+        public int SymbolicGetProjectCulture(nint handle, int index, ref int culture)
         {
             return AGL_Symbolic_GetProjectCulture(handle, index, ref culture);
         }
@@ -44,19 +44,19 @@ namespace AglinkSessions
         /// length receives the byte count the native call reports. The text in buffer is raw bytes,
         /// and the caller decodes it.
         /// </summary>
-        public int ReadParam(nint handle, int index, byte[] buffer, int bufferLength, ref int length)
+        public int SymbolicGetComment(nint handle, int index, byte[] buffer, int bufferLength, ref int length)
         {
             return AGL_Symbolic_GetComment(handle, index, buffer, bufferLength, ref length);
         }
-        public int GetCpuState(nint handle, ref int count)
+        public int SymbolicGetCommentCultureCount(nint handle, ref int count)
         {
             return AGL_Symbolic_GetCommentCultureCount(handle, ref count);
         }
-        public int QueryItem(nint handle, int index, ref int culture)
+        public int SymbolicGetCommentCulture(nint handle, int index, ref int culture)
         {
             return AGL_Symbolic_GetCommentCulture(handle, index, ref culture);
         }
-        public int GetCount(nint handle, out int number)
+        public int SymbolicDatablockGetNumber(nint handle, out int number)
         {
             return AGL_Symbolic_DatablockGetNumber(handle, out number);
         }
@@ -64,11 +64,11 @@ namespace AglinkSessions
         /// The out length is set only by the native call. Read it only after checking the result
         /// code.
         /// </summary>
-        public int ReadRecord(nint handle, byte[] buffer, int bufferLength, out int length)
+        public int SymbolicGetPath(nint handle, byte[] buffer, int bufferLength, out int length)
         {
             return AGL_Symbolic_GetPath(handle, buffer, bufferLength, out length);
         }
-        public int ReadSegment(nint handle, byte[] buffer, int bufferLength, out int length)
+        public int SymbolicGetEscapedPath(nint handle, byte[] buffer, int bufferLength, out int length)
         {
             return AGL_Symbolic_GetEscapedPath(handle, buffer, bufferLength, out length);
         }
@@ -80,7 +80,7 @@ namespace AglinkSessions
         {
             return AGL_Symbolic_GetAttributeHMIVisible(handle, out value);
         }
-        public int GetSlot(nint handle, out int value)
+        public int SymbolicGetAttributeRemanent(nint handle, out int value)
         {
             return AGL_Symbolic_GetAttributeRemanent(handle, out value);
         }
@@ -92,15 +92,15 @@ namespace AglinkSessions
         {
             return AGL_Symbolic_DatablockIsSymbolic(handle, out value);
         }
-        public int ReadBytes(nint handle, byte[] buffer, int bufferLength, out int length)
+        public int SymbolicGetS7PlcTypeName(nint handle, byte[] buffer, int bufferLength, out int length)
         {
             return AGL_Symbolic_GetS7PlcTypeName(handle, buffer, bufferLength, out length);
         }
-        public int WriteBytes(nint handle, byte[] buffer, int bufferLength, out int length)
+        public int SymbolicGetS7PlcFirmware(nint handle, byte[] buffer, int bufferLength, out int length)
         {
             return AGL_Symbolic_GetS7PlcFirmware(handle, buffer, bufferLength, out length);
         }
-        public int ReadTagValues(nint handle, byte[] buffer, int bufferLength, out int length)
+        public int SymbolicGetS7PlcMlfb(nint handle, byte[] buffer, int bufferLength, out int length)
         {
             return AGL_Symbolic_GetS7PlcMLFB(handle, buffer, bufferLength, out length);
         }
@@ -112,7 +112,7 @@ namespace AglinkSessions
         /// All three arrays are positional and are passed in this exact order. Swapping them
         /// compiles, because they share one type.
         /// </summary>
-        public int ExchangeFrames(nint handle, byte[] first, byte[] second, byte[] third)
+        public int SymbolicSaveSingleValueAccessSymbolsToFile(nint handle, byte[] first, byte[] second, byte[] third)
         {
             return AGL_Symbolic_SaveSingleValueAccessSymbolsToFile(handle, first, second, third);
         }
@@ -120,31 +120,31 @@ namespace AglinkSessions
         /// The file name is passed as bytes, so the caller chooses its encoding. The new handle is
         /// written to the ref argument.
         /// </summary>
-        public int OpenConnection(byte[] fileName, ref nint handle)
+        public int SymbolicLoadSingleValueAccessSymbolsFromFile(byte[] fileName, ref nint handle)
         {
             return AGL_Symbolic_LoadSingleValueAccessSymbolsFromFile(fileName, ref handle);
         }
-        public int CreateHandle(nint handle, byte[] symbols, ref nint access)
+        public int SymbolicCreateAccessFromSingleValueAccessSymbols(nint handle, byte[] symbols, ref nint access)
         {
             return AGL_Symbolic_CreateAccessFromSingleValueAccessSymbols(handle, symbols, ref access);
         }
-        public int GetPendingCount(nint handle, ref int count)
+        public int SymbolicGetSingleValueAccessSymbolCount(nint handle, ref int count)
         {
             return AGL_Symbolic_GetSingleValueAccessSymbolCount(handle, ref count);
         }
-        public int ReadWithOffset(nint handle, int index, byte[] buffer, int bufferLength, ref int length)
+        public int SymbolicGetSingleValueAccessSymbolPath(nint handle, int index, byte[] buffer, int bufferLength, ref int length)
         {
             return AGL_Symbolic_GetSingleValueAccessSymbolPath(handle, index, buffer, bufferLength, ref length);
         }
         /// <summary>
-        /// GetFlags, GetMask and CloseConnection forward to the find-first, find-next and
+        /// SymbolicFindFirstAlarmData, SymbolicFindNextAlarmData and CloseConnection forward to the find-first, find-next and
         /// find-close alarm-data calls. Use them in that order on the same handle.
         /// </summary>
-        public int GetFlags(nint handle, ref uint alarmId)
+        public int SymbolicFindFirstAlarmData(nint handle, ref uint alarmId)
         {
             return AGL_Symbolic_FindFirstAlarmData(handle, ref alarmId);
         }
-        public int GetMask(nint handle, ref uint alarmId)
+        public int SymbolicFindNextAlarmData(nint handle, ref uint alarmId)
         {
             return AGL_Symbolic_FindNextAlarmData(handle, ref alarmId);
         }
@@ -152,11 +152,11 @@ namespace AglinkSessions
         {
             return AGL_Symbolic_FindCloseAlarmData(handle);
         }
-        public int ReadVariable(nint handle, uint alarmId, int culture, byte[] buffer, int bufferLength, out int length)
+        public int SymbolicGetAlarmText(nint handle, uint alarmId, int culture, byte[] buffer, int bufferLength, out int length)
         {
             return AGL_Symbolic_GetAlarmText(handle, alarmId, culture, buffer, bufferLength, out length);
         }
-        public int WriteVariable(nint handle, uint alarmId, int culture, byte[] buffer, int bufferLength, out int length)
+        public int SymbolicGetAlarmInfo(nint handle, uint alarmId, int culture, byte[] buffer, int bufferLength, out int length)
         {
             return AGL_Symbolic_GetAlarmInfo(handle, alarmId, culture, buffer, bufferLength, out length);
         }
@@ -164,11 +164,11 @@ namespace AglinkSessions
         /// index is forwarded together with alarmId and culture. The text length comes back through
         /// length.
         /// </summary>
-        public int ReadMultiVariable(nint handle, uint alarmId, int culture, int index, byte[] buffer, int bufferLength, out int length)
+        public int SymbolicGetAlarmAddText(nint handle, uint alarmId, int culture, int index, byte[] buffer, int bufferLength, out int length)
         {
             return AGL_Symbolic_GetAlarmAddText(handle, alarmId, culture, index, buffer, bufferLength, out length);
         }
-        public int ReadMetaData(nint handle, uint alarmId, int culture, ref Melrelio.AGLink.AGL4.DATA_ALARM40_TIA_ data)
+        public int SymbolicGetAlarmData(nint handle, uint alarmId, int culture, ref Melrelio.AGLink.AGL4.DATA_ALARM40_TIA_ data)
         {
             return AGL_Symbolic_GetAlarmData(handle, alarmId, culture, ref data);
         }
@@ -176,11 +176,11 @@ namespace AglinkSessions
         /// messages, result and userData are raw native pointers. The caller owns that memory and
         /// must keep it valid for as long as the native side may use it.
         /// </summary>
-        public int ConfigureChannel(int connection, nint messages, int messageCount, nint result, int timeout, nint userData)
+        public int SymbolicReadOpenMsg(int connection, nint messages, int messageCount, nint result, int timeout, nint userData)
         {
             return AGL_Symbolic_ReadOpenMsg(connection, messages, messageCount, result, timeout, userData);
         }
-        public int ExchangeData(nint handle, nint message, int culture, byte[] format, byte[] buffer, int bufferLength, out int length)
+        public int SymbolicFormatAlarmMessage(nint handle, nint message, int culture, byte[] format, byte[] buffer, int bufferLength, out int length)
         {
             return AGL_Symbolic_FormatAlarmMessage(handle, message, culture, format, buffer, bufferLength, out length);
         }
@@ -191,14 +191,14 @@ namespace AglinkSessions
         {
             return AGL_Symbolic_AckMsg(connection, messageId, timeout, userData);
         }
-        public int UnsubscribeEvents(int connection, nint level, int timeout, nint userData)
+        public int SymbolicGetCurrentProtectionLevel(int connection, nint level, int timeout, nint userData)
         {
             return AGL_Symbolic_GetCurrentProtectionLevel(connection, level, timeout, userData);
         }
         /// <summary>
         /// The native entry point takes an int flag, so true is sent as 1 and false as 0.
         /// </summary>
-        public int OpenWithFlag(byte[] fileName, ref nint handle, bool flag)
+        public int SimotionLoadStiSymbols(byte[] fileName, ref nint handle, bool flag)
         {
             return AGL_Simotion_LoadSTISymbols(fileName, ref handle, flag ? 1 : 0);
         }
@@ -226,18 +226,18 @@ namespace AglinkSessions
         {
             return AGL_Simotion_GetPermissionType(handle, ref type);
         }
-        public int GetBlockCount(nint handle, ref int count)
+        public int SimotionGetChildCount(nint handle, ref int count)
         {
             return AGL_Simotion_GetChildCount(handle, ref count);
         }
-        public int OpenHandle(nint handle, int index, ref nint child)
+        public int SimotionGetChild(nint handle, int index, ref nint child)
         {
             return AGL_Simotion_GetChild(handle, index, ref child);
         }
         /// <summary>
         /// error gets a separate native value alongside the returned result code. Check both.
         /// </summary>
-        public int OpenSession(nint handle, byte[] path, ref nint node, ref int error)
+        public int SimotionGetNodeByPath(nint handle, byte[] path, ref nint node, ref int error)
         {
             return AGL_Simotion_GetNodeByPath(handle, path, ref node, ref error);
         }
@@ -245,19 +245,19 @@ namespace AglinkSessions
         {
             return AGL_Simotion_CreateAccess(handle, ref access);
         }
-        public int OpenSessionWithCount(nint handle, byte[] path, ref nint access, ref int error)
+        public int SimotionCreateAccessByPath(nint handle, byte[] path, ref nint access, ref int error)
         {
             return AGL_Simotion_CreateAccessByPath(handle, path, ref access, ref error);
         }
         /// <summary>
         /// data must point to count entries laid out as the native call expects. The same applies
-        /// to StopTransfer.
+        /// to SimotionWriteMixEx.
         /// </summary>
-        public int ReadMixed(int connection, nint data, int count, int timeout, nint userData)
+        public int SimotionReadMixEx(int connection, nint data, int count, int timeout, nint userData)
         {
             return AGL_Simotion_ReadMixEx(connection, data, count, timeout, userData);
         }
-        public int StopTransfer(int connection, nint data, int count, int timeout, nint userData)
+        public int SimotionWriteMixEx(int connection, nint data, int count, int timeout, nint userData)
         {
             return AGL_Simotion_WriteMixEx(connection, data, count, timeout, userData);
         }
