@@ -3,7 +3,7 @@ using Melrelio.AGLink.AGL4;
 
 namespace AglinkSessions
 {
-    internal partial class YsdyvmIai45OWg6OoubA : AglinkSessionBase
+    internal partial class AglinkConversionNckSymbolicSession : AglinkSessionBase
     {
         /// <summary>
         /// Every member here forwards to exactly one AGL_ entry point with the arguments in the
