@@ -133,6 +133,27 @@ namespace Melrelio.Tests
         }
 
         [Fact]
+        public void AGLink4_DisconnectWhileReconnecting_EndsTheReconnect()
+        {
+            using (IAGLink4 plc = Create(-1))
+            {
+                plc.AutoReconnect = true;
+                plc.ReconnectRetries = -1;
+                plc.ReconnectTimeout = 10;
+                var retried = new ManualResetEventSlim();
+                var aborted = new ManualResetEventSlim();
+                int errors = 0;
+                plc.OnConnectionErrorOccured += (s, e) => { if (Interlocked.Increment(ref errors) > 1) retried.Set(); };
+                plc.OnConnectAborted += (s, e) => aborted.Set();
+
+                Assert.False(plc.Connect());
+                Assert.True(retried.Wait(Wait));
+                plc.Disconnect();
+                Assert.True(aborted.Wait(Wait), "the reconnect went on after Disconnect");
+            }
+        }
+
+        [Fact]
         public void NCKCyclicReader_DeliversItsCycles()
         {
             using (IAGLink4 plc = Create(3))
