@@ -42,7 +42,7 @@ internal partial class AglConnection : AglLinkBase
 
     private bool connected;
 
-    private Melrelio.AGLink.AGL4.Aypt0rYImyt8VmcdXw5 plcNotification;
+    private Melrelio.AGLink.AGL4.NOTIFICATION plcNotification;
 
     private int reconnectRetries;
 
@@ -127,11 +127,11 @@ internal partial class AglConnection : AglLinkBase
     {
         get
         {
-            return rXDskVQ4Sd9().pClsPz8deYB();
+            return GetConnectionInformation().GetDevNr();
         }
         set
         {
-            rXDskVQ4Sd9().ivbsx68eYy2(value);
+            GetConnectionInformation().SetDevNr(value);
         }
     }
 
@@ -139,11 +139,11 @@ internal partial class AglConnection : AglLinkBase
     {
         get
         {
-            return rXDskVQ4Sd9().mf7sxM1xdMD();
+            return GetConnectionInformation().GetPlcNr();
         }
         set
         {
-            rXDskVQ4Sd9().KmWsx4Eetdf(value);
+            GetConnectionInformation().SetPlcNr(value);
         }
     }
 
@@ -151,11 +151,11 @@ internal partial class AglConnection : AglLinkBase
     {
         get
         {
-            return rXDskVQ4Sd9().e5csxvgDfgj();
+            return GetConnectionInformation().GetRackNr();
         }
         set
         {
-            rXDskVQ4Sd9().MWcsxfQTljs(value);
+            GetConnectionInformation().SetRackNr(value);
         }
     }
 
@@ -163,11 +163,11 @@ internal partial class AglConnection : AglLinkBase
     {
         get
         {
-            return rXDskVQ4Sd9().tgssxS4DDCi();
+            return GetConnectionInformation().GetSlotNr();
         }
         set
         {
-            rXDskVQ4Sd9().MvUsxLm7G9a(value);
+            GetConnectionInformation().SetSlotNr(value);
         }
     }
 
@@ -175,11 +175,11 @@ internal partial class AglConnection : AglLinkBase
     {
         get
         {
-            return rXDskVQ4Sd9().rUysx3UhCWl();
+            return GetConnectionInformation().GetTimeout();
         }
         set
         {
-            rXDskVQ4Sd9().qj7sxTkeCad(value);
+            GetConnectionInformation().SetTimeout(value);
         }
     }
 
@@ -257,16 +257,16 @@ internal partial class AglConnection : AglLinkBase
         disconnectRequested = false;
         if (Timeout > 0)
         {
-            PlcSession session = L96sr1TYiOO();
-            if (session.FbbsxB9I0Oh())
+            PlcSession session = OpenSession();
+            if (session.FunctionSucceeded())
             {
-                uObskWebHoq(new OperationArgs(session), ref plcNotification);
+                FireConnectedEvent(new OperationArgs(session), ref plcNotification);
             }
             else
             {
-                zLQske32lqo(new OperationArgs(session));
+                FireConnErrorEvent(new OperationArgs(session));
             }
-            return session.FbbsxB9I0Oh();
+            return session.FunctionSucceeded();
         }
         return ConnectAsyncCore();
     }
@@ -285,8 +285,8 @@ internal partial class AglConnection : AglLinkBase
             result = DisconnectAsyncCore();
             return result;
         }
-        result = CloseSession(true).FbbsxB9I0Oh();
-        D7Kska9FEeP();
+        result = CloseSession(true).FunctionSucceeded();
+        FireJobsInvalidatedEvent();
         return result;
     }
 
@@ -312,19 +312,19 @@ internal partial class AglConnection : AglLinkBase
     /// </summary>
     public override bool ApplyStateChange(StateChangedArgs args)
     {
-        DeviceInfo device = args.KMMsP1qbb5q();
-        PlcSession session = args.u6xsPKVpo9p();
+        DeviceInfo device = args.GetConnectionInformation();
+        PlcSession session = args.GetErrorDetails();
         owner.Connected = false;
-        if (autoDisconnect && device.pClsPz8deYB() == DevNr && PlcNr == device.mf7sxM1xdMD())
+        if (autoDisconnect && device.GetDevNr() == DevNr && PlcNr == device.GetPlcNr())
         {
-            D7Kska9FEeP();
-            if (args.tT5sP7lj0Xc())
+            FireJobsInvalidatedEvent();
+            if (args.GetFireConnectionErrorEvent())
             {
-                zLQske32lqo(new OperationArgs(session));
+                FireConnErrorEvent(new OperationArgs(session));
             }
             session = CloseSession(false);
         }
-        return session.FbbsxB9I0Oh();
+        return session.FunctionSucceeded();
     }
 
     /// <summary>
@@ -377,11 +377,11 @@ internal partial class AglConnection : AglLinkBase
         if (connectionState == Melrelio.AGLink.State.eConnected)
         {
             int result = Melrelio.AGLink.AGL4.RFC1006_Disconnect(connectionNumber, timeout);
-            if (result != 0 && session.FbbsxB9I0Oh())
+            if (result != 0 && session.FunctionSucceeded())
             {
-                session.S6esxCFMNB5(result);
-                session.KYksxtRDR6w(Melrelio.AGLink.FunctionType.RFC1006_Disconnect);
-                session.cigsxqv3NR8(false);
+                session.SetErrorNumber(result);
+                session.SetFunctionType(Melrelio.AGLink.FunctionType.RFC1006_Disconnect);
+                session.SetFunctionSucceeded(false);
                 // A failed RFC1006 disconnect skips the CloseDevice step below, because the state
                 // no longer equals eDevOpened.
                 connectionState = Melrelio.AGLink.State.eNotInit;
@@ -394,22 +394,22 @@ internal partial class AglConnection : AglLinkBase
         if (connectionState == Melrelio.AGLink.State.eDevOpened)
         {
             int result = Melrelio.AGLink.AGL4.CloseDevice(DevNr);
-            if (result != 0 && session.FbbsxB9I0Oh())
+            if (result != 0 && session.FunctionSucceeded())
             {
-                session.S6esxCFMNB5(result);
-                session.KYksxtRDR6w(Melrelio.AGLink.FunctionType.CloseDevice);
-                session.cigsxqv3NR8(false);
+                session.SetErrorNumber(result);
+                session.SetFunctionType(Melrelio.AGLink.FunctionType.CloseDevice);
+                session.SetFunctionSucceeded(false);
             }
             // The state is reset even if CloseDevice failed, so a later close never retries it.
             connectionState = Melrelio.AGLink.State.eNotInit;
         }
         if (notify)
         {
-            if (!session.FbbsxB9I0Oh())
+            if (!session.FunctionSucceeded())
             {
-                zLQske32lqo(new OperationArgs(session));
+                FireConnErrorEvent(new OperationArgs(session));
             }
-            PIIsk22Gue1(new OperationArgs(session));
+            FireDisconnectedEvent(new OperationArgs(session));
         }
         // -1 marks that no connection number is assigned, matching the value set in the
         // constructor.
@@ -433,17 +433,17 @@ internal partial class AglConnection : AglLinkBase
 
     private void ConnectWorker(AsyncOperation operation)
     {
-        PlcSession session = L96sr1TYiOO();
+        PlcSession session = OpenSession();
         // Cleared before posting, so a connect requested from the completion handler is not
         // rejected as already running.
         linkActive = false;
-        if (session.FbbsxB9I0Oh())
+        if (session.FunctionSucceeded())
         {
-            operation.PostOperationCompleted(connectCompletedCallback, new StateChangedArgs(rXDskVQ4Sd9(), session, Melrelio.AGLink.State.eConnected, Melrelio.AGLink.State.eConnected));
+            operation.PostOperationCompleted(connectCompletedCallback, new StateChangedArgs(GetConnectionInformation(), session, Melrelio.AGLink.State.eConnected, Melrelio.AGLink.State.eConnected));
         }
         else
         {
-            operation.Post(connectFailedCallback, new StateChangedArgs(rXDskVQ4Sd9(), session, Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eConnected));
+            operation.Post(connectFailedCallback, new StateChangedArgs(GetConnectionInformation(), session, Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eConnected));
         }
     }
 
@@ -451,7 +451,7 @@ internal partial class AglConnection : AglLinkBase
     {
         PlcSession session = CloseSession(false);
         linkActive = false;
-        operation.PostOperationCompleted(disconnectCompletedCallback, new StateChangedArgs(rXDskVQ4Sd9(), session, Melrelio.AGLink.State.eConnected, Melrelio.AGLink.State.eConnected));
+        operation.PostOperationCompleted(disconnectCompletedCallback, new StateChangedArgs(GetConnectionInformation(), session, Melrelio.AGLink.State.eConnected, Melrelio.AGLink.State.eConnected));
     }
 
     /// <summary>
@@ -481,15 +481,15 @@ internal partial class AglConnection : AglLinkBase
                 {
                     Thread.Sleep(1000);
                     linkActive = false;
-                    session.lW0sxQpfQ6U("Reconnect nach " + attempts + " Versuchen automatisch abgebrochen");
-                    operation.PostOperationCompleted(reconnectAbortedCallback, new StateChangedArgs(rXDskVQ4Sd9(), session, Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eNotInit));
+                    session.SetErrorMessage("Reconnect nach " + attempts + " Versuchen automatisch abgebrochen");
+                    operation.PostOperationCompleted(reconnectAbortedCallback, new StateChangedArgs(GetConnectionInformation(), session, Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eNotInit));
                 }
                 return;
             }
             // The delay comes before each attempt, including the first. With the default 2000 ms,
             // the first retry starts about two seconds after StartConnectAsync.
             Thread.Sleep(reconnectTimeout);
-            session = L96sr1TYiOO();
+            session = OpenSession();
             // closeRequested is checked after the connect attempt, so a close requested
             // mid-attempt still tears down a session that may have just opened.
             if (closeRequested)
@@ -500,30 +500,30 @@ internal partial class AglConnection : AglLinkBase
                 owner.Connected = false;
                 CloseSession(false);
                 closeRequested = false;
-                session.lW0sxQpfQ6U("Reconnect durch Benutzer nach " + attempts + " von " + (reconnectRetries == -1 ? "unendlich" : reconnectRetries.ToString()) + " Versuchen abgebrochen");
+                session.SetErrorMessage("Reconnect durch Benutzer nach " + attempts + " von " + (reconnectRetries == -1 ? "unendlich" : reconnectRetries.ToString()) + " Versuchen abgebrochen");
                 // PostOperationCompleted throws InvalidOperationException if the operation was
                 // already completed. The exception is swallowed here so a close racing with
                 // completion does not crash the worker thread.
                 try
                 {
-                    operation.PostOperationCompleted(reconnectAbortedCallback, new StateChangedArgs(rXDskVQ4Sd9(), session, Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eNotInit));
+                    operation.PostOperationCompleted(reconnectAbortedCallback, new StateChangedArgs(GetConnectionInformation(), session, Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eNotInit));
                 }
                 catch (InvalidOperationException)
                 {
                 }
             }
-            else if (session.FbbsxB9I0Oh())
+            else if (session.FunctionSucceeded())
             {
                 linkActive = false;
                 owner.Connected = true;
-                operation.PostOperationCompleted(connectCompletedCallback, new StateChangedArgs(rXDskVQ4Sd9(), session, Melrelio.AGLink.State.eConnected, Melrelio.AGLink.State.eConnected));
+                operation.PostOperationCompleted(connectCompletedCallback, new StateChangedArgs(GetConnectionInformation(), session, Melrelio.AGLink.State.eConnected, Melrelio.AGLink.State.eConnected));
             }
             else
             {
                 owner.Connected = false;
                 // Post, not PostOperationCompleted, is used because the operation must stay open
                 // for the retries that follow.
-                operation.Post(connectFailedCallback, new StateChangedArgs(rXDskVQ4Sd9(), session, Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eConnected));
+                operation.Post(connectFailedCallback, new StateChangedArgs(GetConnectionInformation(), session, Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eConnected));
             }
             attempts++;
         }
@@ -532,24 +532,24 @@ internal partial class AglConnection : AglLinkBase
     private void OnConnectFailed(object state)
     {
         StateChangedArgs args = (StateChangedArgs)state;
-        CloseSession(args.tT5sP7lj0Xc());
-        zLQske32lqo(new OperationArgs(args.u6xsPKVpo9p()));
+        CloseSession(args.GetFireConnectionErrorEvent());
+        FireConnErrorEvent(new OperationArgs(args.GetErrorDetails()));
     }
 
     private void OnConnectCompleted(object state)
     {
         StateChangedArgs args = (StateChangedArgs)state;
-        G3KsknDcQk2(new OperationArgs(args.u6xsPKVpo9p()));
+        FireConnectedEvent(new OperationArgs(args.GetErrorDetails()));
     }
 
     private void OnDisconnectCompleted(object state)
     {
         StateChangedArgs args = (StateChangedArgs)state;
-        if (!args.u6xsPKVpo9p().FbbsxB9I0Oh())
+        if (!args.GetErrorDetails().FunctionSucceeded())
         {
-            zLQske32lqo(new OperationArgs(args.u6xsPKVpo9p()));
+            FireConnErrorEvent(new OperationArgs(args.GetErrorDetails()));
         }
-        PIIsk22Gue1(new OperationArgs(args.u6xsPKVpo9p()));
+        FireDisconnectedEvent(new OperationArgs(args.GetErrorDetails()));
     }
 
     private void OnReconnectAborted(object state)
@@ -557,6 +557,6 @@ internal partial class AglConnection : AglLinkBase
         // After an abort, further automatic reconnects stay off until Connect clears the flag.
         disconnectRequested = true;
         StateChangedArgs args = (StateChangedArgs)state;
-        xiOsko8XFSk(new OperationArgs(args.u6xsPKVpo9p()));
+        FireConnectAbortedEvent(new OperationArgs(args.GetErrorDetails()));
     }
 }
