@@ -48,14 +48,14 @@ namespace App.PlcNotify
 			NotificationInfo result = default(NotificationInfo);
 			// The pointer is only valid while plcCallback is referenced, so it must not be used
 			// after Dispose clears the field.
-			result.c62bcoGK0F = Marshal.GetFunctionPointerForDelegate((Delegate)this.plcCallback);
+			result.CB = Marshal.GetFunctionPointerForDelegate((Delegate)this.plcCallback);
 			return result;
 		}
 
 		public NotificationInfo CreateNCKNotification()
 		{
 			NotificationInfo result = default(NotificationInfo);
-			result.c62bcoGK0F = Marshal.GetFunctionPointerForDelegate((Delegate)this.nckCallback);
+			result.CB = Marshal.GetFunctionPointerForDelegate((Delegate)this.nckCallback);
 			return result;
 		}
 
@@ -67,26 +67,26 @@ namespace App.PlcNotify
 				return;
 			}
 			NotifySink sink = new NotifySink();
-			sink.UIo0xzJsVtk(jobNr);
-			sink.K5C0ymBr5fa(connNr);
+			sink.SetJobNr(jobNr);
+			sink.SetConnNr(connNr);
 			// When the check holds, the native layout differs from RESULT40, so the packet is read
 			// and copied field by field; otherwise the memory is read directly as RESULT40.
-			if (RuntimeCheck.XcQ0tFOUeHk())
+			if (RuntimeCheck.NativePlattformNeedsA64BitLong())
 			{
 				PlcNotifyPacket packet = (PlcNotifyPacket)Marshal.PtrToStructure(result, typeof(PlcNotifyPacket));
 				RESULT40 res = default(RESULT40);
-				res.ErrCode = (int)packet.IXfOwPBKIv;
-				res.SError = (int)packet.o1lOTNqgyf;
-				res.State = (int)packet.PCWObN3Gwr;
-				res.SysTime = packet.GeOODEAPYo;
-				res.UserVal = packet.ItBOOa6YK2;
-				sink.BOL0xbHax74(new RESULT40?(res));
+				res.ErrCode = (int)packet.ErrCode;
+				res.SError = (int)packet.SError;
+				res.State = (int)packet.State;
+				res.SysTime = packet.SysTime;
+				res.UserVal = packet.UserVal;
+				sink.SetResult(new RESULT40?(res));
 			}
 			else
 			{
-				sink.BOL0xbHax74(new RESULT40?((RESULT40)Marshal.PtrToStructure(result, typeof(RESULT40))));
+				sink.SetResult(new RESULT40?((RESULT40)Marshal.PtrToStructure(result, typeof(RESULT40))));
 			}
-			((PlcClient)this.client).hJM0yBKurMo(sink);
+			((PlcClient)this.client).AddData(sink);
 		}
 
 		protected void OnNckResult(int connNr, int jobNr, IntPtr result)
@@ -96,23 +96,23 @@ namespace App.PlcNotify
 				return;
 			}
 			NotifySink sink = new NotifySink();
-			sink.UIo0xzJsVtk(jobNr);
-			sink.K5C0ymBr5fa(connNr);
+			sink.SetJobNr(jobNr);
+			sink.SetConnNr(connNr);
 			// Same split as the PLC path, here between NckPacket and NckResult layouts.
-			if (RuntimeCheck.XcQ0tFOUeHk())
+			if (RuntimeCheck.NativePlattformNeedsA64BitLong())
 			{
 				NckPacket packet = (NckPacket)Marshal.PtrToStructure(result, typeof(NckPacket));
 				NckResult res = default(NckResult);
-				res.F5qE8mLDUI = packet.LW0O36KFuC;
+				res.UserVal = packet.UserVal;
 				res.fh5EpvcYr5 = (int)packet.i9qOoca0so;
 				res.OBFEoeVqFF = (int)packet.g9YO815e6c;
-				sink.cM10xTsJ7vp(new NckResult?(res));
+				sink.SetProgress(new NckResult?(res));
 			}
 			else
 			{
-				sink.cM10xTsJ7vp(new NckResult?((NckResult)Marshal.PtrToStructure(result, typeof(NckResult))));
+				sink.SetProgress(new NckResult?((NckResult)Marshal.PtrToStructure(result, typeof(NckResult))));
 			}
-			((PlcClient)this.client).hJM0yBKurMo(sink);
+			((PlcClient)this.client).AddData(sink);
 		}
 
 		protected virtual void Dispose(bool disposing)
