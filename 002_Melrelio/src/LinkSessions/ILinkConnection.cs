@@ -18,7 +18,7 @@ namespace LinkSessions
         /// Binds the connection to the given target object. Callers pass the object this connection
         /// should work with.
         /// </summary>
-        void Attach( y7NVAwHqByu6njbfTFa target );
+        void Attach( PROGRESS target );
 
         /// <summary>
         /// Reports the outcome of an operation as a RESULT40 together with an integer code.

@@ -6,9 +6,9 @@ namespace App.Blocks
 	/// </summary>
 	internal class BlockCallContext
 	{
-		private C3qo5TICK6wAKbnH3cCU.OZr3HlICftcpbFwwPLDh parentBlock;
+		private C3qo5TICK6wAKbnH3cCU.ErrorDetails parentBlock;
 
-		private PtAjRjICZJFkpVW8yWyo.yTPnItICXFhGQQlOoLr3 source;
+		private PtAjRjICZJFkpVW8yWyo.ConnectionInformation source;
 
 		private Melrelio.AGLink.FunctionType functionType;
 
@@ -18,22 +18,22 @@ namespace App.Blocks
 
 		private bool isActive;
 
-		public C3qo5TICK6wAKbnH3cCU.OZr3HlICftcpbFwwPLDh ParentBlock()
+		public C3qo5TICK6wAKbnH3cCU.ErrorDetails ParentBlock()
 		{
 			return parentBlock;
 		}
 
-		public void SetParentBlock(C3qo5TICK6wAKbnH3cCU.OZr3HlICftcpbFwwPLDh value)
+		public void SetParentBlock(C3qo5TICK6wAKbnH3cCU.ErrorDetails value)
 		{
 			parentBlock = value;
 		}
 
-		public PtAjRjICZJFkpVW8yWyo.yTPnItICXFhGQQlOoLr3 Source()
+		public PtAjRjICZJFkpVW8yWyo.ConnectionInformation Source()
 		{
 			return source;
 		}
 
-		public void SetSource(PtAjRjICZJFkpVW8yWyo.yTPnItICXFhGQQlOoLr3 value)
+		public void SetSource(PtAjRjICZJFkpVW8yWyo.ConnectionInformation value)
 		{
 			source = value;
 		}
@@ -82,7 +82,7 @@ namespace App.Blocks
 		/// functionType is not set here and keeps its default, and isActive starts false.
 		/// currentState and nextState share a type, so swapping those two arguments still compiles.
 		/// </summary>
-		public BlockCallContext(PtAjRjICZJFkpVW8yWyo.yTPnItICXFhGQQlOoLr3 source, C3qo5TICK6wAKbnH3cCU.OZr3HlICftcpbFwwPLDh parentBlock, Melrelio.AGLink.State currentState, Melrelio.AGLink.State nextState)
+		public BlockCallContext(PtAjRjICZJFkpVW8yWyo.ConnectionInformation source, C3qo5TICK6wAKbnH3cCU.ErrorDetails parentBlock, Melrelio.AGLink.State currentState, Melrelio.AGLink.State nextState)
 		{
 			this.source = source;
 			this.parentBlock = parentBlock;

@@ -10,7 +10,7 @@ namespace App.Sessions
         /// Null means no value has been stored yet. The int counters start at zero.
         /// </summary>
         private System.Nullable<Melrelio.AGLink.AGL4.RESULT40> lastResult;
-        private System.Nullable<Melrelio.AGLink.AGL4.WIYA7uAsEf5kHOqx7xY> lastStatus;
+        private System.Nullable<Melrelio.AGLink.AGL4.PROGRESS> lastStatus;
         private int timeout;
         private int retryCount;
         private int pollCount;
@@ -23,11 +23,11 @@ namespace App.Sessions
         {
             lastResult = value;
         }
-        public System.Nullable<Melrelio.AGLink.AGL4.WIYA7uAsEf5kHOqx7xY> LastStatus()
+        public System.Nullable<Melrelio.AGLink.AGL4.PROGRESS> LastStatus()
         {
             return lastStatus;
         }
-        public void SetLastStatus(System.Nullable<Melrelio.AGLink.AGL4.WIYA7uAsEf5kHOqx7xY> value)
+        public void SetLastStatus(System.Nullable<Melrelio.AGLink.AGL4.PROGRESS> value)
         {
             lastStatus = value;
         }
