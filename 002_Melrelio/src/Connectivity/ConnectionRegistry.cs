@@ -70,19 +70,19 @@ namespace Connectivity
 
                 if (args != null)
                 {
-                    args.CUwNEo0gvVR(false);
+                    args.SetFireConnectionErrorEvent(false);
                     affected.Add(entry);
                 }
             }
 
-            // CUwNEo0gvVR(false) has run for every match before the first target is called; null
+            // SetFireConnectionErrorEvent(false) has run for every match before the first target is called; null
             // args collect nothing, so nobody is called.
             foreach (ClientSession target in affected)
             {
                 if (target != null)
                 {
-                    target.KLcNrwQ8O3M(args);
-                    target.R68NrW4a6Cn();
+                    target.EmergencyDisconnect(args);
+                    target.StartReconnect();
                 }
             }
 
@@ -97,7 +97,7 @@ namespace Connectivity
         {
             // The handler is hooked before the session joins the list; a change raised in between
             // matches no entry and is dropped.
-            session.EoMN3DhZOKY(new SessionChangedHandler(OnSessionChanged));
+            session.AddConnError(new SessionChangedHandler(OnSessionChanged));
 
             lock (Sessions)
             {
@@ -110,7 +110,7 @@ namespace Connectivity
         /// </summary>
         public void Unsubscribe(ClientSession session)
         {
-            session.haJN3ExKPsU(new SessionChangedHandler(OnSessionChanged));
+            session.RemoveConnError(new SessionChangedHandler(OnSessionChanged));
 
             lock (Sessions)
             {
@@ -121,7 +121,7 @@ namespace Connectivity
         private void OnSessionChanged(ClientSession session, ConnectionContext context)
         {
             // Both state values are fixed here, not read from the session or context.
-            StateChangedArgs args = new StateChangedArgs(session.IrXN3GJXuCF(), context.ysdNMhpiHGU(), Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eConnected);
+            StateChangedArgs args = new StateChangedArgs(session.GetConnectionInformation(), context.GetErrorDetails(), Melrelio.AGLink.State.eNotInit, Melrelio.AGLink.State.eConnected);
 
             NotifySessionChanged(session, args);
         }
