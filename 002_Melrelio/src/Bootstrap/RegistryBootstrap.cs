@@ -23,8 +23,8 @@ namespace Bootstrap
         protected override void InitializeComponents()
         {
 
-            n72NQmThD6s = new ComponentHost();
-            ((IComponentInitializer)n72NQmThD6s).Initialize(this);
+            _AGL_DataReceiver = new ComponentHost();
+            ((IComponentInitializer)_AGL_DataReceiver).Initialize(this);
         }
     }
 }

@@ -19,8 +19,8 @@ namespace Bootstrap
         {
             // The host must exist before Initialize is called on it, since this connection is
             // handed to it.
-            VXdsiDIC2UH = new ServiceHost();
-            ((IConnectionOwner)VXdsiDIC2UH).Initialize(this);
+            _AGL_DataReceiver = new ServiceHost();
+            ((IConnectionOwner)_AGL_DataReceiver).Initialize(this);
         }
 
         public StartupHost()

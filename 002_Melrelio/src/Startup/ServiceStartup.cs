@@ -16,8 +16,8 @@ namespace Startup
         {
             // The handler is assigned before Initialize is called and receives this service.
             // Initialization therefore uses a fully constructed service instance.
-            aTZD6H6RX9t = new Initializer();
-            ((IInitializable)aTZD6H6RX9t).Initialize(this);
+            _AGL_DataReceiver = new Initializer();
+            ((IInitializable)_AGL_DataReceiver).Initialize(this);
         }
 
         /// <summary>

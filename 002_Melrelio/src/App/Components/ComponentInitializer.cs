@@ -6,8 +6,8 @@ namespace App.Components
         {
             // The field must be assigned before Initialize runs, because Initialize is handed this
             // form.
-            lcFIpaXP6Yx = new An3TbNI3eRHkSH5eXH08.HF4vf0I3IaXFD3RcwJcB();
-            ((Rn3bTGI3M1kTHVfvbjwt.UbOhN3IYzBqNCkEnnqOH) lcFIpaXP6Yx).Initialize(this);
+            _AGL_DataReceiver = new An3TbNI3eRHkSH5eXH08.HF4vf0I3IaXFD3RcwJcB();
+            ((Rn3bTGI3M1kTHVfvbjwt.UbOhN3IYzBqNCkEnnqOH) _AGL_DataReceiver).Initialize(this);
         }
     }
 }
