@@ -247,7 +247,7 @@ namespace PlcConnection
         /// Raises an event which sets a value indicating whether the
         /// communication is BUSY or IDLE
         /// </summary>
-        protected void OnStateChangedAndRead(ConnectionEventArgs e, ref Melrelio.AGLink.AGL4.B3oAZoH7cEt3XgWJPtn result)
+        protected void OnStateChangedAndRead(ConnectionEventArgs e, ref Melrelio.AGLink.AGL4.NOTIFICATION result)
         {
             if (stateChanged != null)
             {
