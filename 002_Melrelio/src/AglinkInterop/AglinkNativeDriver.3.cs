@@ -10,37 +10,37 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleCall(int id, IntPtr data, int size, IntPtr context)
         {
-            return eKmJMm1wdi3(id, data, size, context);
+            return AGL_RKSend(id, data, size, context);
         }
 
         public int ForwardHandleQuery(int id, IntPtr data, int size, IntPtr context)
         {
-            return fynJM1uLtMq(id, data, size, context);
+            return AGL_RKSendEx(id, data, size, context);
         }
 
         public int ForwardHandleUpdate(int id, IntPtr data, int size, IntPtr context)
         {
-            return WUAJM6Lo9Ln(id, data, size, context);
+            return AGL_RKFetch(id, data, size, context);
         }
 
         public int ForwardHandleRelease(int id, IntPtr data, int size, IntPtr context)
         {
-            return eYjJMSnS0vv(id, data, size, context);
+            return AGL_RKFetchEx(id, data, size, context);
         }
 
         public int ForwardHandleOpen(int id, IntPtr data, int size, IntPtr context)
         {
-            return n5fJMvS0pgP(id, data, size, context);
+            return AGL_Send_RKFetch(id, data, size, context);
         }
 
         public int ForwardHandleClose(int id, IntPtr data, int size, IntPtr context)
         {
-            return xGEJMQZ8uec(id, data, size, context);
+            return AGL_Recv_RKSend(id, data, size, context);
         }
 
         public int ForwardHandleReset(int id, IntPtr data, int size, IntPtr context)
         {
-            return swLJM31tRf1(id, data, size, context);
+            return AGL_Recv_RKFetch(id, data, size, context);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleExtendedA(int id, IntPtr data, int size, int value, IntPtr context)
         {
-            return cfBJMNcphZZ(id, data, size, value, context);
+            return AGL_Send_3964(id, data, size, value, context);
         }
 
         /// <summary>
@@ -57,41 +57,41 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleExtendedB(int id, IntPtr data, IntPtr data2, int size, IntPtr context)
         {
-            return uUKJMuDZkTp(id, data, data2, size, context);
+            return AGL_Recv_3964(id, data, data2, size, context);
         }
 
         /// <summary>
         /// The items pointer is handed on as is. It must stay pinned or otherwise fixed for the
         /// whole call and hold at least count elements.
         /// </summary>
-        public unsafe int ForwardStructHandleA(int id, Melrelio.AGLink.AGL4.Prqpya4ICBAWXxp6F47* items, int count, IntPtr context)
+        public unsafe int ForwardStructHandleA(int id, Melrelio.AGLink.AGL4.BSEND_DATA* items, int count, IntPtr context)
         {
-            return s4WJMOJKyt3(id, items, count, context);
+            return AGL_BSend(id, items, count, context);
         }
 
-        public unsafe int ForwardStructHandleB(int id, Melrelio.AGLink.AGL4.Prqpya4ICBAWXxp6F47* items, int count, IntPtr context)
+        public unsafe int ForwardStructHandleB(int id, Melrelio.AGLink.AGL4.BSEND_DATA* items, int count, IntPtr context)
         {
-            return ADXJMK4AsN1(id, items, count, context);
+            return AGL_BReceive(id, items, count, context);
         }
 
-        public unsafe int ForwardStructHandleExtended(int id, Melrelio.AGLink.AGL4.Prqpya4ICBAWXxp6F47* items, int count, int value, IntPtr context)
+        public unsafe int ForwardStructHandleExtended(int id, Melrelio.AGLink.AGL4.BSEND_DATA* items, int count, int value, IntPtr context)
         {
-            return RBPJMnBAAPR(id, items, count, value, context);
+            return AGL_BSendEx(id, items, count, value, context);
         }
 
         public int ForwardHandlePairExtended(int id, IntPtr data, IntPtr data2, int size, IntPtr context)
         {
-            return zeOJMUSooCf(id, data, data2, size, context);
+            return AGL_BReceiveEx(id, data, data2, size, context);
         }
 
         public int ForwardHandleFetch(int id, IntPtr data, int size, IntPtr context)
         {
-            return XjvJMjK8go8(id, data, size, context);
+            return AGL_USend(id, data, size, context);
         }
 
         public int ForwardHandleSend(int id, IntPtr data, int size, IntPtr context)
         {
-            return frVJMCvh6TI(id, data, size, context);
+            return AGL_UReceive(id, data, size, context);
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace AglinkInterop
         /// </summary>
         public void FlushPendingState(bool value)
         {
-            KTPJM8XEHWN(value);
+            AGL_SetBSendAutoResponse(value);
         }
 
         /// <summary>
@@ -108,37 +108,37 @@ namespace AglinkInterop
         /// </summary>
         public bool IsNativeReady()
         {
-            return gNwJMsEH3cq();
+            return AGL_GetBSendAutoResponse();
         }
 
         public int ForwardHandleStart(int id, IntPtr data, int size, IntPtr context)
         {
-            return l4UJMgR29x6(id, data, size, context);
+            return AGL_InitOpStateMsg(id, data, size, context);
         }
 
         public int ForwardHandleStop(int id, IntPtr data, int size, IntPtr context)
         {
-            return B3TJM2KZiJv(id, data, size, context);
+            return AGL_ExitOpStateMsg(id, data, size, context);
         }
 
         public int ForwardHandlePoll(int id, IntPtr data, int size, IntPtr context)
         {
-            return TSVJMR4HS59(id, data, size, context);
+            return AGL_GetOpStateMsg(id, data, size, context);
         }
 
         public int ForwardHandleExtendedC(int id, IntPtr data, int size, int value, IntPtr context)
         {
-            return oALJME64LqZ(id, data, size, value, context);
+            return AGL_InitDiagMsg(id, data, size, value, context);
         }
 
         public int ForwardHandleLookup(int id, IntPtr data, int size, IntPtr context)
         {
-            return KHuJMpg8mmC(id, data, size, context);
+            return AGL_ExitDiagMsg(id, data, size, context);
         }
 
         public int ForwardHandleAttach(int id, IntPtr data, int size, IntPtr context)
         {
-            return M7gJMhHOA6e(id, data, size, context);
+            return AGL_GetDiagMsg(id, data, size, context);
         }
 
         /// <summary>
@@ -147,27 +147,27 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardWideCallA(int id, int value, int size1, IntPtr data1, int size2, IntPtr data2, int size3, IntPtr context)
         {
-            return Wh0JM4eYTHP(id, value, size1, data1, size2, data2, size3, context);
+            return AGL_InitCyclicRead(id, value, size1, data1, size2, data2, size3, context);
         }
 
         public int ForwardWideCallB(int id, int value, int size1, IntPtr data1, int size2, IntPtr data2, int size3, IntPtr context)
         {
-            return PlsJMe785o8(id, value, size1, data1, size2, data2, size3, context);
+            return AGL_InitCyclicReadEx(id, value, size1, data1, size2, data2, size3, context);
         }
 
         public int ForwardHandleBuffer(int id, int value, int size, IntPtr context)
         {
-            return IqKJMywh088(id, value, size, context);
+            return AGL_StartCyclicRead(id, value, size, context);
         }
 
         public int ForwardHandleBufferEx(int id, int value, int size, IntPtr context)
         {
-            return zAnJMIlbakm(id, value, size, context);
+            return AGL_StopCyclicRead(id, value, size, context);
         }
 
         public int ForwardHandleBufferCheck(int id, int value, int size, IntPtr context)
         {
-            return QOTJMTD6sIu(id, value, size, context);
+            return AGL_ExitCyclicRead(id, value, size, context);
         }
 
         /// <summary>
@@ -176,87 +176,87 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleSpanA(int id, IntPtr data, int size, int start, int count, IntPtr context)
         {
-            return tOpJMc3ONQJ(id, data, size, start, count, context);
+            return AGL_GetCyclicRead(id, data, size, start, count, context);
         }
 
         public int ForwardHandleSpanB(int id, IntPtr data, int size, int start, int count, IntPtr context)
         {
-            return LDWJMqa5k1d(id, data, size, start, count, context);
+            return AGL_GetCyclicReadEx(id, data, size, start, count, context);
         }
 
         public int ForwardHandleMap(int id, IntPtr data, int size, IntPtr context)
         {
-            return RVZJMfdNFP7(id, data, size, context);
+            return AGL_InitScanMsg(id, data, size, context);
         }
 
         public int ForwardHandleUnmap(int id, IntPtr data, int size, IntPtr context)
         {
-            return kFtJM0aGesq(id, data, size, context);
+            return AGL_ExitScanMsg(id, data, size, context);
         }
 
         public int ForwardHandleSeek(int id, IntPtr data, int size, IntPtr context)
         {
-            return ugIJMk4X9HX(id, data, size, context);
+            return AGL_GetScanMsg(id, data, size, context);
         }
 
         public int ForwardHandleRead(int id, IntPtr data, int size, IntPtr context)
         {
-            return RwtJMz089Ey(id, data, size, context);
+            return AGL_HasAckTriggeredMsg(id, data, size, context);
         }
 
         public int ForwardHandleWrite(int id, IntPtr data, int size, IntPtr context)
         {
-            return VuSJoBKuCFv(id, data, size, context);
+            return AGL_InitAlarmMsg(id, data, size, context);
         }
 
         public int ForwardHandleFlush(int id, IntPtr data, int size, IntPtr context)
         {
-            return gpvJoJYiavb(id, data, size, context);
+            return AGL_ExitAlarmMsg(id, data, size, context);
         }
 
         public int ForwardHandleCommit(int id, IntPtr data, int size, IntPtr context)
         {
-            return xOvJoXl5ZqL(id, data, size, context);
+            return AGL_GetAlarmMsg(id, data, size, context);
         }
 
         public int ForwardHandleMixed(int id, IntPtr data, IntPtr data2, int size, int value, IntPtr context)
         {
-            return tItJoruf4Wu(id, data, data2, size, value, context);
+            return AGL_ReadOpenMsg(id, data, data2, size, value, context);
         }
 
         public int ForwardHandleControl(int id, IntPtr data, int size, IntPtr context)
         {
-            return osbJoYsOPPT(id, data, size, context);
+            return AGL_GetMsgStateChange(id, data, size, context);
         }
 
         public int ForwardHandleIoctl(int id, IntPtr data, int size, int start, int count, IntPtr context)
         {
-            return NioJo50L6xE(id, data, size, start, count, context);
+            return AGL_AckMsg(id, data, size, start, count, context);
         }
 
         public int ForwardHandleQueryInfo(int id, IntPtr data, int size, int start, int count, IntPtr context)
         {
-            return MHAJowW42e3(id, data, size, start, count, context);
+            return AGL_LockMsg(id, data, size, start, count, context);
         }
 
         public int ForwardHandleSetInfo(int id, IntPtr data, int size, int start, int count, IntPtr context)
         {
-            return c42Joadb84c(id, data, size, start, count, context);
+            return AGL_UnlockMsg(id, data, size, start, count, context);
         }
 
         public int ForwardHandleTransfer(int id, IntPtr data, int size, int value, IntPtr context)
         {
-            return dEkJoDNmvuW(id, data, size, value, context);
+            return AGL_InitARSend(id, data, size, value, context);
         }
 
         public int ForwardHandleTransferEx(int id, IntPtr data, int size, int value, IntPtr context)
         {
-            return iHtJoAp0wby(id, data, size, value, context);
+            return AGL_ExitARSend(id, data, size, value, context);
         }
 
         public int ForwardHandlePairTransfer(int id, IntPtr data, IntPtr data2, int size, IntPtr context)
         {
-            return h1iJoWtq8Oo(id, data, data2, size, context);
+            return AGL_GetARSend(id, data, data2, size, context);
         }
 
         /// <summary>
@@ -265,32 +265,32 @@ namespace AglinkInterop
         /// </summary>
         public unsafe short ReadShortFromBytes(byte* buffer)
         {
-            return V07Joi55ZkT(buffer);
+            return AGL_ReadInt16(buffer);
         }
 
         public unsafe int ReadInt32FromBytes(byte* buffer)
         {
-            return qmHJoPTYX1A(buffer);
+            return AGL_ReadInt32(buffer);
         }
 
         public unsafe ushort ReadUInt16FromBytes(byte* buffer)
         {
-            return vHgJotGJYCn(buffer);
+            return AGL_ReadWord(buffer);
         }
 
         public unsafe uint ReadUInt32FromBytes(byte* buffer)
         {
-            return kuOJoH2J2hu(buffer);
+            return AGL_ReadDWord(buffer);
         }
 
         public unsafe float ReadSingleFromBytes(byte* buffer)
         {
-            return uE0JobuRnLp(buffer);
+            return AGL_ReadReal(buffer);
         }
 
         public unsafe int ReadStatusFromBytes(byte* buffer)
         {
-            return EDLJoxTYj2q(buffer);
+            return AGL_ReadS5Time(buffer);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace AglinkInterop
         /// </summary>
         public unsafe int ReadStatusFromChars(ushort* buffer)
         {
-            return mucJoLRw9o4(buffer);
+            return AGL_ReadS5TimeW(buffer);
         }
 
         /// <summary>
@@ -308,37 +308,37 @@ namespace AglinkInterop
         /// </summary>
         public unsafe void WriteInt16ToBytes(byte* buffer, short value)
         {
-            L5PJoGss7lk(buffer, value);
+            AGL_WriteInt16(buffer, value);
         }
 
         public unsafe void WriteInt32ToBytes(byte* buffer, int value)
         {
-            TdqJodKjKin(buffer, value);
+            AGL_WriteInt32(buffer, value);
         }
 
         public unsafe void WriteUInt16ToBytes(byte* buffer, ushort value)
         {
-            vO2JoZVc3Y2(buffer, value);
+            AGL_WriteWord(buffer, value);
         }
 
         public unsafe void WriteUInt32ToBytes(byte* buffer, uint value)
         {
-            UYMJoFEECNm(buffer, value);
+            AGL_WriteDWord(buffer, value);
         }
 
         public unsafe void WriteSingleToBytes(byte* buffer, float value)
         {
-            UxwJo7puqNc(buffer, value);
+            AGL_WriteReal(buffer, value);
         }
 
         public unsafe void WriteStatusToBytes(byte* buffer, int value)
         {
-            kCLJoVSIRee(buffer, value);
+            AGL_WriteS5Time(buffer, value);
         }
 
         public unsafe void WriteStatusToChars(ushort* buffer, int value)
         {
-            QGDJoMf7PoR(buffer, value);
+            AGL_WriteS5TimeW(buffer, value);
         }
 
         /// <summary>
@@ -347,7 +347,7 @@ namespace AglinkInterop
         /// </summary>
         public unsafe void CopyCharsFromBytes(ushort* target, byte* source, int count)
         {
-            zdYJoolAy13(target, source, count);
+            AGL_Byte2Word(target, source, count);
         }
 
         /// <summary>
@@ -356,27 +356,27 @@ namespace AglinkInterop
         /// </summary>
         public unsafe void CopyUIntsFromBytes(uint* target, byte* source, int count)
         {
-            q0vJo9eAEoJ(target, source, count);
+            AGL_Byte2DWord(target, source, count);
         }
 
         public unsafe void CopySinglesFromBytes(float* target, byte* source, int count)
         {
-            gXKJolwOshc(target, source, count);
+            AGL_Byte2Real(target, source, count);
         }
 
         public unsafe void CopyBytesFromChars(byte* target, ushort* source, int count)
         {
-            CaiJomTGkjf(target, source, count);
+            AGL_Word2Byte(target, source, count);
         }
 
         public unsafe void CopyBytesFromUInts(byte* target, uint* source, int count)
         {
-            NFGJo1MLEmw(target, source, count);
+            AGL_DWord2Byte(target, source, count);
         }
 
         public unsafe void CopyBytesFromSingles(byte* target, float* source, int count)
         {
-            BnJJo6Sk6wx(target, source, count);
+            AGL_Real2Byte(target, source, count);
         }
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace AglinkInterop
         /// </summary>
         public int ComputeByteChecksum(byte value, int index)
         {
-            return jrMJoS4mG0c(value, index);
+            return AGL_GetBit(value, index);
         }
 
         public unsafe byte ReadByteAtOffset(byte* buffer, int offset)
@@ -427,12 +427,12 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardPointerCopy(IntPtr first, IntPtr second, int count)
         {
-            return aYiJoOcxhT6(first, second, count);
+            return AGL_S7String2String(first, second, count);
         }
 
         public int ForwardPointerCompare(IntPtr first, IntPtr second, int count)
         {
-            return fZGJoK6mUFX(first, second, count);
+            return AGL_String2S7String(first, second, count);
         }
 
         /// <summary>
@@ -441,22 +441,22 @@ namespace AglinkInterop
         /// </summary>
         public unsafe int ComputeShortCheck(short value, short* result)
         {
-            return KpeJonqbVpd(value, result);
+            return AGL_BCD2Int16(value, result);
         }
 
         public unsafe int ComputeShortCheckEx(short value, short* result)
         {
-            return cOrJoU5VgEu(value, result);
+            return AGL_Int162BCD(value, result);
         }
 
         public unsafe int ComputeIntCheck(int value, int* result)
         {
-            return FKyJojJj1n3(value, result);
+            return AGL_BCD2Int32(value, result);
         }
 
         public unsafe int ComputeIntCheckEx(int value, int* result)
         {
-            return ptIJoC3mpRv(value, result);
+            return AGL_Int322BCD(value, result);
         }
 
         /// <summary>
@@ -465,26 +465,26 @@ namespace AglinkInterop
         /// </summary>
         public float ConvertIntToSingle(int value)
         {
-            return hRaJo89VEBL(value);
+            return AGL_LongAsFloat(value);
         }
 
         public int ConvertSingleToInt(float value)
         {
-            return auFJosarJec(value);
+            return AGL_FloatAsLong(value);
         }
 
         /// <summary>
         /// The descriptor and buffer pointers go in the order the name gives: buffer then
         /// descriptor when reading from bytes, and the reverse when writing.
         /// </summary>
-        public unsafe int MarshalFromDescriptor(byte* buffer, Melrelio.AGLink.AGL4.IWcg3Rh6aAFcksNM95b* descriptor)
+        public unsafe int MarshalFromDescriptor(byte* buffer, Melrelio.AGLink.AGL4.TextDataRW* descriptor)
         {
-            return bXYJogmnxf6(buffer, descriptor);
+            return AGL_Text2DataRW(buffer, descriptor);
         }
 
-        public unsafe int MarshalToDescriptor(Melrelio.AGLink.AGL4.IWcg3Rh6aAFcksNM95b* descriptor, byte* buffer)
+        public unsafe int MarshalToDescriptor(Melrelio.AGLink.AGL4.TextDataRW* descriptor, byte* buffer)
         {
-            return cw2Jo2LpHvn(descriptor, buffer);
+            return AGL_DataRW2Text(descriptor, buffer);
         }
 
         /// <summary>
@@ -493,12 +493,12 @@ namespace AglinkInterop
         /// </summary>
         public unsafe int MarshalSystemTimeFromBytes(byte* buffer, Melrelio.AGLink.AGL4.SYSTEMTIME* systemTime)
         {
-            return tuHJoRFrFtt(buffer, systemTime);
+            return AGL_S7DT2SysTime(buffer, systemTime);
         }
 
         public unsafe int MarshalBytesFromSystemTime(Melrelio.AGLink.AGL4.SYSTEMTIME* systemTime, byte* buffer)
         {
-            return giIJoEUDU8s(systemTime, buffer);
+            return AGL_SysTime2S7DT(systemTime, buffer);
         }
 
         /// <summary>
@@ -507,12 +507,12 @@ namespace AglinkInterop
         /// </summary>
         public unsafe int MarshalTodToSystemTime(Melrelio.AGLink.AGL4.TOD* timeOfDay, Melrelio.AGLink.AGL4.SYSTEMTIME* systemTime)
         {
-            return G1EJopYYqCI(timeOfDay, systemTime);
+            return AGL_TOD2SysTime(timeOfDay, systemTime);
         }
 
         public unsafe int MarshalSystemTimeToTod(Melrelio.AGLink.AGL4.SYSTEMTIME* systemTime, Melrelio.AGLink.AGL4.TOD* timeOfDay)
         {
-            return RQ4JohVRbLx(systemTime, timeOfDay);
+            return AGL_SysTime2TOD(systemTime, timeOfDay);
         }
 
         /// <summary>
@@ -521,7 +521,7 @@ namespace AglinkInterop
         /// </summary>
         public int SplitWordIntoFields(ushort word, out ushort first, out ushort second, out ushort third)
         {
-            return eQPJo4uaEk9(word, out first, out second, out third);
+            return AGL_S7Date2YMD(word, out first, out second, out third);
         }
 
         /// <summary>
@@ -530,42 +530,42 @@ namespace AglinkInterop
         /// </summary>
         public unsafe int ConvertUShortsToSingles(ushort* source, float* target, int count)
         {
-            return HTyJoeNk0Fo(source, target, count);
+            return AGL_Float2KG(source, target, count);
         }
 
         public unsafe int ConvertSinglesToUShorts(float* source, ushort* target, int count)
         {
-            return pccJoyPJxkb(source, target, count);
+            return AGL_KG2Float(source, target, count);
         }
 
         public unsafe int ConvertUIntsToSingles(uint* source, float* target, int count)
         {
-            return MUPJoIkfMve(source, target, count);
+            return AGL_Float2DWKG(source, target, count);
         }
 
         public unsafe int ConvertSinglesToUInts(float* source, uint* target, int count)
         {
-            return RNCJoTnesOF(source, target, count);
+            return AGL_DWKG2Float(source, target, count);
         }
 
         public int ForwardWideCallC(int id, int value, IntPtr data, IntPtr data2, int size, IntPtr context)
         {
-            return qF9JokvHand(id, value, data, data2, size, context);
+            return AGL_RFC1006_Connect(id, value, data, data2, size, context);
         }
 
         public int ForwardHandleShortCall(int id, int value, IntPtr context)
         {
-            return STYJozQVxf0(id, value, context);
+            return AGL_RFC1006_Disconnect(id, value, context);
         }
 
         public int ForwardHandleWideCallD(int id, IntPtr data, int size, IntPtr data2, int size2, IntPtr context)
         {
-            return dvCJ9Br861X(id, data, size, data2, size2, context);
+            return AGL_RFC1006_Receive(id, data, size, data2, size2, context);
         }
 
         public int ForwardHandleWideCallE(int id, IntPtr data, int size, int value, IntPtr context)
         {
-            return CEOJ9Jbkaqd(id, data, size, value, context);
+            return AGL_RFC1006_Send(id, data, size, value, context);
         }
 
         /// <summary>
@@ -573,7 +573,7 @@ namespace AglinkInterop
         /// </summary>
         public IntPtr ResolveHandleFromPair(int first, int second)
         {
-            return P8SJoccySkg(first, second);
+            return AGL_calloc(first, second);
         }
 
         /// <summary>
@@ -582,12 +582,12 @@ namespace AglinkInterop
         /// </summary>
         public IntPtr ResolveHandleOffset(IntPtr handle, IntPtr baseAddress, int offset)
         {
-            return AQEJoqnV1Vb(handle, baseAddress, offset);
+            return AGL_memcpy(handle, baseAddress, offset);
         }
 
         public IntPtr ResolveHandleOffsetEx(IntPtr handle, IntPtr baseAddress, int offset)
         {
-            return EYqJofC38Kr(handle, baseAddress, offset);
+            return AGL_memmove(handle, baseAddress, offset);
         }
 
         /// <summary>
@@ -596,17 +596,17 @@ namespace AglinkInterop
         /// </summary>
         public void ReleaseHandle(IntPtr handle)
         {
-            BN1Jo07JCbN(handle);
+            AGL_free(handle);
         }
 
         public int ForwardHandleWideCallF(int id, IntPtr data, int size, IntPtr data2, int size2, IntPtr context)
         {
-            return WG5J9X6VUaX(id, data, size, data2, size2, context);
+            return AGL_Symbolic_ReadMixEx(id, data, size, data2, size2, context);
         }
 
         public int ForwardHandleWideCallG(int id, IntPtr data, int size, IntPtr data2, int size2, IntPtr context)
         {
-            return inUJ9rOWsTZ(id, data, size, data2, size2, context);
+            return AGL_Symbolic_WriteMixEx(id, data, size, data2, size2, context);
         }
 
         /// <summary>
@@ -618,7 +618,7 @@ namespace AglinkInterop
             // The native side takes the flag as an int, so true becomes 1 and false becomes 0. Any
             // nonzero value is never passed here.
             int flagValue = flag ? 1 : 0;
-            return njiJ9Y4vxs4(buffer, ref handle, flagValue);
+            return AGL_Symbolic_LoadTIAProjectSymbols(buffer, ref handle, flagValue);
         }
 
         public int ForwardFilteredTransfer(byte[] fileName, ref IntPtr handle, byte[] section, Melrelio.AGLink.AGL4.TiaFilterFlags flags, ref int fileHandle, ref int memHandle)
@@ -626,7 +626,7 @@ namespace AglinkInterop
             // The filter flags are passed as their raw uint bits. A combined value therefore
             // reaches the native side as the bitwise OR of the chosen members, with no check
             // against defined members.
-            return CudJ95oOdtR(fileName, ref handle, section, (uint)flags, ref fileHandle, ref memHandle);
+            return AGL_Symbolic_LoadTIAProjectSymbolsWithFilter(fileName, ref handle, section, (uint)flags, ref fileHandle, ref memHandle);
         }
 
         /// <summary>
@@ -634,12 +634,12 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleDispose(IntPtr handle)
         {
-            return phSJ9ww35kd(handle);
+            return AGL_Symbolic_FreeHandle(handle);
         }
 
         public int ForwardHandleBytes(IntPtr handle, byte[] data)
         {
-            return ajAJ9asP98x(handle, data);
+            return AGL_Symbolic_SaveAGLinkSymbolsToFile(handle, data);
         }
 
         public int ForwardFilteredBytesTransfer(IntPtr handle, byte[] fileName, byte[] section, Melrelio.AGLink.AGL4.AglFilterFlags flags, ref int fileHandle, ref int memHandle)
@@ -647,7 +647,7 @@ namespace AglinkInterop
             // Same flag handling as the filtered transfer above. The AglFilterFlags enum is
             // reinterpreted as uint, so values outside the declared members pass through
             // unchanged.
-            return PakJ9Dj2UFh(handle, fileName, section, (uint)flags, ref fileHandle, ref memHandle);
+            return AGL_Symbolic_SaveAGLinkSymbolsToFileWithFilter(handle, fileName, section, (uint)flags, ref fileHandle, ref memHandle);
         }
 
         /// <summary>
@@ -656,12 +656,12 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardBufferHandleGet(byte[] buffer, ref IntPtr handle)
         {
-            return TA6J9AraSDI(buffer, ref handle);
+            return AGL_Symbolic_LoadAGLinkSymbolsFromFile(buffer, ref handle);
         }
 
         public int ForwardIdHandleGet(int id, ref IntPtr handle)
         {
-            return O0VJ9W87RqN(id, ref handle);
+            return AGL_Symbolic_LoadAGLinkSymbolsFromPLC(id, ref handle);
         }
 
         /// <summary>
@@ -669,32 +669,32 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardIdHandleSet(int id, ref IntPtr handle, uint value)
         {
-            return l0HJ9i4usGi(id, ref handle, value);
+            return AGL_Symbolic_LoadAGLinkSymbolsFromPLCEx(id, ref handle, value);
         }
 
         public int ForwardHandleIntGet(IntPtr handle, ref int value)
         {
-            return KlEJ9PFLIWB(handle, ref value);
+            return AGL_Symbolic_GetChildCount(handle, ref value);
         }
 
         public int ForwardHandleIntToPointer(IntPtr handle, int index, ref IntPtr result)
         {
-            return G6xJ9tMI0qC(handle, index, ref result);
+            return AGL_Symbolic_GetChild(handle, index, ref result);
         }
 
         public int ForwardHandleBytesToPointer(IntPtr handle, byte[] data, ref IntPtr result)
         {
-            return AyaJ9Hjntv6(handle, data, ref result);
+            return AGL_Symbolic_GetChildByName(handle, data, ref result);
         }
 
         public int ForwardHandleArrayOut(IntPtr handle, ref byte[] data, int type, ref int length)
         {
-            return DqBJ9bmquHh(handle, data, type, ref length);
+            return AGL_Symbolic_GetName(handle, data, type, ref length);
         }
 
         public int ForwardHandleUIntPair(IntPtr handle, ref uint first, ref uint second)
         {
-            return F18J9x1aIap(handle, ref first, ref second);
+            return AGL_Symbolic_GetLocalOffset(handle, ref first, ref second);
         }
 
         /// <summary>
@@ -703,47 +703,47 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleSystemType(IntPtr handle, ref Melrelio.AGLink.AGL4.SystemType systemType)
         {
-            return dChJ9LcGcHM(handle, ref systemType);
+            return AGL_Symbolic_GetSystemType(handle, ref systemType);
         }
 
         public int ForwardHandleHierarchyType(IntPtr handle, ref Melrelio.AGLink.AGL4.HierarchyType hierarchyType)
         {
-            return rxAJ9GNqWSe(handle, ref hierarchyType);
+            return AGL_Symbolic_GetHierarchyType(handle, ref hierarchyType);
         }
 
         public int ForwardHandleCountGet(IntPtr handle, ref int count)
         {
-            return r6kJ9dZFFGE(handle, ref count);
+            return AGL_Symbolic_GetArrayDimensionCount(handle, ref count);
         }
 
         public int ForwardHandleCountPair(IntPtr handle, int index, ref int first, ref int second)
         {
-            return RYUJ9Zq9DrC(handle, index, ref first, ref second);
+            return AGL_Symbolic_GetArrayDimension(handle, index, ref first, ref second);
         }
 
         public int ForwardHandleIntOut(IntPtr handle, ref int value)
         {
-            return vRaJ9FMTIVo(handle, ref value);
+            return AGL_Symbolic_GetMaxStringSize(handle, ref value);
         }
 
         public int ForwardHandleValueType(IntPtr handle, ref Melrelio.AGLink.AGL4.ValueType valueType)
         {
-            return MQfJ97bJGyc(handle, ref valueType);
+            return AGL_Symbolic_GetValueType(handle, ref valueType);
         }
 
         public int ForwardHandleTypeState(IntPtr handle, ref Melrelio.AGLink.AGL4.TypeState typeState)
         {
-            return yXCJ9VwuQdG(handle, ref typeState);
+            return AGL_Symbolic_GetTypeState(handle, ref typeState);
         }
 
         public int ForwardHandleSegmentType(IntPtr handle, ref Melrelio.AGLink.AGL4.SegmentType segmentType)
         {
-            return X3pJ9M4LVKS(handle, ref segmentType);
+            return AGL_Symbolic_GetSegmentType(handle, ref segmentType);
         }
 
         public int ForwardHandlePermissionType(IntPtr handle, ref Melrelio.AGLink.AGL4.PermissionType permissionType)
         {
-            return VbHJ9ofWlpu(handle, ref permissionType);
+            return AGL_Symbolic_GetPermissionType(handle, ref permissionType);
         }
 
         /// <summary>
@@ -751,62 +751,62 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardBufferArrayTransfer(byte[] key, ref byte[] blockKey, int type, ref int length)
         {
-            return dn9J99bfnos(key, blockKey, type, ref length);
+            return AGL_Symbolic_EscapeString(key, blockKey, type, ref length);
         }
 
         public int ForwardHandleBytesPointerOut(IntPtr handle, byte[] data, ref IntPtr result, ref int count)
         {
-            return qk7J9lPEsSL(handle, data, ref result, ref count);
+            return AGL_Symbolic_GetNodeByPath(handle, data, ref result, ref count);
         }
 
         public int ForwardHandleSizeGet(IntPtr handle, ref UIntPtr size)
         {
-            return SLqJ9m3s33x(handle, ref size);
+            return AGL_Symbolic_GetIndexSize(handle, ref size);
         }
 
         public int ForwardHandleIndexedGet(IntPtr handle, int index, ref int value)
         {
-            return wa8J9122ETa(handle, index, ref value);
+            return AGL_Symbolic_GetIndex(handle, index, ref value);
         }
 
         public int ForwardHandleSizeOut(IntPtr handle, ref UIntPtr size)
         {
-            return J6EJ964GkNT(handle, ref size);
+            return AGL_Symbolic_GetLinearIndex(handle, ref size);
         }
 
         public int ForwardHandleIntOutEx(IntPtr handle, ref int value)
         {
-            return eodJ9S0gj4h(handle, ref value);
+            return AGL_Symbolic_GetArrayElementCount(handle, ref value);
         }
 
         public int ForwardHandleSetValue(IntPtr handle, int value)
         {
-            return MUUJ9vPRwma(handle, value);
+            return AGL_Symbolic_Expand(handle, value);
         }
 
         public int ForwardHandleValidate(IntPtr handle)
         {
-            return Gy9J9QKqWCq(handle);
+            return AGL_Symbolic_Collapse(handle);
         }
 
         public int ForwardHandleSystemTypeEx(IntPtr handle, ref Melrelio.AGLink.AGL4.SystemType systemType)
         {
-            return YC9J93qD7X0(handle, ref systemType);
+            return AGL_Symbolic_GetSystemScope(handle, ref systemType);
         }
 
         public int ForwardHandleSystemTypeState(IntPtr handle, ref Melrelio.AGLink.AGL4.SystemTypeState state)
         {
-            return pGYJ9NKbdfW(handle, ref state);
+            return AGL_Symbolic_GetSystemTypeState(handle, ref state);
         }
 
         public int ForwardHandlePointerOut(IntPtr handle, ref IntPtr result)
         {
-            return mSHJ9urCCYh(handle, ref result);
+            return AGL_Symbolic_CreateAccess(handle, ref result);
         }
 
         public int ForwardHandleBufferPointerOut(IntPtr handle, byte[] data, ref IntPtr result, ref int count)
         {
-            return KAvJ9OdKGvc(handle, data, ref result, ref count);
+            return AGL_Symbolic_CreateAccessByPath(handle, data, ref result, ref count);
         }
 
         /// <summary>
@@ -815,7 +815,7 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleDataRead(IntPtr handle, ref Melrelio.AGLink.AGL4.DATA_RW40 item, ref int size)
         {
-            return V9UJ9KFr6ip(handle, ref item, ref size);
+            return AGL_Symbolic_Get_DATA_RW40(handle, ref item, ref size);
         }
 
         /// <summary>
@@ -824,42 +824,42 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleDataReadBuffer(IntPtr handle, byte[] data, ref Melrelio.AGLink.AGL4.DATA_RW40 item, ref int size, ref int commentSize)
         {
-            return W1MJ9noOAme(handle, data, ref item, ref size, ref commentSize);
+            return AGL_Symbolic_Get_DATA_RW40_ByPath(handle, data, ref item, ref size, ref commentSize);
         }
 
         public int ForwardHandlePointerOutEx(IntPtr handle, ref IntPtr result)
         {
-            return Ib6J9UJEG1p(handle, ref result);
+            return AGL_Symbolic_GetType(handle, ref result);
         }
 
         public int ForwardHandleFlagGet(IntPtr handle, ref int value)
         {
-            return IIIJ9jAWhj3(handle, ref value);
+            return AGL_Symbolic_GetAccessBufferSize(handle, ref value);
         }
 
         public int ForwardHandleFlagSet(IntPtr handle, ref int value)
         {
-            return IErJ9CSmbBO(handle, ref value);
+            return AGL_Symbolic_GetAccessBufferElementSize(handle, ref value);
         }
 
         public int ForwardHandleStatusGet(IntPtr handle, ref int value)
         {
-            return jGvJ98UVPI9(handle, ref value);
+            return AGL_Symbolic_GetAccessStringSize(handle, ref value);
         }
 
         public int ForwardHandleStatusSet(IntPtr handle, ref int value)
         {
-            return rsWJ9sn4hwe(handle, ref value);
+            return AGL_Symbolic_GetAccessBufferElementCount(handle, ref value);
         }
 
         public int ForwardHandleSystemTypeOut(IntPtr handle, ref Melrelio.AGLink.AGL4.SystemType systemType)
         {
-            return vnFJ9gS0Gjs(handle, ref systemType);
+            return AGL_Symbolic_GetAccessElementSystemType(handle, ref systemType);
         }
 
         public int ForwardHandleValueTypeOut(IntPtr handle, ref Melrelio.AGLink.AGL4.ValueType valueType)
         {
-            return RA9J92ahCAV(handle, ref valueType);
+            return AGL_Symbolic_GetAccessElementValueType(handle, ref valueType);
         }
 
         /// <summary>
@@ -868,32 +868,32 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleIntArray(IntPtr handle, int[] values, int count, ref int found)
         {
-            return af5J9RHSlJF(handle, values, count, ref found);
+            return AGL_Symbolic_GetArrayIndexAsLinearIndex(handle, values, count, ref found);
         }
 
         public int ForwardHandleIntArrayEx(IntPtr handle, int index, int[] values, int count, ref int found)
         {
-            return VHMJ9Eoh7gF(handle, index, values, count, ref found);
+            return AGL_Symbolic_GetArrayLinearIndexAsIndex(handle, index, values, count, ref found);
         }
 
         public int ForwardHandleIntPointer(IntPtr handle, int index, ref IntPtr result)
         {
-            return Xa5J9pHDVYu(handle, index, ref result);
+            return AGL_Symbolic_CreateArrayAccessByLinearIndex(handle, index, ref result);
         }
 
         public int ForwardHandleIntPointerEx(IntPtr handle, int index, int value, ref IntPtr result)
         {
-            return ggpJ9h737ht(handle, index, value, ref result);
+            return AGL_Symbolic_CreateArrayRangeAccessByLinearIndex(handle, index, value, ref result);
         }
 
         public int ForwardHandleIntArrayPointer(IntPtr handle, int[] values, int count, ref IntPtr result)
         {
-            return B3oJ94FaYNf(handle, values, count, ref result);
+            return AGL_Symbolic_CreateArrayAccessByIndex(handle, values, count, ref result);
         }
 
         public int ForwardHandleIntArrayPointerEx(IntPtr handle, int[] values, int count, int value, ref IntPtr result)
         {
-            return kgxJ9eaJTGB(handle, values, count, value, ref result);
+            return AGL_Symbolic_CreateArrayRangeAccessByIndex(handle, values, count, value, ref result);
         }
 
         /// <summary>
@@ -902,62 +902,62 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleByteOut(IntPtr handle, byte[] data, int type, int width, ref byte value)
         {
-            return xERJ9yo5Thd(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferUInt8(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleUShortOut(IntPtr handle, byte[] data, int type, int width, ref ushort value)
         {
-            return ocEJ9InUYuO(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferUInt16(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleUIntOut(IntPtr handle, byte[] data, int type, int width, ref uint value)
         {
-            return qZmJ9TnphjQ(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferUInt32(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleULongOut(IntPtr handle, byte[] data, int type, int width, ref ulong value)
         {
-            return NBWJ9cwqeYm(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferUInt64(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleSByteOut(IntPtr handle, byte[] data, int type, int width, ref sbyte value)
         {
-            return jGeJ9qHZWWC(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferInt8(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleShortOut(IntPtr handle, byte[] data, int type, int width, ref short value)
         {
-            return hppJ9fBrqDx(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferInt16(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleIntBufferOut(IntPtr handle, byte[] data, int type, int width, ref int value)
         {
-            return rXNJ90LCDgL(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferInt32(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleLongOut(IntPtr handle, byte[] data, int type, int width, ref long value)
         {
-            return B1MJ9kFtpn4(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferInt64(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleSingleOut(IntPtr handle, byte[] data, int type, int width, ref float value)
         {
-            return FcdJ9z8KFxJ(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferFloat32(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleDoubleOut(IntPtr handle, byte[] data, int type, int width, ref double value)
         {
-            return wbPJlBWRL2g(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferFloat64(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleByteOutEx(IntPtr handle, byte[] data, int type, int width, ref byte value)
         {
-            return TuJJlJQMSTm(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferChar8(handle, data, type, width, ref value);
         }
 
         public int ForwardHandleUShortOutEx(IntPtr handle, byte[] data, int type, int width, ref ushort value)
         {
-            return YEiJlXG8YQn(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferChar16(handle, data, type, width, ref value);
         }
 
         /// <summary>
@@ -966,12 +966,12 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleByteArrayOut(IntPtr handle, byte[] data, int type, int width, byte[] values, int length, ref int resultLength)
         {
-            return rruJlr5ibeP(handle, data, type, width, values, length, ref resultLength);
+            return AGL_Symbolic_GetAccessBufferString8(handle, data, type, width, values, length, ref resultLength);
         }
 
         public int ForwardHandleUShortArrayOut(IntPtr handle, byte[] data, int type, int width, ushort[] values, int length, ref int resultLength)
         {
-            return ueUJlYqqvID(handle, data, type, width, values, length, ref resultLength);
+            return AGL_Symbolic_GetAccessBufferString16(handle, data, type, width, values, length, ref resultLength);
         }
 
         /// <summary>
@@ -980,7 +980,7 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleMultiOut(IntPtr handle, byte[] data, int type, int width, ref ushort year, ref byte month, ref byte day, ref byte weekday, ref byte hour, ref byte minute, ref byte second, ref uint nanoseconds)
         {
-            return hE6Jl5kU2pt(handle, data, type, width, ref year, ref month, ref day, ref weekday, ref hour, ref minute, ref second, ref nanoseconds);
+            return AGL_Symbolic_GetAccessBufferS7_DTLParts(handle, data, type, width, ref year, ref month, ref day, ref weekday, ref hour, ref minute, ref second, ref nanoseconds);
         }
 
         /// <summary>
@@ -988,12 +988,12 @@ namespace AglinkInterop
         /// </summary>
         public int ForwardHandleUShortPairOut(IntPtr handle, byte[] data, int type, int width, ref ushort first, ref ushort second)
         {
-            return k7jJlw0phl2(handle, data, type, width, ref first, ref second);
+            return AGL_Symbolic_GetAccessBufferS7_S5TimeParts(handle, data, type, width, ref first, ref second);
         }
 
         public int ForwardHandleUIntOutEx(IntPtr handle, byte[] data, int type, int width, ref uint value)
         {
-            return XTHJlaNXTk6(handle, data, type, width, ref value);
+            return AGL_Symbolic_GetAccessBufferS7_S5TimeMs(handle, data, type, width, ref value);
         }
     }
 }

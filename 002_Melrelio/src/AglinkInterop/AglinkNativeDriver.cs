@@ -104,7 +104,7 @@ namespace AglinkInterop
     /// ref struct with an unreadable type name; length must not exceed the size of buffer.
     /// </summary>
     [DllImport("AGLink40", EntryPoint = "AGL_NCK_ExtractNckAlarm")]
-    private static extern int AGL_NCK_ExtractNckAlarm([In] byte[] buffer, [In] int length, [In, Out] ref XKRb3qTqUQDNMmmEXXG alarm);
+    private static extern int AGL_NCK_ExtractNckAlarm([In] byte[] buffer, [In] int length, [In, Out] ref NCKAlarm_ alarm);
 
     /// <summary>
     /// serviceName and parameters are unmanaged pointers; paramCount gives the number of entries
