@@ -98,15 +98,15 @@ namespace AglinkInterop
         /// Returns nothing, so a failure inside the forwarded call can only appear as an exception,
         /// not as a status code.
         /// </summary>
-        public void FlushPendingState(bool value)
+        public void SetBSendAutoResponse(bool value)
         {
             AGL_SetBSendAutoResponse(value);
         }
 
         /// <summary>
-        /// Reports readiness as a bool, unlike the int status codes returned by the other members.
+        /// Reports the auto-response setting as a bool, unlike the int status codes returned by the other members.
         /// </summary>
-        public bool IsNativeReady()
+        public bool GetBSendAutoResponse()
         {
             return AGL_GetBSendAutoResponse();
         }
@@ -288,7 +288,7 @@ namespace AglinkInterop
             return AGL_ReadReal(buffer);
         }
 
-        public unsafe int ReadStatusFromBytes(byte* buffer)
+        public unsafe int ReadS5TimeFromBytes(byte* buffer)
         {
             return AGL_ReadS5Time(buffer);
         }
@@ -297,7 +297,7 @@ namespace AglinkInterop
         /// Reads from a ushort buffer instead of bytes. The pointer steps in 2-byte units, so this
         /// overload is not interchangeable with the byte version.
         /// </summary>
-        public unsafe int ReadStatusFromChars(ushort* buffer)
+        public unsafe int ReadS5TimeFromChars(ushort* buffer)
         {
             return AGL_ReadS5TimeW(buffer);
         }
@@ -331,12 +331,12 @@ namespace AglinkInterop
             AGL_WriteReal(buffer, value);
         }
 
-        public unsafe void WriteStatusToBytes(byte* buffer, int value)
+        public unsafe void WriteS5TimeToBytes(byte* buffer, int value)
         {
             AGL_WriteS5Time(buffer, value);
         }
 
-        public unsafe void WriteStatusToChars(ushort* buffer, int value)
+        public unsafe void WriteS5TimeToChars(ushort* buffer, int value)
         {
             AGL_WriteS5TimeW(buffer, value);
         }
@@ -380,81 +380,80 @@ namespace AglinkInterop
         }
 
         /// <summary>
-        /// The value and index are forwarded only. Whatever combination rule applies lives in the
+        /// The value and bitNumber are forwarded only. Whatever combination rule applies lives in the
         /// forwarded member.
         /// </summary>
-        public int ComputeByteChecksum(byte value, int index)
+        public int GetBit(byte value, int bitNumber)
         {
-            return AGL_GetBit(value, index);
+            return AGL_GetBit(value, bitNumber);
         }
 
-        public unsafe byte ReadByteAtOffset(byte* buffer, int offset)
+        public unsafe byte SetBit(byte* buffer, int bitNumber)
         {
-            return vK1JovkPFTQ(buffer, offset);
+            return AGL_SetBit(buffer, bitNumber);
         }
 
-        public unsafe byte ReadByteAtIndex(byte* buffer, int index)
+        public unsafe byte ResetBit(byte* buffer, int bitNumber)
         {
-            return MCoJoQpSvhF(buffer, index);
-        }
-
-        /// <summary>
-        /// The stride is passed unchanged. index times stride must stay inside the buffer for the
-        /// read to stay in bounds.
-        /// </summary>
-        public unsafe byte ReadByteWithStride(byte* buffer, int index, int stride)
-        {
-            return vq7Jo3oGGuu(buffer, index, stride);
+            return AGL_ResetBit(buffer, bitNumber);
         }
 
         /// <summary>
-        /// The result of the byte comparison is returned as is. Both regions must hold at least
-        /// count bytes.
+        /// The bitValue and bitNumber are passed unchanged; only the byte at buffer is changed.
         /// </summary>
-        public unsafe int CompareBytes(byte* first, byte* second, int count)
+        public unsafe byte SetBitValue(byte* buffer, int bitNumber, int bitValue)
         {
-            return te7JoNsGOMH(first, second, count);
+            return AGL_SetBitVal(buffer, bitNumber, bitValue);
         }
 
-        public unsafe int CompareBytesEx(byte* first, byte* second, int count)
+        /// <summary>
+        /// The status of the conversion is returned as is. Both regions must hold at least
+        /// length bytes.
+        /// </summary>
+        public unsafe int BufferToString(byte* buffer, byte* text, int length)
         {
-            return kshJouEbvMj(first, second, count);
+            return AGL_Buff2String(buffer, text, length);
+        }
+
+        public unsafe int StringToBuffer(byte* buffer, byte* text, int length)
+        {
+            return AGL_String2Buff(buffer, text, length);
         }
 
         /// <summary>
         /// Takes IntPtr instead of byte pointers, so callers without unsafe context can use it. The
         /// same length rule applies to both regions.
         /// </summary>
-        public int ForwardPointerCopy(IntPtr first, IntPtr second, int count)
+        public int S7StringToString(IntPtr first, IntPtr second, int count)
         {
             return AGL_S7String2String(first, second, count);
         }
 
-        public int ForwardPointerCompare(IntPtr first, IntPtr second, int count)
+        public int StringToS7String(IntPtr first, IntPtr second, int count)
         {
             return AGL_String2S7String(first, second, count);
         }
 
         /// <summary>
-        /// The check result is written through the pointer as well as returned. The result pointer
+        /// The converted result is written through the pointer as well as returned. The result pointer
         /// must point to writable memory.
         /// </summary>
-        public unsafe int ComputeShortCheck(short value, short* result)
+        public unsafe int ConvertBcdToInt16(short value, short* result)
         {
             return AGL_BCD2Int16(value, result);
         }
 
-        public unsafe int ComputeShortCheckEx(short value, short* result)
+        public unsafe int ConvertInt16ToBcd(short value, short* result)
         {
             return AGL_Int162BCD(value, result);
         }
 
-        public unsafe int ComputeIntCheck(int value, int* result)
+        public unsafe int ConvertBcdToInt32(int value, int* result)
         {
             return AGL_BCD2Int32(value, result);
         }
 
-        public unsafe int ComputeIntCheckEx(int value, int* result)
+        public unsafe int ConvertInt32ToBcd(int value, int* result)
         {
             return AGL_Int322BCD(value, result);
         }
