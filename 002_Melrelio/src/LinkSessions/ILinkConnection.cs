@@ -15,15 +15,15 @@ namespace LinkSessions
         string Name { get; }
 
         /// <summary>
-        /// Binds the connection to the given target object. Callers pass the object this connection
-        /// should work with.
+        /// Receives an NCK message as a PROGRESS.
         /// </summary>
-        void Attach( PROGRESS target );
+        void NCKMessageReceived( PROGRESS progress );
 
         /// <summary>
-        /// Reports the outcome of an operation as a RESULT40 together with an integer code.
+        /// Receives a PLC message as a RESULT40. jobNr lets the connection match a result to the job
+        /// that issued it.
         /// </summary>
-        void ReportResult( RESULT40 result
-                         , int code );
+        void PLCMessageReceived( RESULT40 result
+                               , int jobNr );
     }
 }
