@@ -6,9 +6,9 @@ namespace App.Blocks
 	/// </summary>
 	internal class BlockCallContext
 	{
-		private C3qo5TICK6wAKbnH3cCU.ErrorDetails parentBlock;
+		private C3qo5TICK6wAKbnH3cCU.ErrorDetails _Errordetails;
 
-		private PtAjRjICZJFkpVW8yWyo.ConnectionInformation source;
+		private PtAjRjICZJFkpVW8yWyo.ConnectionInformation _Connectioninformation;
 
 		private Melrelio.AGLink.FunctionType functionType;
 
@@ -16,26 +16,26 @@ namespace App.Blocks
 
 		private Melrelio.AGLink.State nextState;
 
-		private bool isActive;
+		private bool _FireConnectionErrorEvent;
 
-		public C3qo5TICK6wAKbnH3cCU.ErrorDetails ParentBlock()
+		public C3qo5TICK6wAKbnH3cCU.ErrorDetails Errordetails()
 		{
-			return parentBlock;
+			return _Errordetails;
 		}
 
-		public void SetParentBlock(C3qo5TICK6wAKbnH3cCU.ErrorDetails value)
+		public void SetErrordetails(C3qo5TICK6wAKbnH3cCU.ErrorDetails value)
 		{
-			parentBlock = value;
+			_Errordetails = value;
 		}
 
-		public PtAjRjICZJFkpVW8yWyo.ConnectionInformation Source()
+		public PtAjRjICZJFkpVW8yWyo.ConnectionInformation Connectioninformation()
 		{
-			return source;
+			return _Connectioninformation;
 		}
 
-		public void SetSource(PtAjRjICZJFkpVW8yWyo.ConnectionInformation value)
+		public void SetConnectioninformation(PtAjRjICZJFkpVW8yWyo.ConnectionInformation value)
 		{
-			source = value;
+			_Connectioninformation = value;
 		}
 
 		public Melrelio.AGLink.FunctionType FunctionType()
@@ -68,24 +68,24 @@ namespace App.Blocks
 			nextState = value;
 		}
 
-		public bool IsActive()
+		public bool FireConnectionErrorEvent()
 		{
-			return isActive;
+			return _FireConnectionErrorEvent;
 		}
 
-		public void SetActive(bool value)
+		public void SetFireConnectionErrorEvent(bool value)
 		{
-			isActive = value;
+			_FireConnectionErrorEvent = value;
 		}
 
 		/// <summary>
-		/// functionType is not set here and keeps its default, and isActive starts false.
+		/// functionType is not set here and keeps its default, and _FireConnectionErrorEvent starts false.
 		/// currentState and nextState share a type, so swapping those two arguments still compiles.
 		/// </summary>
-		public BlockCallContext(PtAjRjICZJFkpVW8yWyo.ConnectionInformation source, C3qo5TICK6wAKbnH3cCU.ErrorDetails parentBlock, Melrelio.AGLink.State currentState, Melrelio.AGLink.State nextState)
+		public BlockCallContext(PtAjRjICZJFkpVW8yWyo.ConnectionInformation conninfo, C3qo5TICK6wAKbnH3cCU.ErrorDetails errordetails, Melrelio.AGLink.State currentState, Melrelio.AGLink.State nextState)
 		{
-			this.source = source;
-			this.parentBlock = parentBlock;
+			this._Connectioninformation = conninfo;
+			this._Errordetails = errordetails;
 			this.currentState = currentState;
 			this.nextState = nextState;
 		}
