@@ -7,9 +7,9 @@ namespace App
 	{
 		protected override void OnInitialize()
 		{
-			// State must be assigned before Initialize, which receives this component.
-			State = new ComponentState();
-			((ComponentInitializer)State).Initialize(this);
+			// _AGL_DataReceiver must be assigned before Initialize, which receives this component.
+			_AGL_DataReceiver = new ComponentState();
+			((ComponentInitializer)_AGL_DataReceiver).Initialize(this);
 		}
 	}
 }
