@@ -459,15 +459,15 @@ namespace AglinkInterop
         }
 
         /// <summary>
-        /// Converts between int and float through the forwarded call. Round-trip exactness is not
+        /// Reinterprets between int and float through the forwarded call. Round-trip exactness is not
         /// enforced here.
         /// </summary>
-        public float ConvertIntToSingle(int value)
+        public float LongAsFloat(int value)
         {
             return AGL_LongAsFloat(value);
         }
 
-        public int ConvertSingleToInt(float value)
+        public int FloatAsLong(float value)
         {
             return AGL_FloatAsLong(value);
         }

@@ -90,9 +90,9 @@ namespace AglinkSessions
         /// </summary>
         public unsafe int Int32ToBcd(int value, int* result) { return AGL_Int322BCD(value, result); }
 
-        public float ConvertIntToSingle(int value) { return AGL_LongAsFloat(value); }
+        public float LongAsFloat(int value) { return AGL_LongAsFloat(value); }
 
-        public int ConvertSingleToInt(float value) { return AGL_FloatAsLong(value); }
+        public int FloatAsLong(float value) { return AGL_FloatAsLong(value); }
 
         public unsafe int TextToDataRw(byte* text, LinkRecord* record) { return AGL_Text2DataRW(text, record); }
 
@@ -317,7 +317,7 @@ namespace AglinkSessions
 
         public int WldEncryptFile(byte[] sourceFile, byte[] targetFile, int mode, byte[] key, uint keyLength) { return AGL_WLD_EncryptFile(sourceFile, targetFile, mode, key, keyLength); }
 
-        public int ExchangeThreeBuffers(byte[] sourceFile, byte[] targetFile, byte[] key, uint keyLength) { return AGL_WLD_DecryptFile(sourceFile, targetFile, key, keyLength); }
+        public int WldDecryptFile(byte[] sourceFile, byte[] targetFile, byte[] key, uint keyLength) { return AGL_WLD_DecryptFile(sourceFile, targetFile, key, keyLength); }
 
         /// <summary>
         /// blockCount is an address, unlike WldReadBlockCount, which returns its count

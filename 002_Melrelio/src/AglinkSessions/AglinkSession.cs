@@ -8,7 +8,7 @@ namespace AglinkSessions
         /// checked at this layer. bufferLength and offset must therefore describe space that exists
         /// in buffer.
         /// </summary>
-        public int ReadBlock(nint handle, byte[] buffer, int bufferLength, int offset, ushort value)
+        public int SymbolicSetAccessBufferS7Counter(nint handle, byte[] buffer, int bufferLength, int offset, ushort value)
         {
             return AGL_Symbolic_SetAccessBufferS7_Counter(handle, buffer, bufferLength, offset, value);
         }
@@ -20,7 +20,7 @@ namespace AglinkSessions
         {
             return AGL_Symbolic_SetAccessBufferS7_Date_and_TimeParts(handle, buffer, bufferLength, offset, year, month, day, hour, minute, second, dayOfWeek, millisecond);
         }
-        public int GetStatus(nint handle, ref int culture)
+        public int SymbolicGetProjectEditingCulture(nint handle, ref int culture)
         {
             return AGL_Symbolic_GetProjectEditingCulture(handle, ref culture);
         }
@@ -32,7 +32,7 @@ namespace AglinkSessions
         /// The count comes back through the ref argument. The return value is only the native
         /// result code.
         /// </summary>
-        public int GetTimeout(nint handle, ref int count)
+        public int SymbolicGetProjectCultureCount(nint handle, ref int count)
         {
             return AGL_Symbolic_GetProjectCultureCount(handle, ref count);
         }
@@ -72,11 +72,11 @@ namespace AglinkSessions
         {
             return AGL_Symbolic_GetEscapedPath(handle, buffer, bufferLength, out length);
         }
-        public int GetVersion(nint handle, out int value)
+        public int SymbolicGetAttributeHmiAccessible(nint handle, out int value)
         {
             return AGL_Symbolic_GetAttributeHMIAccessible(handle, out value);
         }
-        public int GetLimit(nint handle, out int value)
+        public int SymbolicGetAttributeHmiVisible(nint handle, out int value)
         {
             return AGL_Symbolic_GetAttributeHMIVisible(handle, out value);
         }
@@ -137,7 +137,7 @@ namespace AglinkSessions
             return AGL_Symbolic_GetSingleValueAccessSymbolPath(handle, index, buffer, bufferLength, ref length);
         }
         /// <summary>
-        /// SymbolicFindFirstAlarmData, SymbolicFindNextAlarmData and CloseConnection forward to the find-first, find-next and
+        /// SymbolicFindFirstAlarmData, SymbolicFindNextAlarmData and SymbolicFindCloseAlarmData forward to the find-first, find-next and
         /// find-close alarm-data calls. Use them in that order on the same handle.
         /// </summary>
         public int SymbolicFindFirstAlarmData(nint handle, ref uint alarmId)
@@ -148,7 +148,7 @@ namespace AglinkSessions
         {
             return AGL_Symbolic_FindNextAlarmData(handle, ref alarmId);
         }
-        public int CloseConnection(nint handle)
+        public int SymbolicFindCloseAlarmData(nint handle)
         {
             return AGL_Symbolic_FindCloseAlarmData(handle);
         }
@@ -206,7 +206,7 @@ namespace AglinkSessions
         {
             return AGL_Simotion_FreeHandle(handle);
         }
-        public int WriteBuffer(nint handle, byte[] buffer, int bufferLength)
+        public int SimotionGetName(nint handle, byte[] buffer, int bufferLength)
         {
             return AGL_Simotion_GetName(handle, buffer, bufferLength);
         }
@@ -241,7 +241,7 @@ namespace AglinkSessions
         {
             return AGL_Simotion_GetNodeByPath(handle, path, ref node, ref error);
         }
-        public int GetSessionHandle(nint handle, ref nint access)
+        public int SimotionCreateAccess(nint handle, ref nint access)
         {
             return AGL_Simotion_CreateAccess(handle, ref access);
         }
