@@ -400,7 +400,7 @@ namespace AglInterop
       int* p6);
 
     /// <summary>
-    /// The struct pointer is passed as is. The managed layout of y0nhcQehBTsQgjduECc must match
+    /// The struct pointer is passed as is. The managed layout of DATA_RW40_ must match
     /// what the native side expects byte for byte. Reordering its fields or changing their packing
     /// corrupts the result silently.
     /// </summary>
@@ -408,14 +408,14 @@ namespace AglInterop
     private unsafe static extern int AGLSym_GetAlarmSCANOperandEx(
       nint p0,
       int p1,
-      y0nhcQehBTsQgjduECc* p2);
+      DATA_RW40_* p2);
 
     [DllImport("AGLink40_x64.dll")]
     private unsafe static extern int AGLSym_GetAlarmSCANAddValueEx(
       nint p0,
       int p1,
       int p2,
-      y0nhcQehBTsQgjduECc* p3);
+      DATA_RW40_* p3);
 
     [DllImport("AGLink40_x64.dll")]
     private static extern int AGLSym_FormatMessage(
@@ -870,14 +870,14 @@ namespace AglInterop
 
     /// <summary>
     /// Same layout requirement as the imported signature: the pointer must address one valid,
-    /// pinned y0nhcQehBTsQgjduECc.
+    /// pinned DATA_RW40_.
     /// </summary>
-    public unsafe int ManagedGetAlarmScanOperandEx(nint p0, int p1, y0nhcQehBTsQgjduECc* p2)
+    public unsafe int ManagedGetAlarmScanOperandEx(nint p0, int p1, DATA_RW40_* p2)
     {
       return AGLSym_GetAlarmSCANOperandEx(p0, p1, p2);
     }
 
-    public unsafe int ManagedGetAlarmScanAddValueEx(nint p0, int p1, int p2, y0nhcQehBTsQgjduECc* p3)
+    public unsafe int ManagedGetAlarmScanAddValueEx(nint p0, int p1, int p2, DATA_RW40_* p3)
     {
       return AGLSym_GetAlarmSCANAddValueEx(p0, p1, p2, p3);
     }

@@ -278,11 +278,11 @@ namespace NativeLinkApi
         /// </summary>
         unsafe int BindParameter( IntPtr handle
                                 , int index
-                                , aRKQEFETHrLYKlW3xse* parameter );
+                                , DATA_RW40_* parameter );
         unsafe int BindParameterEx( IntPtr handle
                                   , int index
                                   , int count
-                                  , aRKQEFETHrLYKlW3xse* parameters );
+                                  , DATA_RW40_* parameters );
         /// <summary>
         /// Message length is passed as a pointer-sized value, and the timeout is an int.
         /// </summary>
