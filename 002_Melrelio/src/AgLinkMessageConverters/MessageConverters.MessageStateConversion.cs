@@ -11,36 +11,36 @@ namespace AgLinkMessageConverters
         /// the message-structure used in this .Net-Wrapper-Class.
         /// <param name="e">The structure the data is taken from (AglLinkApi.S7_CHANGE_MSG_STATE).</param>
         /// </summary> 
-        public static AglLinkApi.EYJ0iVYLmSkb431Unwy MapChangeMessage(object e)
+        public static AglLinkApi.S7_CHANGE_MSG_STATE_ MapChangeMessage(object e)
         {
-            AglLinkApi.EYJ0iVYLmSkb431Unwy l;
-            l = new AglLinkApi.EYJ0iVYLmSkb431Unwy();
+            AglLinkApi.S7_CHANGE_MSG_STATE_ l;
+            l = new AglLinkApi.S7_CHANGE_MSG_STATE_();
             // The parameter is typed object, so a null or differently typed e throws at the first
             // cast and nothing is returned.
-            l.EHoYKS0FmH = ((AglLinkApi.S7_CHANGE_MSG_STATE)e).EventId;
-            l.GZpYPPNbpC = ((AglLinkApi.S7_CHANGE_MSG_STATE)e).AckState;
-            l.jQ4Yj5NpKU = ((AglLinkApi.S7_CHANGE_MSG_STATE)e).Result;
+            l.EventId = ((AglLinkApi.S7_CHANGE_MSG_STATE)e).EventId;
+            l.AckState = ((AglLinkApi.S7_CHANGE_MSG_STATE)e).AckState;
+            l.Result = ((AglLinkApi.S7_CHANGE_MSG_STATE)e).Result;
             return l;
         }
 
         /// <summary>			
         /// This Method converts the message-structure used in this .Net-Wrapper-Class
         /// to a S7_RCV_MSG_STATE-structure.
-        /// <param name="e">The structure the data is taken from (AglLinkApi.gYFoiSYWDkrlFqTjdm9).</param>
+        /// <param name="e">The structure the data is taken from (AglLinkApi.S7_RCV_MSG_STATE_).</param>
         /// </summary> 
-        public static AglLinkApi.S7_RCV_MSG_STATE MapReceiveMessage(AglLinkApi.gYFoiSYWDkrlFqTjdm9 e)
+        public static AglLinkApi.S7_RCV_MSG_STATE MapReceiveMessage(AglLinkApi.S7_RCV_MSG_STATE_ e)
         {
             AglLinkApi.S7_RCV_MSG_STATE l;
             int i;
             l = new AglLinkApi.S7_RCV_MSG_STATE();
             // The loop runs to the length of the new structure's Msg array, not the source's, so
-            // e.Br7YHKR1gM must hold at least that many entries or indexing throws; any extra
+            // e.Msg must hold at least that many entries or indexing throws; any extra
             // source entries are left out.
             for (i = 0; i < l.Msg.Length; i++)
-                l.Msg[i] = MapMessageState(e.Br7YHKR1gM[i]);
-            l.MsgAnz = e.Dw7YbX9lP7;
-            l.MsgReason = e.AVfY0GsbPF;
-            l.Timestamp = MapTimestamp(e.prCYCvjB4y);
+                l.Msg[i] = MapMessageState(e.Msg[i]);
+            l.MsgAnz = e.MsgAnz;
+            l.MsgReason = e.MsgReason;
+            l.Timestamp = MapTimestamp(e.Timestamp);
             return l;
         }
 
@@ -49,18 +49,18 @@ namespace AgLinkMessageConverters
         /// the message-structure used in this .Net-Wrapper-Class.	
         /// <param name="e">The structure the data is converted from (AglLinkApi.S7_RCV_MSG_STATE).</param>
         /// </summary> 
-        public static AglLinkApi.gYFoiSYWDkrlFqTjdm9 ToReceiveMessage(object e)
+        public static AglLinkApi.S7_RCV_MSG_STATE_ ToReceiveMessage(object e)
         {
-            AglLinkApi.gYFoiSYWDkrlFqTjdm9 l = default(AglLinkApi.gYFoiSYWDkrlFqTjdm9);
+            AglLinkApi.S7_RCV_MSG_STATE_ l = default(AglLinkApi.S7_RCV_MSG_STATE_);
             int i;
             // Here the target array is sized from the source Msg array, so every entry is
             // converted; MsgAnz is copied separately and never limits how many entries are taken.
-            l.Br7YHKR1gM = new AglLinkApi.yYNATYYFy7mH6ynyt0c[((AglLinkApi.S7_RCV_MSG_STATE)e).Msg.Length];
-            for (i = 0; i < l.Br7YHKR1gM.Length; i++)
-                l.Br7YHKR1gM[i] = ToMessageState(((AglLinkApi.S7_RCV_MSG_STATE)e).Msg[i]);
-            l.Dw7YbX9lP7 = ((AglLinkApi.S7_RCV_MSG_STATE)e).MsgAnz;
-            l.AVfY0GsbPF = ((AglLinkApi.S7_RCV_MSG_STATE)e).MsgReason;
-            l.prCYCvjB4y = ToTimestamp(((AglLinkApi.S7_RCV_MSG_STATE)e).Timestamp);
+            l.Msg = new AglLinkApi.S7_MSG_STATE_[((AglLinkApi.S7_RCV_MSG_STATE)e).Msg.Length];
+            for (i = 0; i < l.Msg.Length; i++)
+                l.Msg[i] = ToMessageState(((AglLinkApi.S7_RCV_MSG_STATE)e).Msg[i]);
+            l.MsgAnz = ((AglLinkApi.S7_RCV_MSG_STATE)e).MsgAnz;
+            l.MsgReason = ((AglLinkApi.S7_RCV_MSG_STATE)e).MsgReason;
+            l.Timestamp = ToTimestamp(((AglLinkApi.S7_RCV_MSG_STATE)e).Timestamp);
             return l;
 
         }
@@ -68,15 +68,15 @@ namespace AgLinkMessageConverters
         /// <summary>			
         /// This Method converts the message-structure used in this .Net-Wrapper-Class
         /// to a S7_MSG_STATE-structure.	
-        /// <param name="e">The structure the data is taken from (AglLinkApi.yYNATYYFy7mH6ynyt0c).</param>
+        /// <param name="e">The structure the data is taken from (AglLinkApi.S7_MSG_STATE_).</param>
         /// </summary> 
-        public static AglLinkApi.S7_MSG_STATE MapMessageState(AglLinkApi.yYNATYYFy7mH6ynyt0c e)
+        public static AglLinkApi.S7_MSG_STATE MapMessageState(AglLinkApi.S7_MSG_STATE_ e)
         {
             AglLinkApi.S7_MSG_STATE l;
             l = new AglLinkApi.S7_MSG_STATE();
-            l.EventId = e.ultYXyuxJD;
-            l.EventState = e.BBcYIVfgHn;
-            l.AckState = e.Q13Yx8VcqF;
+            l.EventId = e.EventId;
+            l.EventState = e.EventState;
+            l.AckState = e.AckState;
             return l;
         }
 
@@ -85,33 +85,33 @@ namespace AgLinkMessageConverters
         /// the message-structure used in this .Net-Wrapper-Class.		
         /// <param name="e">The structure the data is converted from (AglLinkApi.S7_MSG_STATE).</param>
         /// </summary> 
-        public static AglLinkApi.yYNATYYFy7mH6ynyt0c ToMessageState(object e)
+        public static AglLinkApi.S7_MSG_STATE_ ToMessageState(object e)
         {
-            AglLinkApi.yYNATYYFy7mH6ynyt0c l;
-            l = new AglLinkApi.yYNATYYFy7mH6ynyt0c();
-            l.ultYXyuxJD = ((AglLinkApi.S7_MSG_STATE)e).EventId;
-            l.BBcYIVfgHn = ((AglLinkApi.S7_MSG_STATE)e).EventState;
-            l.Q13Yx8VcqF = ((AglLinkApi.S7_MSG_STATE)e).AckState;
+            AglLinkApi.S7_MSG_STATE_ l;
+            l = new AglLinkApi.S7_MSG_STATE_();
+            l.EventId = ((AglLinkApi.S7_MSG_STATE)e).EventId;
+            l.EventState = ((AglLinkApi.S7_MSG_STATE)e).EventState;
+            l.AckState = ((AglLinkApi.S7_MSG_STATE)e).AckState;
             return l;
         }
 
         /// <summary>			
         /// This Method converts the date/time-structure used in this .Net-Wrapper-Class
         /// to a DT-structure.
-        /// <param name="e">The structure the data is taken from (AglLinkApi.KEsNsNhw2CDiJWWrMlg).</param>
+        /// <param name="e">The structure the data is taken from (AglLinkApi.DT_).</param>
         /// </summary> 
-        public static AglLinkApi.DT MapTimestamp(AglLinkApi.KEsNsNhw2CDiJWWrMlg e)
+        public static AglLinkApi.DT MapTimestamp(AglLinkApi.DT_ e)
         {
             AglLinkApi.DT l;
             l = new AglLinkApi.DT();
-            l.Hour = e.a2dhbOP1Dq;
-            l.Minute = e.xWlhH6N74l;
-            l.Day = e.tyThCwsMxw;
-            l.Month = e.EsSh05F3Cm;
-            l.Second = e.MwLh8HRDTe;
-            l.Weekday = e.SQZhEhx2Rn;
-            l.Year = e.qTChWu0HOY;
-            l.Zero = e.nwthDfqLhx;
+            l.Hour = e.Hour;
+            l.Minute = e.Minute;
+            l.Day = e.Day;
+            l.Month = e.Month;
+            l.Second = e.Second;
+            l.Weekday = e.Weekday;
+            l.Year = e.Year;
+            l.Zero = e.Zero;
             return l;
         }
 
@@ -120,50 +120,50 @@ namespace AgLinkMessageConverters
         /// the date/time-structure used in this .Net-Wrapper-Class.
         /// <param name="e">The structure the data is converted from (AglLinkApi.DT).</param>
         /// </summary> 
-        public static AglLinkApi.KEsNsNhw2CDiJWWrMlg ToTimestamp(object e)
+        public static AglLinkApi.DT_ ToTimestamp(object e)
         {
-            AglLinkApi.KEsNsNhw2CDiJWWrMlg l = default(AglLinkApi.KEsNsNhw2CDiJWWrMlg);
+            AglLinkApi.DT_ l = default(AglLinkApi.DT_);
             // Each of the eight fields, Zero included, is copied one to one without any range
             // check; this method and MapTimestamp are exact inverses field by field.
-            l.a2dhbOP1Dq = ((AglLinkApi.DT)e).Hour;
-            l.xWlhH6N74l = ((AglLinkApi.DT)e).Minute;
-            l.tyThCwsMxw = ((AglLinkApi.DT)e).Day;
-            l.EsSh05F3Cm = ((AglLinkApi.DT)e).Month;
-            l.MwLh8HRDTe = ((AglLinkApi.DT)e).Second;
-            l.SQZhEhx2Rn = ((AglLinkApi.DT)e).Weekday;
-            l.qTChWu0HOY = ((AglLinkApi.DT)e).Year;
-            l.nwthDfqLhx = ((AglLinkApi.DT)e).Zero;
+            l.Hour = ((AglLinkApi.DT)e).Hour;
+            l.Minute = ((AglLinkApi.DT)e).Minute;
+            l.Day = ((AglLinkApi.DT)e).Day;
+            l.Month = ((AglLinkApi.DT)e).Month;
+            l.Second = ((AglLinkApi.DT)e).Second;
+            l.Weekday = ((AglLinkApi.DT)e).Weekday;
+            l.Year = ((AglLinkApi.DT)e).Year;
+            l.Zero = ((AglLinkApi.DT)e).Zero;
             return l;
         }
 
         /// <summary>			
         /// This Method converts the message-structure used in this .Net-Wrapper-Class
         /// to a S7_OPEN_MSG_STATE-structure.	
-        /// <param name="e">The structure the data is taken from (AglLinkApi.f0Ny3oYhq82f6w9yIDB).</param>
+        /// <param name="e">The structure the data is taken from (AglLinkApi.S7_OPEN_MSG_STATE_).</param>
         /// </summary> 
-        public static AglLinkApi.S7_OPEN_MSG_STATE MapOpenMessageState(AglLinkApi.f0Ny3oYhq82f6w9yIDB e)
+        public static AglLinkApi.S7_OPEN_MSG_STATE MapOpenMessageState(AglLinkApi.S7_OPEN_MSG_STATE_ e)
         {
             AglLinkApi.S7_OPEN_MSG_STATE l;
             int i;
             l = new AglLinkApi.S7_OPEN_MSG_STATE();
-            l.DataTypeG = e.amS4Np7JBn;
-            l.DataTypeC = e.PTHYfl8qfc;
-            l.DataLenG = e.fbE4TnHuya;
-            l.DataLenC = e.FN2YOo0dJZ;
+            l.DataTypeG = e.DataTypeG;
+            l.DataTypeC = e.DataTypeC;
+            l.DataLenG = e.DataLenG;
+            l.DataLenC = e.DataLenC;
             // Both timestamps go through MapTimestamp, so they are converted the same way as the
             // receive-message timestamp.
-            l.TimestampG = MapTimestamp(e.FXr4AjlifE);
-            l.TimestampC = MapTimestamp(e.vGGY7kNhCC);
-            l.AckState = e.gqBY4yHrmV;
-            l.EventState = e.VuyY9GYfTb;
-            l.EventId = e.Qe2YrQMHLD;
-            l.State = e.m09YY7hPiC;
+            l.TimestampG = MapTimestamp(e.TimestampG);
+            l.TimestampC = MapTimestamp(e.TimestampC);
+            l.AckState = e.AckState;
+            l.EventState = e.EventState;
+            l.EventId = e.EventId;
+            l.State = e.State;
             for (i = 0; i < l.DataC.Length; i++)
-                l.DataG[i] = e.ffy4ZEBean[i];
+                l.DataG[i] = e.DataG[i];
             // The source array must hold at least as many bytes as the new structure's DataC
             // array.
             for (i = 0; i < l.DataC.Length; i++)
-                l.DataC[i] = e.xlCYzmKyXx[i];
+                l.DataC[i] = e.DataC[i];
             return l;
         }
 
@@ -172,30 +172,30 @@ namespace AgLinkMessageConverters
         /// the message-structure used in this .Net-Wrapper-Class.		
         /// <param name="e">The structure the data is converted from (AglLinkApi.S7_OPEN_MSG_STATE).</param>
         /// </summary> 
-        public static AglLinkApi.f0Ny3oYhq82f6w9yIDB ToOpenMessage(object e)
+        public static AglLinkApi.S7_OPEN_MSG_STATE_ ToOpenMessage(object e)
         {
-            AglLinkApi.f0Ny3oYhq82f6w9yIDB l = default(AglLinkApi.f0Ny3oYhq82f6w9yIDB);
+            AglLinkApi.S7_OPEN_MSG_STATE_ l = default(AglLinkApi.S7_OPEN_MSG_STATE_);
             int i;
-            l.amS4Np7JBn = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataTypeG;
-            l.PTHYfl8qfc = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataTypeC;
-            l.fbE4TnHuya = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataLenG;
-            l.FN2YOo0dJZ = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataLenC;
+            l.DataTypeG = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataTypeG;
+            l.DataTypeC = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataTypeC;
+            l.DataLenG = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataLenG;
+            l.DataLenC = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataLenC;
             // Both timestamps go through ToTimestamp, which casts its object argument back to DT.
-            l.FXr4AjlifE = ToTimestamp(((AglLinkApi.S7_OPEN_MSG_STATE)e).TimestampG);
-            l.vGGY7kNhCC = ToTimestamp(((AglLinkApi.S7_OPEN_MSG_STATE)e).TimestampC);
-            l.gqBY4yHrmV = ((AglLinkApi.S7_OPEN_MSG_STATE)e).AckState;
-            l.VuyY9GYfTb = ((AglLinkApi.S7_OPEN_MSG_STATE)e).EventState;
-            l.Qe2YrQMHLD = ((AglLinkApi.S7_OPEN_MSG_STATE)e).EventId;
-            l.m09YY7hPiC = ((AglLinkApi.S7_OPEN_MSG_STATE)e).State;
+            l.TimestampG = ToTimestamp(((AglLinkApi.S7_OPEN_MSG_STATE)e).TimestampG);
+            l.TimestampC = ToTimestamp(((AglLinkApi.S7_OPEN_MSG_STATE)e).TimestampC);
+            l.AckState = ((AglLinkApi.S7_OPEN_MSG_STATE)e).AckState;
+            l.EventState = ((AglLinkApi.S7_OPEN_MSG_STATE)e).EventState;
+            l.EventId = ((AglLinkApi.S7_OPEN_MSG_STATE)e).EventId;
+            l.State = ((AglLinkApi.S7_OPEN_MSG_STATE)e).State;
             // New arrays are allocated and filled byte by byte, so the result does not share DataG
             // or DataC with the source; the whole array is copied whatever DataLenG or DataLenC
             // say.
-            l.ffy4ZEBean = new byte[((AglLinkApi.S7_OPEN_MSG_STATE)e).DataG.Length];
-            for (i = 0; i < l.ffy4ZEBean.Length; i++)
-                l.ffy4ZEBean[i] = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataG[i];
-            l.xlCYzmKyXx = new byte[((AglLinkApi.S7_OPEN_MSG_STATE)e).DataC.Length];
-            for (i = 0; i < l.xlCYzmKyXx.Length; i++)
-                l.xlCYzmKyXx[i] = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataC[i];
+            l.DataG = new byte[((AglLinkApi.S7_OPEN_MSG_STATE)e).DataG.Length];
+            for (i = 0; i < l.DataG.Length; i++)
+                l.DataG[i] = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataG[i];
+            l.DataC = new byte[((AglLinkApi.S7_OPEN_MSG_STATE)e).DataC.Length];
+            for (i = 0; i < l.DataC.Length; i++)
+                l.DataC[i] = ((AglLinkApi.S7_OPEN_MSG_STATE)e).DataC[i];
             return l;
 
         }
@@ -205,7 +205,7 @@ namespace AgLinkMessageConverters
         /// to a S7_ALARM_ADD_VALUE-structure.		
         /// <param name="e">The structure the data is converted from (the message-structure used in this .Net-Wrapper-Class).</param>
         /// </summary> 
-        public static AglLinkApi.S7_ALARM_ADD_VALUE MapAlarmAddValue(AglLinkApi.lbq8yN4dlrpDKs0dqKT e)
+        public static AglLinkApi.S7_ALARM_ADD_VALUE MapAlarmAddValue(AglLinkApi.S7_ALARM_ADD_VALUE_ e)
         {
             AglLinkApi.S7_ALARM_ADD_VALUE l;
             int i;
@@ -214,9 +214,9 @@ namespace AgLinkMessageConverters
             // must be at least that long; extra source bytes are left out and DataLen is copied as
             // it stands without trimming.
             for (i = 0; i < l.Data.Length; i++)
-                l.Data[i] = e.KSB4QEko8f[i];
-            l.DataLen = e.dOg45BFG4S;
-            l.DataType = e.dY04pL1dJl;
+                l.Data[i] = e.Data[i];
+            l.DataLen = e.DataLen;
+            l.DataType = e.DataType;
             return l;
         }
 
