@@ -12,7 +12,7 @@ namespace NativeLinkApi
     internal interface INativeLinkApi
     {
         /// <summary>
-        /// Writes the handle for the given session into *handle. Later calls take that handle as
+        /// Opens the given project and writes its handle into *handle. Later calls take that handle as
         /// their first argument.
         /// </summary>
         unsafe int OpenProject( IntPtr session
@@ -32,8 +32,8 @@ namespace NativeLinkApi
         unsafe int GetSymbolCount( IntPtr channel
                                   , int* state );
         /// <summary>
-        /// FindFirstSymbol and FindNextSymbol take the address, buffer and length as native pointer-sized
-        /// values. *result receives a separate outcome in addition to the returned status code.
+        /// FindFirstSymbol and FindNextSymbol take the operand, symbol and comment buffers as native pointer-sized
+        /// values. *result receives the format in addition to the returned status code.
         /// </summary>
         unsafe int FindFirstSymbol( IntPtr handle
                             , IntPtr address
@@ -47,8 +47,7 @@ namespace NativeLinkApi
                              , int* result );
         int FindCloseSymbol( IntPtr channel );
         /// <summary>
-        /// The caller supplies the buffer and must size it for the records the native side writes
-        /// into it. The count comes back through the pointer argument.
+        /// The caller supplies the filter in buffer. The count comes back through the pointer argument.
         /// </summary>
         unsafe int GetSymbolCountFilter( IntPtr handle
                                   , int* count
@@ -62,15 +61,13 @@ namespace NativeLinkApi
         unsafe int ReadPrjDBCount( IntPtr handle
                                   , int* length );
         /// <summary>
-        /// The name is passed as a pointer to 16-bit characters together with an explicit length,
-        /// so it does not need to end in a NUL.
+        /// The DB list is passed as a pointer to 16-bit DB numbers together with an explicit count.
         /// </summary>
         unsafe int ReadPrjDBList( IntPtr handle
                                   , ushort* name
                                   , int length );
         /// <summary>
-        /// On input, *length may carry the buffer capacity. On return, it holds the length the
-        /// native side reports.
+        /// On return, *length holds the DB count the native side reports.
         /// </summary>
         unsafe int ReadPrjDBCountFilter( IntPtr handle
                                  , int* length
@@ -83,8 +80,8 @@ namespace NativeLinkApi
                                , int field
                                , int* info );
         /// <summary>
-        /// FindFirstDbSymbol takes an extra mode argument compared with FindNextDbSymbol. Otherwise both
-        /// report the found position through *position.
+        /// FindFirstDbSymbol takes an extra DB number argument compared with FindNextDbSymbol. Otherwise both
+        /// report the format through *position.
         /// </summary>
         unsafe int FindFirstDbSymbol( IntPtr handle
                              , int mode
@@ -98,7 +95,7 @@ namespace NativeLinkApi
                                , IntPtr result
                                , int* position );
         /// <summary>
-        /// Pairs with CloseAlarms and takes the same handle.
+        /// Pairs with FindFirstDbSymbol and takes the same handle.
         /// </summary>
         int FindCloseDbSymbol( IntPtr handle );
         unsafe int GetDbSymbolCountFilter( IntPtr handle
@@ -106,8 +103,8 @@ namespace NativeLinkApi
                                  , int* length
                                  , IntPtr buffer );
         /// <summary>
-        /// The extended form adds key, options and target pointers to GetDbSymbolCountFilter. The length
-        /// and buffer arguments keep the same roles.
+        /// FindFirstDbSymbolFilter adds operand, symbol and comment pointers to GetDbSymbolCountFilter. The DB
+        /// number and filter arguments keep the same roles.
         /// </summary>
         unsafe int FindFirstDbSymbolFilter( IntPtr handle
                                    , int field
@@ -154,7 +151,7 @@ namespace NativeLinkApi
         int OpenAlarms( IntPtr table );
         int CloseAlarms( IntPtr handle );
         /// <summary>
-        /// Both error getters write an integer into *error. Call them before FindCloseAlarmData, because
+        /// FindFirstAlarmData and FindNextAlarmData write an alarm number into *error. Call them before FindCloseAlarmData, because
         /// that call takes the same handle.
         /// </summary>
         unsafe int FindFirstAlarmData( IntPtr handle
@@ -166,7 +163,7 @@ namespace NativeLinkApi
                      , int option
                      , IntPtr value );
         /// <summary>
-        /// The Ex forms of the option and limit calls pass an explicit byte length with the value
+        /// The alarm name, type, base name and type name calls pass an explicit byte length with the value
         /// pointer. The buffer behind the pointer must be at least that long.
         /// </summary>
         int GetAlarmName( IntPtr handle
@@ -192,8 +189,8 @@ namespace NativeLinkApi
                            , int limit
                            , int* value );
         /// <summary>
-        /// The kind and index arguments select which statistic or counter is written into *value.
-        /// The plain and Ex forms share the same signature.
+        /// The kind and index arguments select the alarm and signal whose message class, priority,
+        /// acknowledgement group or acknowledgement is written into *value. The four share the same signature.
         /// </summary>
         unsafe int GetAlarmMsgClass( IntPtr handle
                                 , int kind
@@ -218,7 +215,7 @@ namespace NativeLinkApi
                                , int kind
                                , int* info );
         /// <summary>
-        /// The date and time come back as two separate integers.
+        /// The language and whether it is the default come back as two separate integers.
         /// </summary>
         unsafe int FindFirstAlarmTextLanguage( IntPtr handle
                               , int* date
@@ -230,7 +227,7 @@ namespace NativeLinkApi
         int SetAlarmTextDefaultLanguage( IntPtr handle
                    , int mode );
         /// <summary>
-        /// GetAlarmText and GetAlarmInfo address memory by area, number and offset. The buffer passed
+        /// GetAlarmText and GetAlarmInfo select the text by alarm number, signal and language. The buffer passed
         /// in must hold at least length bytes.
         /// </summary>
         int GetAlarmText( IntPtr handle
@@ -246,8 +243,8 @@ namespace NativeLinkApi
                        , IntPtr buffer
                        , int length );
         /// <summary>
-        /// GetAlarmAddText takes a query identifier. The same identifier is then passed to
-        /// GetAlarmSCANOperand, GetAlarmSCANInterval and GetAlarmSCANAddValue to read its state back.
+        /// GetAlarmAddText takes an alarm number. The same number is passed to
+        /// GetAlarmSCANOperand, GetAlarmSCANInterval and GetAlarmSCANAddValue to read that alarm's SCAN data.
         /// </summary>
         int GetAlarmAddText( IntPtr handle
                         , int query
@@ -273,8 +270,8 @@ namespace NativeLinkApi
                                   , int* error
                                   , int* length );
         /// <summary>
-        /// Takes a pointer to a single parameter struct. GetAlarmSCANAddValueEx takes a pointer to count
-        /// consecutive structs.
+        /// Takes a pointer to a single DATA_RW40_ struct. GetAlarmSCANAddValueEx also takes the index of
+        /// the add value.
         /// </summary>
         unsafe int GetAlarmSCANOperandEx( IntPtr handle
                                 , int index
@@ -284,7 +281,7 @@ namespace NativeLinkApi
                                   , int count
                                   , DATA_RW40_* parameters );
         /// <summary>
-        /// Message length is passed as a pointer-sized value, and the timeout is an int.
+        /// The output buffer is passed as a pointer-sized value, and its length is an int.
         /// </summary>
         int FormatMessage( IntPtr handle
                        , IntPtr target
@@ -301,7 +298,7 @@ namespace NativeLinkApi
         int SelectTextlib( IntPtr handle
                             , IntPtr callback );
         /// <summary>
-        /// FindFirstTextlibText and FindNextTextlibText take the buffer capacity as size and report the byte count
+        /// FindFirstTextlibText and FindNextTextlibText take the buffer capacity as size and report the text id
         /// through *length.
         /// </summary>
         unsafe int FindFirstTextlibText( IntPtr handle
@@ -324,7 +321,7 @@ namespace NativeLinkApi
         int GetTextFromReal(IntPtr handle
                          , IntPtr process);
         /// <summary>
-        /// Unlike the other calls here, the range bounds come back through ref ints rather than raw
+        /// Unlike the other calls here, the format and value format come back through ref ints rather than raw
         /// pointers, so no unsafe context is needed.
         /// </summary>
         int GetValueFromText( IntPtr handle
@@ -332,8 +329,8 @@ namespace NativeLinkApi
                     , ref int start
                     , ref int end );
         /// <summary>
-        /// The one float result comes back through a pointer. Writes and array reads use untyped
-        /// pointers with a separate result pointer.
+        /// The one float result comes back through a pointer. The block count, block list and DB
+        /// dependency calls that follow use untyped pointers.
         /// </summary>
         unsafe int GetRealFromText( IntPtr handle
                                 , float* value );
@@ -369,7 +366,7 @@ namespace NativeLinkApi
                            , IntPtr state
                            , IntPtr result );
         /// <summary>
-        /// Takes an extra flags argument, which CloseProject does not.
+        /// Takes an extra find-handle argument, which the other FindClose calls do not.
         /// </summary>
         int FindCloseDeclaration( IntPtr session
                           , int flags );
