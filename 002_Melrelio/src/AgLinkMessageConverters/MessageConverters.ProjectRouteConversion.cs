@@ -11,22 +11,22 @@ namespace AgLinkMessageConverters {
             AglLinkApi.S7Project project = new AglLinkApi.S7Project();
 
             // Conn is assumed to hold at least sixteen elements after the constructor runs.
-            project.Conn[0] = ToS7Endpoint(connection.N3SrAYq4qJ);
-            project.Conn[1] = ToS7Endpoint(connection.TDPrN2C0TK);
-            project.Conn[2] = ToS7Endpoint(connection.c3MrTjADXv);
-            project.Conn[3] = ToS7Endpoint(connection.qvYrZ86LDu);
-            project.Conn[4] = ToS7Endpoint(connection.pYOrevkbhG);
-            project.Conn[5] = ToS7Endpoint(connection.hilrscwa1D);
-            project.Conn[6] = ToS7Endpoint(connection.sEPrlW91hR);
-            project.Conn[7] = ToS7Endpoint(connection.fy5rdVRCVg);
-            project.Conn[8] = ToS7Endpoint(connection.WJLrpuxlQE);
-            project.Conn[9] = ToS7Endpoint(connection.xNDr5Ydvlf);
-            project.Conn[10] = ToS7Endpoint(connection.kkHrQnqfnw);
-            project.Conn[11] = ToS7Endpoint(connection.gDvrqPgPQr);
-            project.Conn[12] = ToS7Endpoint(connection.GyArkY04gv);
-            project.Conn[13] = ToS7Endpoint(connection.oSXr3iCK9X);
-            project.Conn[14] = ToS7Endpoint(connection.eVirJiBsPG);
-            project.Conn[15] = ToS7Endpoint(connection.nOErgC4UMT);
+            project.Conn[0] = ToS7Endpoint(connection.Conn1);
+            project.Conn[1] = ToS7Endpoint(connection.Conn2);
+            project.Conn[2] = ToS7Endpoint(connection.Conn3);
+            project.Conn[3] = ToS7Endpoint(connection.Conn4);
+            project.Conn[4] = ToS7Endpoint(connection.Conn5);
+            project.Conn[5] = ToS7Endpoint(connection.Conn6);
+            project.Conn[6] = ToS7Endpoint(connection.Conn7);
+            project.Conn[7] = ToS7Endpoint(connection.Conn8);
+            project.Conn[8] = ToS7Endpoint(connection.Conn9);
+            project.Conn[9] = ToS7Endpoint(connection.Conn10);
+            project.Conn[10] = ToS7Endpoint(connection.Conn11);
+            project.Conn[11] = ToS7Endpoint(connection.Conn12);
+            project.Conn[12] = ToS7Endpoint(connection.Conn13);
+            project.Conn[13] = ToS7Endpoint(connection.Conn14);
+            project.Conn[14] = ToS7Endpoint(connection.Conn15);
+            project.Conn[15] = ToS7Endpoint(connection.Conn16);
 
             return project;
         }
@@ -40,22 +40,22 @@ namespace AgLinkMessageConverters {
             // Starts from the zero value, so any field not assigned below stays zero.
             AglLinkApi.ConnectionInfo connection = default(AglLinkApi.ConnectionInfo);
 
-            connection.N3SrAYq4qJ = FromS7Endpoint(project.Conn[0]);
-            connection.TDPrN2C0TK = FromS7Endpoint(project.Conn[1]);
-            connection.c3MrTjADXv = FromS7Endpoint(project.Conn[2]);
-            connection.qvYrZ86LDu = FromS7Endpoint(project.Conn[3]);
-            connection.pYOrevkbhG = FromS7Endpoint(project.Conn[4]);
-            connection.hilrscwa1D = FromS7Endpoint(project.Conn[5]);
-            connection.sEPrlW91hR = FromS7Endpoint(project.Conn[6]);
-            connection.fy5rdVRCVg = FromS7Endpoint(project.Conn[7]);
-            connection.WJLrpuxlQE = FromS7Endpoint(project.Conn[8]);
-            connection.xNDr5Ydvlf = FromS7Endpoint(project.Conn[9]);
-            connection.kkHrQnqfnw = FromS7Endpoint(project.Conn[10]);
-            connection.gDvrqPgPQr = FromS7Endpoint(project.Conn[11]);
-            connection.GyArkY04gv = FromS7Endpoint(project.Conn[12]);
-            connection.oSXr3iCK9X = FromS7Endpoint(project.Conn[13]);
-            connection.eVirJiBsPG = FromS7Endpoint(project.Conn[14]);
-            connection.nOErgC4UMT = FromS7Endpoint(project.Conn[15]);
+            connection.Conn1 = FromS7Endpoint(project.Conn[0]);
+            connection.Conn2 = FromS7Endpoint(project.Conn[1]);
+            connection.Conn3 = FromS7Endpoint(project.Conn[2]);
+            connection.Conn4 = FromS7Endpoint(project.Conn[3]);
+            connection.Conn5 = FromS7Endpoint(project.Conn[4]);
+            connection.Conn6 = FromS7Endpoint(project.Conn[5]);
+            connection.Conn7 = FromS7Endpoint(project.Conn[6]);
+            connection.Conn8 = FromS7Endpoint(project.Conn[7]);
+            connection.Conn9 = FromS7Endpoint(project.Conn[8]);
+            connection.Conn10 = FromS7Endpoint(project.Conn[9]);
+            connection.Conn11 = FromS7Endpoint(project.Conn[10]);
+            connection.Conn12 = FromS7Endpoint(project.Conn[11]);
+            connection.Conn13 = FromS7Endpoint(project.Conn[12]);
+            connection.Conn14 = FromS7Endpoint(project.Conn[13]);
+            connection.Conn15 = FromS7Endpoint(project.Conn[14]);
+            connection.Conn16 = FromS7Endpoint(project.Conn[15]);
 
             return connection;
         }
@@ -63,16 +63,16 @@ namespace AgLinkMessageConverters {
         public static AglLinkApi.S7Project1 ToS7Endpoint(AglLinkApi.NativePlcEntry entry) {
             AglLinkApi.S7Project1 endpoint = new AglLinkApi.S7Project1();
 
-            endpoint.LocRackNr = entry.kAOrCuBBtQ;
-            endpoint.LocResource = entry.S6br0A7rKA;
-            endpoint.LocSlotNr = entry.tc1rbIrHvK;
+            endpoint.LocRackNr = entry.bLocRackNr;
+            endpoint.LocResource = entry.bLocResource;
+            endpoint.LocSlotNr = entry.bLocSlotNr;
             // The byte is cast to PLC_Class unchecked, so a value with no named member comes
             // through as an undefined enum value.
-            endpoint.PLCClass = (AglLinkApi.PLC_Class)entry.dA2r8lLnfX;
-            endpoint.PlcNr = entry.SYpraxTsFD;
-            endpoint.RemRackNr = entry.r66rGpxN6l;
-            endpoint.RemResource = entry.UsDrid7u6Q;
-            endpoint.RemSlotNr = entry.AYTrwKv5Lr;
+            endpoint.PLCClass = (AglLinkApi.PLC_Class)entry.bPLCClass;
+            endpoint.PlcNr = entry.lPlcNr;
+            endpoint.RemRackNr = entry.bRemRackNr;
+            endpoint.RemResource = entry.bRemResource;
+            endpoint.RemSlotNr = entry.bRemSlotNr;
 
             return endpoint;
         }
@@ -82,23 +82,23 @@ namespace AgLinkMessageConverters {
             AglLinkApi.S7Project1 endpoint = (AglLinkApi.S7Project1)source;
             AglLinkApi.NativePlcEntry entry = default(AglLinkApi.NativePlcEntry);
 
-            entry.kAOrCuBBtQ = endpoint.LocRackNr;
-            entry.S6br0A7rKA = endpoint.LocResource;
-            entry.tc1rbIrHvK = endpoint.LocSlotNr;
+            entry.bLocRackNr = endpoint.LocRackNr;
+            entry.bLocResource = endpoint.LocResource;
+            entry.bLocSlotNr = endpoint.LocSlotNr;
             // An enum value above 255 loses its high bits in this byte cast.
-            entry.dA2r8lLnfX = (byte)endpoint.PLCClass;
-            entry.SYpraxTsFD = endpoint.PlcNr;
-            entry.r66rGpxN6l = endpoint.RemRackNr;
-            entry.UsDrid7u6Q = endpoint.RemResource;
-            entry.AYTrwKv5Lr = endpoint.RemSlotNr;
+            entry.bPLCClass = (byte)endpoint.PLCClass;
+            entry.lPlcNr = endpoint.PlcNr;
+            entry.bRemRackNr = endpoint.RemRackNr;
+            entry.bRemResource = endpoint.RemResource;
+            entry.bRemSlotNr = endpoint.RemSlotNr;
             // The three scalar fields and the two arrays are never read from the endpoint, so
             // converting there and back always resets them to zero. The arrays are always new,
             // with two bytes and four uints.
-            entry.nNQrWo96kT = 0;
-            entry.HfDrHKua37 = 0;
-            entry.cLYrD7hOdn = 0;
-            entry.paWrEBhFoJ = new byte[2];
-            entry.Nh8rFGx1XF = new uint[4];
+            entry.bDummy1 = 0;
+            entry.bDummy2 = 0;
+            entry.bID = 0;
+            entry.bReserve = new byte[2];
+            entry.dwReserve = new uint[4];
 
             return entry;
         }
@@ -110,22 +110,22 @@ namespace AgLinkMessageConverters {
         public static AglLinkApi.S7Route ToS7Route(AglLinkApi.StationInfo station) {
             AglLinkApi.S7Route route = new AglLinkApi.S7Route();
 
-            route.Route[0] = ToS7Route(station.Hl9rxLIXre);
-            route.Route[1] = ToS7Route(station.JdsrubGkda);
-            route.Route[2] = ToS7Route(station.UkwrtgcWyn);
-            route.Route[3] = ToS7Route(station.YuVr1BkLvE);
-            route.Route[4] = ToS7Route(station.KDVrRosYJ6);
-            route.Route[5] = ToS7Route(station.uQVryDrMIT);
-            route.Route[6] = ToS7Route(station.Ti5rvfNe0o);
-            route.Route[7] = ToS7Route(station.z7RrBnJSpi);
-            route.Route[8] = ToS7Route(station.Qc0rnou43i);
-            route.Route[9] = ToS7Route(station.RZarUWxM0V);
-            route.Route[10] = ToS7Route(station.ImAroQwBT6);
-            route.Route[11] = ToS7Route(station.opqrVyZUrA);
-            route.Route[12] = ToS7Route(station.pe2rcafhAj);
-            route.Route[13] = ToS7Route(station.t9irhDnJ3M);
-            route.Route[14] = ToS7Route(station.h9DrYg6MZg);
-            route.Route[15] = ToS7Route(station.kOSr4kJhTX);
+            route.Route[0] = ToS7Route(station.Route1);
+            route.Route[1] = ToS7Route(station.Route2);
+            route.Route[2] = ToS7Route(station.Route3);
+            route.Route[3] = ToS7Route(station.Route4);
+            route.Route[4] = ToS7Route(station.Route5);
+            route.Route[5] = ToS7Route(station.Route6);
+            route.Route[6] = ToS7Route(station.Route7);
+            route.Route[7] = ToS7Route(station.Route8);
+            route.Route[8] = ToS7Route(station.Route9);
+            route.Route[9] = ToS7Route(station.Route10);
+            route.Route[10] = ToS7Route(station.Route11);
+            route.Route[11] = ToS7Route(station.Route12);
+            route.Route[12] = ToS7Route(station.Route13);
+            route.Route[13] = ToS7Route(station.Route14);
+            route.Route[14] = ToS7Route(station.Route15);
+            route.Route[15] = ToS7Route(station.Route16);
 
             return route;
         }
@@ -139,22 +139,22 @@ namespace AgLinkMessageConverters {
             // Fields not set below keep their zero value.
             AglLinkApi.StationInfo station = default(AglLinkApi.StationInfo);
 
-            station.Hl9rxLIXre = FromS7Route2(route.Route[0]);
-            station.JdsrubGkda = FromS7Route2(route.Route[1]);
-            station.UkwrtgcWyn = FromS7Route2(route.Route[2]);
-            station.YuVr1BkLvE = FromS7Route2(route.Route[3]);
-            station.KDVrRosYJ6 = FromS7Route2(route.Route[4]);
-            station.uQVryDrMIT = FromS7Route2(route.Route[5]);
-            station.Ti5rvfNe0o = FromS7Route2(route.Route[6]);
-            station.z7RrBnJSpi = FromS7Route2(route.Route[7]);
-            station.Qc0rnou43i = FromS7Route2(route.Route[8]);
-            station.RZarUWxM0V = FromS7Route2(route.Route[9]);
-            station.ImAroQwBT6 = FromS7Route2(route.Route[10]);
-            station.opqrVyZUrA = FromS7Route2(route.Route[11]);
-            station.pe2rcafhAj = FromS7Route2(route.Route[12]);
-            station.t9irhDnJ3M = FromS7Route2(route.Route[13]);
-            station.h9DrYg6MZg = FromS7Route2(route.Route[14]);
-            station.kOSr4kJhTX = FromS7Route2(route.Route[15]);
+            station.Route1 = FromS7Route2(route.Route[0]);
+            station.Route2 = FromS7Route2(route.Route[1]);
+            station.Route3 = FromS7Route2(route.Route[2]);
+            station.Route4 = FromS7Route2(route.Route[3]);
+            station.Route5 = FromS7Route2(route.Route[4]);
+            station.Route6 = FromS7Route2(route.Route[5]);
+            station.Route7 = FromS7Route2(route.Route[6]);
+            station.Route8 = FromS7Route2(route.Route[7]);
+            station.Route9 = FromS7Route2(route.Route[8]);
+            station.Route10 = FromS7Route2(route.Route[9]);
+            station.Route11 = FromS7Route2(route.Route[10]);
+            station.Route12 = FromS7Route2(route.Route[11]);
+            station.Route13 = FromS7Route2(route.Route[12]);
+            station.Route14 = FromS7Route2(route.Route[13]);
+            station.Route15 = FromS7Route2(route.Route[14]);
+            station.Route16 = FromS7Route2(route.Route[15]);
 
             return station;
         }
