@@ -26,8 +26,8 @@ namespace AgLinkMessageConverters
                 nativeConnections[index] = ToS5NativeConnection(((AglLinkApi.S5tcpip)connections).Conn[index]);
             }
 
-            IntPtr position = HandleAllocator.ArrayMarshal.NyqNI8qjI1a(block, 0L);
-            position = HandleAllocator.ArrayMarshal.utoNI0r4k5t<AglLinkApi.S5NativeConnection>(nativeConnections, count, position);
+            IntPtr position = HandleAllocator.ArrayMarshal.Offset(block, 0L);
+            position = HandleAllocator.ArrayMarshal.WriteArray<AglLinkApi.S5NativeConnection>(nativeConnections, count, position);
             return block;
         }
 
@@ -49,8 +49,8 @@ namespace AgLinkMessageConverters
                 nativeConnections[index] = FromRedConn1(((AglLinkApi.S7RedConn)redConnection).Conn[index]);
             }
 
-            IntPtr position = HandleAllocator.ArrayMarshal.NyqNI8qjI1a(block, 0L);
-            position = HandleAllocator.ArrayMarshal.utoNI0r4k5t<AglLinkApi.S7NativeConnection>(nativeConnections, count, position);
+            IntPtr position = HandleAllocator.ArrayMarshal.Offset(block, 0L);
+            position = HandleAllocator.ArrayMarshal.WriteArray<AglLinkApi.S7NativeConnection>(nativeConnections, count, position);
             // The flags go where the array copy left off, so they must land inside the extra bytes
             // added to the size above.
             Marshal.WriteInt32(position, (int)((AglLinkApi.S7RedConn)redConnection).Flags);
@@ -60,18 +60,18 @@ namespace AgLinkMessageConverters
         public static AglLinkApi.S7tcpip1 FromS7NativeConnection(AglLinkApi.S7NativeConnectionInfo native)
         {
             AglLinkApi.S7tcpip1 result = new AglLinkApi.S7tcpip1();
-            result.Address = BytesToString(native.Midf4Ak2ml);
-            result.ConnType = native.yF7foWDJgm;
-            result.Credits = native.EBvfvrOx3v;
-            result.Flags = native.dKyf9ef68H;
-            result.PLCClass = (AglLinkApi.PLC_Class)native.xM6fh7vSD4;
-            result.PlcNr = native.UnFfyNKgXZ;
-            result.RemoteRackNr = native.IVCfVnOHim;
-            result.RemoteSlotNr = native.gVifcD4utl;
-            result.TimeOut = native.gXUf1UN83j;
-            result.PortNr = native.xySfrba1Nf;
-            result.OwnPortNr = native.w3Af7LErjF;
-            result.OwnAddress = native.JCCffo2VQo;
+            result.Address = BytesToString(native.Address);
+            result.ConnType = native.bConnType;
+            result.Credits = native.bCredits;
+            result.Flags = native.Flags;
+            result.PLCClass = (AglLinkApi.PLC_Class)native.PLCClass;
+            result.PlcNr = native.wPlcNr;
+            result.RemoteRackNr = native.bRemRackNr;
+            result.RemoteSlotNr = native.bRemSlotNr;
+            result.TimeOut = native.lTimeOut;
+            result.PortNr = native.wPortNr;
+            result.OwnPortNr = native.wOwnPortNr;
+            result.OwnAddress = native.dwOwnAddress;
             return result;
         }
 
@@ -79,40 +79,40 @@ namespace AgLinkMessageConverters
         {
             AglLinkApi.S7tcpip1 source = (AglLinkApi.S7tcpip1)connection;
             AglLinkApi.S7NativeConnectionInfo result = default(AglLinkApi.S7NativeConnectionInfo);
-            result.Midf4Ak2ml = CopyStringToBytes(64, source.Address);
-            result.yF7foWDJgm = source.ConnType;
-            result.EBvfvrOx3v = source.Credits;
-            result.dKyf9ef68H = source.Flags;
+            result.Address = CopyStringToBytes(64, source.Address);
+            result.bConnType = source.ConnType;
+            result.bCredits = source.Credits;
+            result.Flags = source.Flags;
             // The cast is unchecked, so an enum value above 255 would wrap.
-            result.xM6fh7vSD4 = (byte)source.PLCClass;
-            result.UnFfyNKgXZ = source.PlcNr;
-            result.IVCfVnOHim = source.RemoteRackNr;
-            result.gVifcD4utl = source.RemoteSlotNr;
-            result.gXUf1UN83j = source.TimeOut;
-            result.xySfrba1Nf = source.PortNr;
-            result.w3Af7LErjF = source.OwnPortNr;
-            result.JCCffo2VQo = source.OwnAddress;
+            result.PLCClass = (byte)source.PLCClass;
+            result.wPlcNr = source.PlcNr;
+            result.bRemRackNr = source.RemoteRackNr;
+            result.bRemSlotNr = source.RemoteSlotNr;
+            result.lTimeOut = source.TimeOut;
+            result.wPortNr = source.PortNr;
+            result.wOwnPortNr = source.OwnPortNr;
+            result.dwOwnAddress = source.OwnAddress;
             // These fields have no managed counterpart and are always written as zero.
-            result.cP1fBHSG2X = 0;
-            result.Oo8fO6xmka = new int[5];
-            result.HPXfY1SarV = new int[3];
-            result.HRnfUqs2uU = 0;
-            result.k6YfRTCXJi = 0;
-            result.GrLfnDFa2x = 0;
+            result.bReserveL5 = 0;
+            result.lReserve = new int[5];
+            result.lReserveL4 = new int[3];
+            result.lReserveL5 = 0;
+            result.wDummy = 0;
+            result.wMaxPDUSize = 0;
             return result;
         }
 
         public static AglLinkApi.S5tcpip1 FromS5NativeConnection(AglLinkApi.S5NativeConnection native)
         {
             AglLinkApi.S5tcpip1 result = new AglLinkApi.S5tcpip1();
-            result.Address = BytesToString(native.n0AOgxxjVR);
-            result.Flags = native.afYO2qqQxX;
+            result.Address = BytesToString(native.Address);
+            result.Flags = native.Flags;
             // Only the value 1 reads as true, and any other value reads as false.
-            result.NoRFC1006 = native.SISOqjmp3E == 1;
-            result.PlcNr = native.zHCO53qE5N;
-            result.Recv = BuildIpConnection(native.S2kO3QRki9);
-            result.Send = BuildIpConnection(native.MhjOkrjQIK);
-            result.TimeOut = native.JivOpZMLS5;
+            result.NoRFC1006 = native.boNoRFC1006 == 1;
+            result.PlcNr = native.lPlcNr;
+            result.Recv = BuildIpConnection(native.Recv);
+            result.Send = BuildIpConnection(native.Send);
+            result.TimeOut = native.lTimeOut;
             return result;
         }
 
@@ -121,35 +121,35 @@ namespace AgLinkMessageConverters
             AglLinkApi.S5tcpip1 source = (AglLinkApi.S5tcpip1)connection;
             AglLinkApi.S5NativeConnection result = default(AglLinkApi.S5NativeConnection);
             // The native address field has a fixed width of 64 bytes.
-            result.n0AOgxxjVR = CopyStringToBytes(64, source.Address);
-            result.afYO2qqQxX = source.Flags;
+            result.Address = CopyStringToBytes(64, source.Address);
+            result.Flags = source.Flags;
             // The flag is always written as 1 or 0, which the read side above expects.
-            result.SISOqjmp3E = source.NoRFC1006 ? 1 : 0;
-            result.zHCO53qE5N = source.PlcNr;
-            result.S2kO3QRki9 = BuildEndpoint(source.Recv);
-            result.MhjOkrjQIK = BuildEndpoint(source.Send);
-            result.JivOpZMLS5 = source.TimeOut;
+            result.boNoRFC1006 = source.NoRFC1006 ? 1 : 0;
+            result.lPlcNr = source.PlcNr;
+            result.Recv = BuildEndpoint(source.Recv);
+            result.Send = BuildEndpoint(source.Send);
+            result.lTimeOut = source.TimeOut;
             // These fields are filled with zeroed arrays whose lengths are fixed, so they must
             // stay as given.
-            result.RZpOm8q1iU = new int[5];
-            result.UejOM2MXeV = new int[2];
-            result.VVsOJtBxH8 = new int[3];
-            result.illOQ60Q8F = new int[2];
+            result.lReserve = new int[5];
+            result.lReserveL2 = new int[2];
+            result.lReserveL4 = new int[3];
+            result.lReserveL5 = new int[2];
             return result;
         }
 
         public static AglLinkApi.S7tcpipTia1 ToS7TcpIpTiaConnection(AglLinkApi.S7TcpIpTiaSettings settings)
         {
             AglLinkApi.S7tcpipTia1 result = new AglLinkApi.S7tcpipTia1();
-            result.Flags = settings.fREOuwKeKo;
-            result.Address = BytesToString(settings.lwhOxkNTCv);
-            result.ConnTypeEx = (AglLinkApi.ConnTypeEx)settings.axxOFNjVEO;
-            result.PLCClassEx = (AglLinkApi.PLC_ClassEx)settings.Wd2OHvyXwL;
-            result.OwnAddress = settings.rbaORlI9L8;
-            result.PlcNr = settings.UiKObDma2L;
-            result.PortNr = settings.IWvOtDUyix;
-            result.TimeOut = settings.ASnO0lpU8w;
-            result.OwnPortNr = settings.MQuO1GEwxg;
+            result.Flags = settings.Flags;
+            result.Address = BytesToString(settings.Address);
+            result.ConnTypeEx = (AglLinkApi.ConnTypeEx)settings.bConnTypeEx;
+            result.PLCClassEx = (AglLinkApi.PLC_ClassEx)settings.bPLCClassEx;
+            result.OwnAddress = settings.dwOwnAddress;
+            result.PlcNr = settings.wPlcNr;
+            result.PortNr = settings.wPortNr;
+            result.TimeOut = settings.lTimeOut;
+            result.OwnPortNr = settings.wOwnPortNr;
             return result;
         }
     }

@@ -16,27 +16,27 @@ namespace AgLinkMessageConverters {
 
 			// Arrays get fixed lengths and stay zeroed. The zero fields below take no value from
 			// the source.
-			m.LZwOXhoTkp = new int[3];
-			m.IvqOyTB8YY = new int[5];
+			m.lReserveL4 = new int[3];
+			m.lReserve = new int[5];
 			// e must be an S7tcpipTia1. Any other type throws InvalidCastException here, and null
 			// throws on the first member read.
-			m.ASnO0lpU8w = ((S7tcpipTia1)e).TimeOut;
-			m.rbaORlI9L8 = ((S7tcpipTia1)e).OwnAddress;
+			m.lTimeOut = ((S7tcpipTia1)e).TimeOut;
+			m.dwOwnAddress = ((S7tcpipTia1)e).OwnAddress;
 			// The address goes into a 64-byte buffer, while BuildEndpoint packs each endpoint text
 			// into 16 bytes.
-			m.lwhOxkNTCv = CopyStringToBytes(64, ((S7tcpipTia1)e).Address);
-			m.fREOuwKeKo = ((S7tcpipTia1)e).Flags;
-			m.IWvOtDUyix = ((S7tcpipTia1)e).PortNr;
-			m.MQuO1GEwxg = ((S7tcpipTia1)e).OwnPortNr;
-			m.bRAOIwgZn6 = new byte[3];
+			m.Address = CopyStringToBytes(64, ((S7tcpipTia1)e).Address);
+			m.Flags = ((S7tcpipTia1)e).Flags;
+			m.wPortNr = ((S7tcpipTia1)e).PortNr;
+			m.wOwnPortNr = ((S7tcpipTia1)e).OwnPortNr;
+			m.bReserveL4 = new byte[3];
 			m.TU8OEcrlmJ = 0;
 			m.NU9O8Hu0jd = 0;
 			m.qviODkxq0W = 0;
 			m.jQ7OCCaFd3 = 0;
-			m.UiKObDma2L = ((S7tcpipTia1)e).PlcNr;
+			m.wPlcNr = ((S7tcpipTia1)e).PlcNr;
 			// The byte cast keeps only the low 8 bits, so a value of 260 would be stored as 4.
-			m.Wd2OHvyXwL = (byte)((S7tcpipTia1)e).PLCClassEx;
-			m.axxOFNjVEO = (byte)((S7tcpipTia1)e).ConnTypeEx;
+			m.bPLCClassEx = (byte)((S7tcpipTia1)e).PLCClassEx;
+			m.bConnTypeEx = (byte)((S7tcpipTia1)e).ConnTypeEx;
 			return m;
 		}
 
@@ -48,13 +48,13 @@ namespace AgLinkMessageConverters {
 		public static IP_Conn BuildIpConnection(ChannelInfo e) {
 			IP_Conn m = new IP_Conn();
 
-			m.PortNr = e.orjO9R6PTI;
-			m.Local = BytesToString(e.TetOhKXfXr);
+			m.PortNr = e.PortNr;
+			m.Local = BytesToString(e.Local);
 			// Lengths are copied as stored, not recomputed from the converted text, so they can
 			// differ from the string's length.
-			m.LenLocal = e.DyaOctaLrx;
-			m.Remote = BytesToString(e.Mi4O4W76V9);
-			m.LenRemote = e.cdnOY6eTYk;
+			m.LenLocal = e.LenLoc;
+			m.Remote = BytesToString(e.Rem);
+			m.LenRemote = e.LenRem;
 			return m;
 		}
 
@@ -66,11 +66,11 @@ namespace AgLinkMessageConverters {
 		public static ChannelInfo BuildEndpoint(Object e) {
 			ChannelInfo m = new ChannelInfo();
 
-			m.orjO9R6PTI = ((IP_Conn)e).PortNr;
-			m.TetOhKXfXr = CopyStringToBytes(16, ((IP_Conn)e).Local);
-			m.DyaOctaLrx = ((IP_Conn)e).LenLocal;
-			m.Mi4O4W76V9 = CopyStringToBytes(16, ((IP_Conn)e).Remote);
-			m.cdnOY6eTYk = ((IP_Conn)e).LenRemote;
+			m.PortNr = ((IP_Conn)e).PortNr;
+			m.Local = CopyStringToBytes(16, ((IP_Conn)e).Local);
+			m.LenLoc = ((IP_Conn)e).LenLocal;
+			m.Rem = CopyStringToBytes(16, ((IP_Conn)e).Remote);
+			m.LenRem = ((IP_Conn)e).LenRemote;
 			return m;
 		}
 
@@ -82,28 +82,28 @@ namespace AgLinkMessageConverters {
 		public static S7CifDevice BuildCifSettings(RouteHeader e) {
 			S7CifDevice m = new S7CifDevice();
 
-			m.Flags = e.j8bz1FEZ84;
-			m.tslot = e.FpazbWtEFe;
-			m.align = e.TmQzDKhxN5;
-			m.MPIBaud = e.hihzWdP0YK;
-			m.L3Flags = e.tF7zxiW05A;
-			m.PGAdr = e.qF7zGKAKoR;
-			m.retries = e.ycizX1e6Mw;
-			m.HSA = e.NbVzicJjuI;
-			m.TimeOut = e.KKqzmiXAMY;
-			m.tgap = e.VAszIRMKUd;
-			m.tset = e.wu9zEtiFrV;
-			m.tquiet = e.Xd9zFyZ0b8;
-			m.tmin = e.WRozHel7i2;
-			m.tmax = e.Te4z87E3mB;
-			m.ttr = e.ii7zCqBATk;
+			m.Flags = e.Flags;
+			m.tslot = e.tslot;
+			m.align = e.align;
+			m.MPIBaud = e.MPIBaud;
+			m.L3Flags = e.L3Flags;
+			m.PGAdr = e.PGAdr;
+			m.retries = e.retries;
+			m.HSA = e.HSA;
+			m.TimeOut = e.lTimeOut;
+			m.tgap = e.tgap;
+			m.tset = e.tset;
+			m.tquiet = e.tquiet;
+			m.tmin = e.tmin;
+			m.tmax = e.tmax;
+			m.ttr = e.ttr;
 			// Only exactly 1 reads as true. Any other stored value, such as 2, becomes false, and
 			// BuildCifRequest writes it back as 0.
-			m.UseFlashParas = e.rDKzamRA7o == 1;
-			m.Credits = e.QWEz6rdVpS;
-			m.BoardNr = e.tsPzt05qpB;
-			m.Profil = e.FXIz0qTE47;
-			m.ConnType = e.b6WzPmk3vo;
+			m.UseFlashParas = e.UseFlashParas == 1;
+			m.Credits = e.bCredits;
+			m.BoardNr = e.BoardNr;
+			m.Profil = e.Profil;
+			m.ConnType = e.ConnType;
 			return m;
 		}
 
@@ -116,36 +116,36 @@ namespace AgLinkMessageConverters {
 			RouteHeader m = new RouteHeader();
 
 			// e must be an S7CifDevice, or this first cast throws.
-			m.j8bz1FEZ84 = ((S7CifDevice)e).Flags;
-			m.FpazbWtEFe = ((S7CifDevice)e).tslot;
+			m.Flags = ((S7CifDevice)e).Flags;
+			m.tslot = ((S7CifDevice)e).tslot;
 			m.SkozLLETDZ = 0;
-			m.TmQzDKhxN5 = ((S7CifDevice)e).align;
-			m.hihzWdP0YK = ((S7CifDevice)e).MPIBaud;
-			m.tF7zxiW05A = ((S7CifDevice)e).L3Flags;
-			m.qF7zGKAKoR = ((S7CifDevice)e).PGAdr;
-			m.WRozHel7i2 = ((S7CifDevice)e).tmin;
-			m.Xd9zFyZ0b8 = ((S7CifDevice)e).tquiet;
-			m.ycizX1e6Mw = ((S7CifDevice)e).retries;
-			m.KKqzmiXAMY = ((S7CifDevice)e).TimeOut;
-			m.VAszIRMKUd = ((S7CifDevice)e).tgap;
-			m.wu9zEtiFrV = ((S7CifDevice)e).tset;
-			m.YIszRdBD6S = new int[6];
-			m.Te4z87E3mB = ((S7CifDevice)e).tmax;
-			m.NbVzicJjuI = ((S7CifDevice)e).HSA;
+			m.align = ((S7CifDevice)e).align;
+			m.MPIBaud = ((S7CifDevice)e).MPIBaud;
+			m.L3Flags = ((S7CifDevice)e).L3Flags;
+			m.PGAdr = ((S7CifDevice)e).PGAdr;
+			m.tmin = ((S7CifDevice)e).tmin;
+			m.tquiet = ((S7CifDevice)e).tquiet;
+			m.retries = ((S7CifDevice)e).retries;
+			m.lTimeOut = ((S7CifDevice)e).TimeOut;
+			m.tgap = ((S7CifDevice)e).tgap;
+			m.tset = ((S7CifDevice)e).tset;
+			m.lReserveL2 = new int[6];
+			m.tmax = ((S7CifDevice)e).tmax;
+			m.HSA = ((S7CifDevice)e).HSA;
 			// Stored as 1 or 0 so that BuildCifSettings, which tests for exactly 1, reads the same
 			// flag back.
-			m.rDKzamRA7o = ((S7CifDevice)e).UseFlashParas ? 1 : 0;
-			m.ii7zCqBATk = ((S7CifDevice)e).ttr;
+			m.UseFlashParas = ((S7CifDevice)e).UseFlashParas ? 1 : 0;
+			m.ttr = ((S7CifDevice)e).ttr;
 			m.dNFzKX6jUb = 0;
 			m.ovHzu6Xqeo = 0;
 			m.LKkzwhAsM6 = 0;
-			m.JiTzyBrnq5 = new int[4];
+			m.lReserve = new int[4];
 			m.k6QzSoMpNk = 0;
-			m.QWEz6rdVpS = ((S7CifDevice)e).Credits;
-			m.tsPzt05qpB = ((S7CifDevice)e).BoardNr;
-			m.FXIz0qTE47 = ((S7CifDevice)e).Profil;
-			m.mIDzjQk0OA = new int[2];
-			m.b6WzPmk3vo = ((S7CifDevice)e).ConnType;
+			m.bCredits = ((S7CifDevice)e).Credits;
+			m.BoardNr = ((S7CifDevice)e).BoardNr;
+			m.Profil = ((S7CifDevice)e).Profil;
+			m.lReserveL4 = new int[2];
+			m.ConnType = ((S7CifDevice)e).ConnType;
 			return m;
 		}
 
@@ -157,28 +157,28 @@ namespace AgLinkMessageConverters {
 		public static S7Cifx BuildCifxSettings(ChannelSettings e) {
 			S7Cifx m = new S7Cifx();
 
-			m.align = e.KtqNAatPvdA;
-			m.tslot = e.dEoNAKW4fEv;
-			m.L3Flags = e.YuSNA0Vt4Nt;
-			m.MPIBaud = e.Yv8NA6ce4UV;
-			m.PGAdr = e.m1ANAMZL3wg;
-			m.HSA = e.pSINA2kXSJ0;
-			m.Flags = e.jHjNA8k7IG2;
-			m.ChannelNr = e.lwZNAHhr6Fo;
-			m.tset = e.gA6NAi82uhA;
-			m.tgap = e.XUKNAwm1Xf7;
-			m.tquiet = e.clyNAGQGpYr;
-			m.TimeOut = e.Qo4NApae9Gg;
-			m.tmin = e.ROwNAPjaeLa;
-			m.retries = e.xRpNAWCkN5g;
-			m.tmax = e.G9XNAj17fPm;
-			m.Credits = e.muMNA5oFiCY;
-			m.ttr = e.ITFNALhMQ7P;
+			m.align = e.Align;
+			m.tslot = e.TSlot;
+			m.L3Flags = e.L3Flags;
+			m.MPIBaud = e.MpiBaud;
+			m.PGAdr = e.PgAddress;
+			m.HSA = e.Hsa;
+			m.Flags = e.Flags;
+			m.ChannelNr = e.ChannelNr;
+			m.tset = e.TSet;
+			m.tgap = e.TGap;
+			m.tquiet = e.TQuiet;
+			m.TimeOut = e.Timeout;
+			m.tmin = e.TMin;
+			m.retries = e.Retries;
+			m.tmax = e.TMax;
+			m.Credits = e.Credits;
+			m.ttr = e.Ttr;
 			// As in BuildCifSettings, only a stored value of exactly 1 counts as true.
-			m.UseFlashParas = e.Gk8NAg7avCV == 1;
-			m.BoardNr = e.LFQNAbOUSM9;
-			m.Profil = e.iV9NASY6lRR;
-			m.ConnTyp = e.IUQNA3T3go3;
+			m.UseFlashParas = e.UseFlashParams == 1;
+			m.BoardNr = e.BoardNr;
+			m.Profil = e.Profile;
+			m.ConnTyp = e.ConnType;
 			return m;
 		}
 	}
