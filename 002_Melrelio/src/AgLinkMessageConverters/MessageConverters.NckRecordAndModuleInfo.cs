@@ -57,14 +57,14 @@ namespace AgLinkMessageConverters{
         public static AglLinkApi.EXT_MODULE_INFO DecodeModuleInfo(AglLinkApi.EXT_MODULE_INFO_ e){
             AglLinkApi.EXT_MODULE_INFO moduleInfo = new AglLinkApi.EXT_MODULE_INFO();
             System.Text.Encoding encoding = System.Text.Encoding.Default;
-            moduleInfo.Firmware = R3CNgbiAiwp(e.Firmware, encoding);
-            moduleInfo.FirmwareExt1 = R3CNgbiAiwp(e.FirmwareExt1, encoding);
-            moduleInfo.FirmwareExt1Ver = R3CNgbiAiwp(e.FirmwareExt1Ver, encoding);
-            moduleInfo.FirmwareExt2 = R3CNgbiAiwp(e.FirmwareExt2, encoding);
-            moduleInfo.FirmwareExt2Ver = R3CNgbiAiwp(e.FirmwareExt2Ver, encoding);
-            moduleInfo.FirmwareVer = R3CNgbiAiwp(e.FirmwareVer, encoding);
-            moduleInfo.Hardware = R3CNgbiAiwp(e.Hardware, encoding);
-            moduleInfo.HardwareVer = R3CNgbiAiwp(e.HardwareVer, encoding);
+            moduleInfo.Firmware = DecodeString(e.Firmware, encoding);
+            moduleInfo.FirmwareExt1 = DecodeString(e.FirmwareExt1, encoding);
+            moduleInfo.FirmwareExt1Ver = DecodeString(e.FirmwareExt1Ver, encoding);
+            moduleInfo.FirmwareExt2 = DecodeString(e.FirmwareExt2, encoding);
+            moduleInfo.FirmwareExt2Ver = DecodeString(e.FirmwareExt2Ver, encoding);
+            moduleInfo.FirmwareVer = DecodeString(e.FirmwareVer, encoding);
+            moduleInfo.Hardware = DecodeString(e.Hardware, encoding);
+            moduleInfo.HardwareVer = DecodeString(e.HardwareVer, encoding);
             return moduleInfo;
         }
 
@@ -123,7 +123,7 @@ namespace AgLinkMessageConverters{
             for (int i = 0; i < led.Led.Length; i++) {
                 led.Led[i] = e.Led[i];
             }
-            led.nItc2AEDYd();
+            led.UpdateLEDs();
             return led;
         }
 
