@@ -13,6 +13,19 @@ namespace Melrelio.AGLink
 	internal abstract partial class AGLink4 : InternalBase, IAGLink4, IDisposable, IDataConsumer
 	{
 		/// <summary>
+		/// Frees the native buffer of each of the first count fields of an enhanced mix job. The
+		/// completions call it when no handler is subscribed, since only a handler's conversion
+		/// frees them otherwise.
+		/// </summary>
+		private static void FreeFieldBuffers<T>(T[] fields, int count, Func<T, IntPtr> buffer)
+		{
+			for (int k = 0; k < count; k++)
+			{
+				NativeMemoryFunctions.FreeHGlobal(buffer(fields[k]));
+			}
+		}
+
+		/// <summary>
 		/// This method invokes the associated event (of a posted job) with the result of the job call if one exists. (Callback Version)
 		/// </summary>
 		/// <param name="result">Job Call Result structure</param>
@@ -363,13 +376,8 @@ namespace Melrelio.AGLink
 							case FunctionType.ReadMixEx:
 								if (_ReadMixEx == null)
 								{
-									object[] arrNoHandler = (object[]) mo.Data;
-									DATA_RW40_[] fieldsNoHandler = (DATA_RW40_[])((GCHandle)arrNoHandler[0]).Target;
-									int lengthNoHandler = (int)arrNoHandler[1];
-									for (int k = 0; k < lengthNoHandler; k++)
-									{
-										NativeMemoryFunctions.FreeHGlobal(fieldsNoHandler[k].Buff);
-									}
+									object[] arr = (object[]) mo.Data;
+									FreeFieldBuffers((DATA_RW40_[])((GCHandle)arr[0]).Target, (int)arr[1], field => field.Buff);
 									MemoryManager.FreeMemory(result.UserVal);
 									break;
 								}
@@ -533,9 +541,7 @@ namespace Melrelio.AGLink
 								else
 								{
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_[] fields = (DATA_RW40_[])((GCHandle)arr[0]).Target;
-									for (int k = 0; k < (int)arr[1]; k++)
-										NativeMemoryFunctions.FreeHGlobal(fields[k].Buff);
+									FreeFieldBuffers((DATA_RW40_[])((GCHandle)arr[0]).Target, (int)arr[1], field => field.Buff);
 								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
@@ -1412,8 +1418,8 @@ namespace Melrelio.AGLink
 								}
 								else
 								{
-									foreach (NckDataRW_ field in (NckDataRW_[])((GCHandle)mo.Data).Target)
-										NativeMemoryFunctions.FreeHGlobal(field.Buff);
+									NckDataRW_[] fields = (NckDataRW_[])((GCHandle)mo.Data).Target;
+									FreeFieldBuffers(fields, fields.Length, field => field.Buff);
 								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
@@ -1432,8 +1438,8 @@ namespace Melrelio.AGLink
 								}
 								else
 								{
-									foreach (NckDataRW_ field in (NckDataRW_[])((GCHandle)mo.Data).Target)
-										NativeMemoryFunctions.FreeHGlobal(field.Buff);
+									NckDataRW_[] fields = (NckDataRW_[])((GCHandle)mo.Data).Target;
+									FreeFieldBuffers(fields, fields.Length, field => field.Buff);
 								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
@@ -1871,9 +1877,7 @@ namespace Melrelio.AGLink
 								else
 								{
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_DRIVE_[] fields = (DATA_RW40_DRIVE_[])((GCHandle)arr[0]).Target;
-									for (int k = 0; k < (int)arr[1]; k++)
-										NativeMemoryFunctions.FreeHGlobal(fields[k].Buff);
+									FreeFieldBuffers((DATA_RW40_DRIVE_[])((GCHandle)arr[0]).Target, (int)arr[1], field => field.Buff);
 								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
@@ -1908,9 +1912,7 @@ namespace Melrelio.AGLink
 								else
 								{
 									object[] arr = (object[]) mo.Data;
-									DATA_RW40_DRIVE_[] fields = (DATA_RW40_DRIVE_[])((GCHandle)arr[0]).Target;
-									for (int k = 0; k < (int)arr[1]; k++)
-										NativeMemoryFunctions.FreeHGlobal(fields[k].Buff);
+									FreeFieldBuffers((DATA_RW40_DRIVE_[])((GCHandle)arr[0]).Target, (int)arr[1], field => field.Buff);
 								}
 								MemoryManager.FreeMemory(result.UserVal);
 								break;
