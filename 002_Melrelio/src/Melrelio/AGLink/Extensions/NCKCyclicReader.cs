@@ -135,11 +135,7 @@ namespace Melrelio.AGLink.Extensions
                     // Start is issued only after init succeeds, because it needs the handle just
                     // received.
                     _ActualJobNr = _AGLink.NCK_StartCyclicRead(_Handle);
-                    if (_ActualJobNr < 0)
-                    {
-                        FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_StartCyclicRead));
-                        _IsBusy = false;
-                    }
+                    JobIssued(FunctionType.NCK_StartCyclicRead);
                 }
             }
         }
@@ -249,6 +245,19 @@ namespace Melrelio.AGLink.Extensions
         }
 
         /// <summary>
+        /// Reports a job the driver refused (a negative job number). The reader stays busy only
+        /// while an issued job is pending.
+        /// </summary>
+        private void JobIssued(FunctionType function)
+        {
+            if (_ActualJobNr < 0)
+            {
+                FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, function));
+            }
+            _IsBusy = _ActualJobNr >= 0;
+        }
+
+        /// <summary>
         /// Start the cyclic read property
         /// </summary>
         public void Start(AGL4.NckDataRW[] datadefinition, bool informOnChange)
@@ -260,11 +269,7 @@ namespace Melrelio.AGLink.Extensions
                 _Data = datadefinition;
 
                 _ActualJobNr = _AGLink.NCK_InitCyclicReadEx(_Intervall, informOnChange, ref _Data, out _Handle);
-                if (_ActualJobNr < 0)
-                {
-                    FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_InitCyclicReadEx));
-                }
-                _IsBusy = _ActualJobNr >= 0;
+                JobIssued(FunctionType.NCK_InitCyclicReadEx);
             }
         }
 
@@ -322,11 +327,7 @@ namespace Melrelio.AGLink.Extensions
                     // Exit is issued whether or not the stop succeeded; once issued, _IsBusy stays set
                     // until its completion.
                     _ActualJobNr = _AGLink.NCK_ExitCyclicRead(_Handle);
-                    if (_ActualJobNr < 0)
-                    {
-                        FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_ExitCyclicRead));
-                    }
-                    _IsBusy = _ActualJobNr >= 0;
+                    JobIssued(FunctionType.NCK_ExitCyclicRead);
                 }
             }
         }
@@ -346,11 +347,7 @@ namespace Melrelio.AGLink.Extensions
             if (_IsActive == true && _IsPaused == false && _IsBusy == false)
             {
                 _ActualJobNr = _AGLink.NCK_StopCyclicRead(_Handle);
-                if (_ActualJobNr < 0)
-                {
-                    FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_StopCyclicRead));
-                }
-                _IsBusy = _ActualJobNr >= 0;
+                JobIssued(FunctionType.NCK_StopCyclicRead);
             }
         }
 
@@ -367,11 +364,7 @@ namespace Melrelio.AGLink.Extensions
             if (_IsActive == false && _IsPaused == true && _IsBusy == false)
             {
                 _ActualJobNr = _AGLink.NCK_StartCyclicRead(_Handle);
-                if (_ActualJobNr < 0)
-                {
-                    FireErrorOccurred(new CyclicReaderErrorEventArgs(_ActualJobNr, FunctionType.NCK_StartCyclicRead));
-                }
-                _IsBusy = _ActualJobNr >= 0;
+                JobIssued(FunctionType.NCK_StartCyclicRead);
             }
         }
     }
