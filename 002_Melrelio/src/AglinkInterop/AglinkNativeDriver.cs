@@ -1696,7 +1696,7 @@ namespace AglinkInterop
     /// ref struct with an unreadable type name, filled for alarmId in the given culture.
     /// </summary>
     [DllImport("AGLink40", EntryPoint = "AGL_Symbolic_GetAlarmData")]
-    private static extern int AGL_Symbolic_GetAlarmData([In] IntPtr rootHandle, [In] uint alarmId, [In] int culture, [In, Out] ref nUPgHXcxTplV3rfspcY alarmData);
+    private static extern int AGL_Symbolic_GetAlarmData([In] IntPtr rootHandle, [In] uint alarmId, [In] int culture, [In, Out] ref DATA_ALARM40_TIA_ alarmData);
 
     [DllImport("AGLink40", EntryPoint = "AGL_Symbolic_ReadOpenMsg")]
     private static extern int AGL_Symbolic_ReadOpenMsg([In] int connNr, IntPtr rootHandle, [In] int mode, [In, Out] IntPtr messages, [In] int timeout, [In] IntPtr userVal);
