@@ -768,7 +768,7 @@ namespace Melrelio.AGLink
             // 8 = 208 bytes. diagBuff must not be null, because its Length is read before anything
             // else.
             if (diagBuff.Length < entries * 20 + 8)
-                return -1048575;
+                return AGL4.AGL40_PARAMETER_ERROR;
 
             int errCode = AGL4.ReadDiagBuffer(_Connection.ConnNr, ref entries, ref diagBuff, timeout);
             CheckFunctionResult(new ErrorDO(errCode, FunctionType.ReadDiagBuffer, true), timeout);

@@ -781,9 +781,7 @@ namespace Melrelio.Symbolik
         public static int OpenProject(String Project, ref int PrjHandle)
         {
             // Returned unchanged if the native library is marked as not found and no call is made.
-            // The value is the same as ERROR_CLASS_SYMBOLIK + 22 (-524288 + 22), the code named
-            // AGLSYM_PARSE_DB_FAILURE.
-            int errorcode = -1048554;
+            int errorcode = AGL40_DYN_DLL_ERROR;
 
             if (m_AGLink40_Sym_dll_Found)
             {

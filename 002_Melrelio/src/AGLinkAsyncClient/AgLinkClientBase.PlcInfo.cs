@@ -162,9 +162,9 @@ namespace AGLinkAsyncClient {
             int iRetVal = 0;
             do {
                 // The buffer must hold 8 bytes plus 20 per requested entry; e.g. 10 entries need
-                // 208 bytes. If it is shorter, -1048575 is returned and the library is never
+                // 208 bytes. If it is shorter, AGL40_PARAMETER_ERROR is returned and the library is never
                 // called, so nothing is recorded for this call.
-                if (bData.Length < nEntrys * 20 + 8) { iRetVal = -1048575; break; }
+                if (bData.Length < nEntrys * 20 + 8) { iRetVal = Melrelio.AGLink.AGL4.AGL40_PARAMETER_ERROR; break; }
                 iRetVal = Melrelio.AGLink.AGL4.ReadDiagBuffer(((ConnectionHandle)connectionHandle).ConnNr, ref nEntrys, ref bData, timeout);
                 AddErrorMessage(new ApiCallRecord(iRetVal, Melrelio.AGLink.FunctionType.ReadDiagBuffer, true), timeout);
             } while (false);
