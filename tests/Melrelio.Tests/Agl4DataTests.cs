@@ -96,6 +96,28 @@ namespace Melrelio.Tests
             AGL4.EndOptWriteMix(opt);
         }
 
+        [Fact]
+        public void PreparedWritesSendTheValuesTheCallerHoldsNow()
+        {
+            int conn = Agl4TestPlc.Connect(35);
+            var items = new[] { Word(12, 0, 1) };
+            IntPtr opt = IntPtr.Zero;
+            Assert.Equal(0, AGL4.InitOptWriteMix(conn, items, ref opt));
+            items[0].W[0] = 2;
+            Assert.Equal(0, AGL4.WriteOptWriteMix(conn, opt, items, Agl4TestPlc.Wait));
+            AGL4.EndOptWriteMix(opt);
+            var r = new[] { Word(12, 0, 0) };
+            AGL4.ReadMix(conn, r, 1, Agl4TestPlc.Wait);
+            Assert.Equal(2, r[0].W[0]);
+
+            Assert.Equal(0, AGL4.InitOptWriteMixEx(conn, items, ref opt));
+            items[0].W[0] = 3;
+            Assert.Equal(0, AGL4.WriteOptWriteMixEx(conn, opt, items, Agl4TestPlc.Wait));
+            Assert.Equal(0, AGL4.EndOptWriteMixEx(opt));
+            AGL4.ReadMix(conn, r, 1, Agl4TestPlc.Wait);
+            Assert.Equal(3, r[0].W[0]);
+        }
+
         /// <summary>The callback registered in NOTIFICATION.CB reaches the consumer, which copies the mixed read back.</summary>
         class Consumer : IDataConsumer
         {

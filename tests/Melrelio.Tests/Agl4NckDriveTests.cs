@@ -37,6 +37,14 @@ namespace Melrelio.Tests
             rows[0].DDEVarType = AGL4.NCK_DDEVarFormat.eNCK_LE_String;
             Assert.Equal(0, AGL4.NCK_ReadMixEx(conn, ref rows, W));
             Assert.Equal(new[] { "AB", "CD" }, (string[])rows[0].ConvertToCurrentDDeVarType());
+            // A prepared write sends the values the caller holds at the write, not those of the init.
+            IntPtr opt = IntPtr.Zero;
+            Assert.Equal(0, AGL4.NCK_InitOptWriteMixEx(conn, write, ref opt));
+            write[0].Buff[0] = 9;
+            Assert.Equal(0, AGL4.NCK_WriteOptWriteMixEx(conn, opt, write, W));
+            Assert.Equal(0, AGL4.NCK_EndOptWriteMixEx(opt));
+            Assert.Equal(0, AGL4.NCK_ReadMixEx(conn, ref read, W));
+            Assert.Equal(9, read[0].Buff[0]);
         }
 
         [Fact]

@@ -531,6 +531,14 @@ namespace Melrelio.AGLink
                 return AGL40_PARAMETER_ERROR;
             }
 
+            // The caller's current values take the place of the prepared entries, whose old
+            // buffers are freed, so the write sends what Buff holds now.
+            foreach (NckDataRW_ nativeData in arrNckDataRw)
+            {
+                NativeMemoryFunctions.FreeHGlobal(nativeData.Buff);
+            }
+            Converter.ToUnmanagedNCKDataRwField(Buff, Buff.Length).CopyTo(arrNckDataRw, 0);
+
             IntPtr jobID = MemoryManager.NextKey();
             ret = _Native.IAGL_NCK_WriteOptWriteMixEx(ConnNr, Opt, Timeout, jobID);
 

@@ -1201,8 +1201,8 @@ namespace Melrelio.AGLink
         }
 
         /// <summary>
-        /// Sends a write that was prepared with InitOptWriteMix. The data sent is the data
-        /// converted at init.
+        /// Sends a write that was prepared with InitOptWriteMix. The data sent is the data that
+        /// Buff holds now.
         /// </summary>
         public static int WriteOptWriteMix(
             int ConnNr,
@@ -1217,11 +1217,18 @@ namespace Melrelio.AGLink
             MemoryObject lJob = MemoryManager.GetOptJob(Opt);
             object[] lObj = (object[])lJob.Data;
             GCHandle h = (GCHandle)lObj[0];
-            // Write results need no type conversion, so the type array is not used here.
-            System.TypeCode[] lReferencedType = (System.TypeCode[])lObj[1];//not used for write
+            // Write results need no type conversion; the type array is only refreshed with the
+            // current values.
+            System.TypeCode[] lReferencedType = (System.TypeCode[])lObj[1];
             DATA_RW40_[] lManagedToUnmanaged = (DATA_RW40_[])h.Target;
             if (Buff.Length != lManagedToUnmanaged.Length)
                 return AGL40_PARAMETER_ERROR;
+
+            // The caller's current values replace the prepared ones in the pinned array.
+            DATA_RW40_[] lCurrent = Converter.ToUnmanagedDataRWField(Buff, false, Buff.Length, ref lReferencedType);
+            if (lCurrent == null)
+                return AGL40_PARAMETER_ERROR;
+            lCurrent.CopyTo(lManagedToUnmanaged, 0);
 
             IntPtr lNative_Key;
             lNative_Key = MemoryManager.NextKey();

@@ -83,6 +83,20 @@ namespace Melrelio.AGLink
                 return AGL40_PARAMETER_ERROR;
             }
 
+            // The caller's current values are converted as at init and take the place of the
+            // prepared items in the pinned array, whose old buffers are freed, so the write sends
+            // what Buff holds now.
+            DATA_RW40_[] Current = Converter.ToUnmanagedDataRWField(Buff, true, Buff.Length, ref FieldTypeCodes);
+            if (Current == null)
+            {
+                return AGL40_PARAMETER_ERROR;
+            }
+            foreach (DATA_RW40_ Item in Unmanaged)
+            {
+                NativeMemoryFunctions.FreeHGlobal(Item.Buff);
+            }
+            Current.CopyTo(Unmanaged, 0);
+
             IntPtr Key = MemoryManager.NextKey();
 
             iReturn = _Native.IAGL_WriteOptWriteMixEx(ConnNr, Opt, Timeout, Key);

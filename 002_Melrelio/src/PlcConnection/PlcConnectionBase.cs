@@ -254,10 +254,9 @@ namespace PlcConnection
                 // Handlers run before the buffer call, so they cannot see what that call writes to
                 // result.
                 stateChanged(this, e);
-                // This call on the data buffer runs only when at least one state-changed handler
-                // is subscribed. With no subscribers, result keeps the value the caller passed in.
-                Melrelio.AGLink.AGL4.gdSVzSl99L(dataBuffer.HvhD9QPkgia(), ref result);
             }
+            // The data buffer is read whether or not a state-changed handler is subscribed.
+            Melrelio.AGLink.AGL4.gdSVzSl99L(dataBuffer.HvhD9QPkgia(), ref result);
         }
 
         protected void OnConnectionLost(ConnectionEventArgs e)

@@ -26,8 +26,8 @@ namespace BradeVel.Drivers.SIE_TIAE.TagData
 		    case SystemType.S7_Bool:
 			    break;
 
-		    // BYTE, and the 16-bit kinds below, are flagged for byte or word handling; other types
-		    // leave both flags clear.
+		    // BYTE is flagged for byte handling and the kinds below for word handling, which
+		    // AnaliyzeTag reports as a warning; other types leave both flags clear.
 		    case SystemType.S7_Byte:
 			    IsChangedToByte = true;
 			    break;

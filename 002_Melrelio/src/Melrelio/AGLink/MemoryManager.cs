@@ -120,15 +120,15 @@ namespace Melrelio.AGLink
 
         private void Del(Int64 key)
         {
-            // This check runs before the lock, so a missing key returns without waiting; once the
-            // key is present, its entry is assumed non-null.
-            if (!_idFunctions.ContainsKey(key))
-            {
-                return;
-            }
-
             lock (this)
             {
+                // The check runs under the lock, so a second releaser of the same key finds it
+                // gone; once the key is present, its entry is assumed non-null.
+                if (!_idFunctions.ContainsKey(key))
+                {
+                    return;
+                }
+
                 if (_idFunctions[key].Data is Object[])
                 {
                     Object[] b_array = (Object[])_idFunctions[key].Data;
